@@ -1,0 +1,11 @@
+using System;
+using NorreRia.Transport;
+
+
+namespace Rennobex.Core.BusinessLayer.Contracts
+{
+    public interface IBusinessEntityFiltered : IBusinessEntity
+    {
+        String[] NameLowSplited { get; }
+    }
+}

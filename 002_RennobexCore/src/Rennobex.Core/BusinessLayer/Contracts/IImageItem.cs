@@ -1,0 +1,10 @@
+using NorreRia.Transport;
+
+
+namespace Rennobex.Core.BusinessLayer.Contracts
+{
+    public interface IImageItem
+    {
+        string ImageUrl { get; set; }
+    }
+}

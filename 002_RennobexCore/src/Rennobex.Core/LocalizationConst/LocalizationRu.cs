@@ -1,0 +1,316 @@
+namespace Rennobex.Core.LocalizationConst
+{
+    public class LocalizationRu : LocalizationHelper
+    {
+        public LocalizationRu()
+        {
+            LorraVel = "Теле Доктор";
+            RubFormat = "{0} руб";
+            ExperienceFormat = "{0} лет";
+            PlaceFormat = "Принимает в {0} клиниках";
+            LoadingData = "Загрузка данных";
+            All = "Все";
+            Cancel = "Отмена";
+            Close = "Закрыть";
+            Clinic = "Клиникa";
+            Clinics = "Клиники";
+            Doctor = "Врач";
+            Doctors = "Врачи";
+            DoctorsCount = "Врачей";
+            DoctorSurname = "Фамилия врача";
+            Experience = "Стаж работы";
+            ExperienceFrom = "Стаж от";
+            ExperienceTo = "Стаж до";
+            Map = "Карта";
+            MaxPrice = "Стоимость до";
+            MinPrice = "Стоимость от";
+            OnlyPhoto = "Только с фото";
+            Review = "Отзыв";
+            Reviews = "Отзывы";
+            Schedule = "Расписапние";
+            SearchClinic = "Найти клинику";
+            FindDoctor = "Найти врача";
+            SearchDoctors = "Поиск докторов";
+            SearchSpeciality = "Поиск специальностей";
+            SetValue = "Установить";
+            Specialities = "Специальности";
+            TimeEnd = "Время приема до";
+            TimeStart = "Время приема с";
+            PriceRub = "Стоимость, руб";
+            TimeWork = "Время";
+            Work = "Дата";
+            WorkEnd = "Прием до";
+            WorkStart = "Прием c";
+            NoFinded = "Ничего не найденно";
+            DataNotLoaded = "Данные еще не загружены";
+
+            ExpertDegree = "Ученная степень";
+            ExpertEducation = "Образование";
+            ExpertSkill = "Навыки";
+            ExpertSertificateSpeciality = "Специальность по диплому";
+            ExpertMedicalCategory = "Врачебная категория";
+            ExpertResidency = "Ординатура";
+            ExpertPostgraduateStudies = "Аспирантура";
+            ExpertDoctorate = "Докторантура";
+            ExpertAcademicTitle = "Научное звание";
+            ExpertRefresherCourses = "Курсы повышения квалификации";
+            ExpertRefresherCoursesAbroad = "Повышение квалификации заграницей";
+            ExpertProfessionalAssociations = "Участие в профессиональных конференциях, объединениях";
+            ExpertPublications = "Публикации, статьи";
+            ExpertLanguages = "Знание иностранных языков";
+            ExpertMediaWork = "Опыт работы со СМИ";
+            ExpertMinCost = "Cтоимость приема";
+
+            NoInternet = "Нет инетернет соединения";
+            CheckInternetOrLogin = "Не удалось, попробуйте авторизироваться!";
+            Comment = "Комментарий";
+            SubmitVisit = "Подтвердить запись";
+            SubmitingVisit = "Запись";
+            CancelVisit = "Отменить запись";
+            In = " в ";
+
+            LoginSuccess = "Авторизация прошла успешно";
+            GetConfirmCode = "Получить код подтверждения";
+            RegistratedSuccess = "Регистрация прошла успешно. Войдите c помощью своего логина и пароля";
+            ChangePassword = "Сменить пароль";
+            UnableToChangePassword = "Невозможно изменить пароль. Все поля должны быть заполнены";
+            PasswordChangedSuccess = "Пароль изменен успешно";
+            Failed = "Не удалось!";
+
+            FillAllFields = "Заполните все поля";
+            PhoneNumber11 = "Номер телефона должен содержать 11 цифр и начинаться с 7";
+            NotEmail = "Это не Email";
+            PasswordsNotEqual = "Пароли не совпадают";
+
+            Login = "Логин (эл.почта или телефон)";
+            Password = "Пароль";
+            NewPassword = "Новый пароль";
+            ConfirmPassword = "Подтверждение пароля";
+            CurPassword = "Текущий пароль";
+            Email = "Эл. почта";
+            Signin = "Вход";
+            Registration = "Регистрация";
+            Logout = "Выйти";
+            Phone = "Номер телефона 79001234567";
+            ActivationCode = "Код активации";
+            ConfirmCode = "Проверочный код";
+            LastName = "Фамилия";
+            FirstName = "Имя";
+            MiddleName = "Отчество";
+            Registrate = "Зарегистрироваться";
+            Activation = "Перейти к активации";
+            Activatate = "Закончить регистрацию";
+            ForgotPassword = "Забыли пароль?";
+
+            Profile = "Профиль";
+            MyProfile = "Личный кабинет";
+            RemoveReview = "Удалить отзыв?";
+            TextReview = "Текст отзыва";
+            MakeReview = "Оставить отзыв";
+            SignInForReview = "Авторизируйтесь";
+            WriteReviewTextAndSetRating = "Напишите отзыв и поставьте оценку";
+            MyVisits = "Мои записи";
+            EditProfile = "Изменить профиль";
+            UnableToSaveProfile = "Невозможно сохранить профиль. Необходимо заполнить поля Имя и Фамилия";
+            SaveChanges = "Сохранить изменения";
+            EnterConfirmationCodeAndCheckAgreeBox = "Введите код подтверждения и поставьте галочку о согласии";
+            RemoveProfile = "Удалить профиль";
+            Snils = "СНИЛС";
+            SendCode = "Выслать код";
+
+            Search = "Найти";
+            Info = "Инфо";
+            Lenta = "Новости";
+            Menu = "Меню";
+            AreYouShure = "Вы уверенны?";
+            ResponsesCount = "{0} отзывов";
+            NoPhoto = "Нет фото";
+            Asc = "Возрастанию";
+            Dsc = "Убыванию";
+            Order = "Сортировать по";
+            Ord = "Сорт. по";
+            City = "Город";
+            Relevant = "Релевантности";
+            CostWork = "Стоимость";
+            Rating = "Оценкам";
+            Distance = "Расстояние";
+            WorkTime = "Время приема";
+            Settings = "Настройки";
+
+            SelectTime = "Выбрать время";
+            SelectTimeItem = "Выберите время приема!";
+            SelectDateMoreToday = "Выберите дату большую или равную сегоднящей!";
+            SelectAnotherDate = "Врач не работает. Выберите другую дату!";
+
+            ExpertCostFrom = "Стоимость от";
+            GoToDoctor = "Записаться на прием";
+            DateTimeVisit = "Дата и время приема";
+            IntervalFormat = "Время приема {0} минут";
+            DoctorNot = "Доктор не работает";
+            YouBooked = "Вы уже записались";
+
+            ToWhom = "Врач";
+            Where = "Клиника";
+            When = "Дата";
+            NotMean = "Не важно";
+            SelectLater = "Выберу позже";
+
+            LastClinic = "Найденная клиника";
+            LastDoctor = "Найденный врач";
+            ContactCenter = "Круглосуточный контактный центр";
+
+            History = "История";
+            Family = "Семья";
+            AddFamilyMember = "Добавить члена семьи";
+            Add = "Добавить";
+            Patient = "Пациент";
+            SelectPhoto = "Выбрать фото";
+            FilterText = "Текст фильтра";
+
+            Services = "Услуги";
+            ChooseServices = "Выберите услуги";
+            NeedToChooseServices = "Пожалуйста, выберите услуги";
+            ServicesTotalCost = "Всего {0} руб";
+            NeedToLogin = "Сначала необходимо авторизоваться";
+
+            ConfirmDeleteFamilyMember = "Подтверждение удаления члена семьи";
+            EnterConfirmationCode = "Введите код подтверждения";
+            DeleteRow = "Удалить";
+            
+            ErrorCode = "Неправильный проверочный код";
+            CodeIsNotEntered = "Код не введен";
+            CityDoesntSet = "Город не выбран";
+
+            VisitPriceCost = "Стоимость приема";
+            AboutDoctor = "О враче";
+            Ok = "Ок";
+            ImageWasSelected = "Изображение было выбрано";
+
+            MySchedule = "Мое расписание";
+            Clients = "Клиенты";
+            Payments = "Платежи";
+            Operations = "Журнал операций";
+            NotDoctor = "Здравствуйте. Доступ к кабинету разрешен только докторами. Если вы хотите стать доктором, то нажмите на кнопку ниже.";
+            WannaBeDoctor = "Хочу быть доктором";
+
+            RequestApproved = "Ваша заявка добавлена. Вы можете посмотреть статус заявки, а также задать интересующие вопросы на странице заявки. Для перехода к заявке, нажмите на кнопку ниже.";
+
+            UnderConsideration = "Ваша заявка на рассмотрении";
+            Approved = "Ваша заявка одобрена";
+            NotApproved = "Ваша заявка была отклонена";
+
+            NewClient = "Фамилия Имя (Тестовый клиент)";
+            IsPayed = "Оплачено";
+            NotPayed = "Не оплачено";
+            NotAvailable = "Не имеются";
+
+            NothingScheduled = "На этот день клиентов нет";
+            EmptyMessage = "Пустой текст сообщения";
+            SelectFileToUpload = "Выберите файл для загрузки";
+            InstallFileManager = "Пожалуйста, установите файловый менеджер";
+            OpenFile = "Открыть файл";
+            OpenFileFailedType = "Невозможно открыть файл данного типа";
+            SaveFileFailed = "Не удалось сохранить файл";
+            NewFile = "Новый файл";
+            AttachedFile = "Прикрепленный файл: ";
+            FileWasSelected = "Файл был выбран";
+            Generate = "Сгенерировать";
+            DeleteSchedule = "Удалить расписание";
+            IntervalScheduleSucess = "Интервал расписания был успешно создан";
+            IntervalScheduleRemoved = "Интервал расписания был успешно удален";
+            SelectDaysOfTheWeek = "Выберите дни недели";
+            Monday = "Понедельник";
+            Tuesday = "Вторник";
+            Wednesday = "Среда";
+            Thursday = "Четверг";
+            Friday = "Пятница";
+            Saturday = "Суббота";
+            Sunday = "Воскресенье";
+            MondayShort = "Пн";
+            TuesdayShort = "Вт";
+            WednesdayShort = "Ср";
+            ThursdayShort = "Чт";
+            FridayShort = "Пт";
+            SaturdayShort = "Сб";
+            SundayShort = "Вс";
+            Output = "Выходной";
+            Remove = "Удалить";
+            Currency = "Валюта:";
+            Sum = "Сумма:";
+            Date = "Дата:";
+            EmptyCell = "Пустая ячейка";
+            Contacts = "Контакты:";
+            CurrentState = "Текущее состояние:";
+            Time = "Время:";
+            IntervalScheduleAdd = "Добавить интервал расписания";
+            IntervalScheduleDelete = "Удалить интервал расписания";
+            SetTheInterval = "Задать интервал";
+            Details = "Детали";
+            DurationOfAppointment ="Длительность приема (минут):";
+            NeedToChooseYourClinic = "Нужно выбрать вашу клинику";
+            MyExpertExperienceBeginDateShort = "Начало стажа";
+            MyExpertExperienceBeginDate ="Дата начала стажа врача:";
+            MyExpertDegree ="Ученная степень:";
+            MyExpertEducation ="Образование:";
+            MyExpertWorkPlace ="Место приема:";
+            MyExpertWorkList ="Перечень работ, которые выполняет специалист:";
+            MyExpertSkill ="Профессиональные навыки:";
+            MyExpertSertificateSpeciality ="Специальность по диплому:";
+            MyExpertMedicalCategory ="Врачебная категория:";
+            MyExpertResidency ="Ординатура:";
+            MyExpertPostgraduateStudies ="Аспирантура:";
+            MyExpertDoctorate= "Докторантура:";
+            MyExpertAcademicTitle ="Научное звание:";
+            MyExpertRefresherCourses ="Курсы повышения квалификации:";
+            MyExpertRefresherCoursesAbroad ="Повышение квалификации за границей:";
+            MyExpertProfessionalAssociations ="Участие в профессиональных объединениях, конференциях:";
+            MyExpertPublications ="Публикации, статьи:";
+            MyExpertLanguages ="Знание иностранных языков:";
+            MyExpertMediaWork ="Опыт работы со СМИ:";
+            DeleteCell = "Удалить ячейку";
+            DeleteCellSuccess = "Ячейка была успешно удалена";
+            EditClient = "Редактирование клиента";
+            DeleteClient = "Удаление клиента";
+            DeleteClientSuccess = "Клиент был успешно удален";
+            ContactInfo = "Контактная информация";
+            SaveChangesSuccess = "Изменения сохранены";
+            CreateNewClientTitle = "Создание нового клиента";
+            CreateNewClient = "Создать клиента";
+            CreateNewClientSuccess = "Новый клиент был успешно создан";
+            AddNewClient = "Добавить нового клиента";
+            SendMessage = "Отпр.";
+            NotLoggedAsDoctor = "Вы не авторизованы как доктор.";
+            ClinicName = "Название клиники";
+            ClinicAddress = "Адрес клиники";
+            YourMessage = "Ваше сообщение";
+            SendRequest = "Отправить заявку";
+            RequestStatus = "Статус заявки";
+            Status = "Статус";
+            OnlyNumber = "В поле для продолжительности должно быть только число";
+            DateInitial = "Начальная дата";
+            DateEnd = "Конечная дата";
+            IntervalIsBusy = "Выбранный интервал скорее всего занят. Попробуйте установить другой интервал.";
+            PeriodStart = "Начало периода";
+            PeriodEnd = "Конец периода";
+            Record = "Запись";
+            RecordedClientSuccess = "Выбранный клиент был успешно записан на прием";
+            RecordedClientDeleted = "Запись была успешно отменена";
+            CellAssigned = "Кто-то уже назначен на это время. Вам нужно отменить запись этого клиента.";
+            CellIsEmpty = "Никто не записан на это время.";
+            CellNoChanges = "Вы не можете изменить данные клиента, когда он уже записан на это время. Пожалуйста, сначала отмените запись этого клиента.";
+            CellNewCliendAndAssigned = "Новый клиент был успешно записан на прием и был добавлен в ваш список клиентов.";
+            Favorites = "Избранные";
+            Links = "Врач в интернете";
+            TimeOfWork = "Время работы";
+            DoctorTakesPatientsInClinic = "Врач принимает пациентов в клинике";
+            AroundTheClock = "круглосуточно";
+            Documents = "Документы";
+            FinishRegistration="Закончить регистрацию";
+            GoToActivation = "Перейти к активации";
+            PhoneOnly = "Телефон";
+            Specialization = "Специализация";
+            AboutClinic = "О клинике";
+            Phones = "Телефоны";
+        }
+    }
+}

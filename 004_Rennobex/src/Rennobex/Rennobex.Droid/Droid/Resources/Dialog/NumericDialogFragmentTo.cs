@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace Rennobex.Droid
+{
+	public class NumericDialogFragmentTo : NumericDialogFragmentFrom
+	{
+		public NumericDialogFragmentTo(Activity act, Spinner sp, NumbersWrapper num, string title) : 
+		base(act, sp, num, title)
+		{ 
+		}
+
+		public NumericDialogFragmentTo(Activity act, EditText et, NumbersWrapper num, string title) : 
+		base(act, et, num, title)
+		{ 
+		}
+
+		public override void Initialize(AlertDialog.Builder builder)
+		{
+			picker.Value = value = numbers.ValueEnd;
+
+			builder.SetPositiveButton(GetString(Resource.String.OK), (sender, e) =>
+			{
+				numbers.ValueEnd = value;
+
+				if (numbers.ValueStart > numbers.ValueEnd)
+				{
+					numbers.ValueEnd = numbers.ValueStart;
+				}
+
+				if (spValue != null)
+				{
+					spValue.Adapter = new ArrayAdapter<int>(activity, 
+						Android.Resource.Layout.SimpleSpinnerItem, new List<int>()
+						{
+							numbers.ValueEnd
+						});
+				}
+
+				if (_etValue != null)
+				{
+					_etValue.Text = numbers.ValueEnd.ToString();
+				}
+				Finished = true;
+			});
+		}
+
+		public override void Reinit()
+		{			
+			value = numbers.ValueEnd;
+			Finished = false;
+		}
+	}
+}
