@@ -99,10 +99,10 @@ namespace NorreRia.GIS
             {
                 double x0 = (leftBottom.Longitude + rightTop.Longitude) / 2f;
                 double y0 = (leftBottom.Latitude + rightTop.Latitude) / 2f;
-                double d = AnyMath.Sqr(x0 - p.Longitude);
-                double dy2 = AnyMath.Sqr(y0 - p.Latitude);
-                double rx2 = AnyMath.Sqr(rect.Width) / 4;
-                double dy2e = AnyMath.Sqr(rect.Height / rect.Width) * (rx2 - d);
+                double d = ProjectionEngine.Sqr(x0 - p.Longitude);
+                double dy2 = ProjectionEngine.Sqr(y0 - p.Latitude);
+                double rx2 = ProjectionEngine.Sqr(rect.Width) / 4;
+                double dy2e = ProjectionEngine.Sqr(rect.Height / rect.Width) * (rx2 - d);
 
                 if (dy2 <= dy2e)
                     return true;
@@ -121,10 +121,10 @@ namespace NorreRia.GIS
         {
             if (bound.InRect(p))
             {
-                double dx2 = AnyMath.Sqr(center.Longitude - p.Longitude);
-                double dy2 = AnyMath.Sqr(center.Latitude - p.Latitude);
-                double rx2 = AnyMath.Sqr(bound.Width) / 4;
-                double dy2e = AnyMath.Sqr(bound.Height / bound.Width) * (rx2 - dx2);
+                double dx2 = ProjectionEngine.Sqr(center.Longitude - p.Longitude);
+                double dy2 = ProjectionEngine.Sqr(center.Latitude - p.Latitude);
+                double rx2 = ProjectionEngine.Sqr(bound.Width) / 4;
+                double dy2e = ProjectionEngine.Sqr(bound.Height / bound.Width) * (rx2 - dx2);
 
                 if (dy2 <= dy2e)
                     return true;
@@ -192,7 +192,7 @@ namespace NorreRia.GIS
         /// <returns></returns>
         public static double PointToPointDistance(GeoPoint p1, GeoPoint p2)
         {
-            double d = Math.Sqrt(AnyMath.Sqr(p2.Longitude - p1.Longitude) + AnyMath.Sqr(p2.Latitude - p1.Latitude));
+            double d = Math.Sqrt(ProjectionEngine.Sqr(p2.Longitude - p1.Longitude) + ProjectionEngine.Sqr(p2.Latitude - p1.Latitude));
             return d;
         }
 
@@ -216,7 +216,7 @@ namespace NorreRia.GIS
                     float A = p2.Longitude - p1.Longitude;
                     float B = p2.Latitude - p1.Latitude;
                     double s = A * (p1.Latitude - point.Latitude) - (p1.Longitude - point.Longitude) * B;
-                    double d = Math.Sqrt(AnyMath.Sqr(A) + AnyMath.Sqr(B));
+                    double d = Math.Sqrt(ProjectionEngine.Sqr(A) + ProjectionEngine.Sqr(B));
                     float distqwe = (float)Math.Abs(s / d);
                     if (distqwe < Distance)
                         Distance = distqwe;
@@ -252,7 +252,7 @@ namespace NorreRia.GIS
                 float A = p2.Longitude - p1.Longitude;
                 float B = p2.Latitude - p1.Latitude;
                 double s = A * (p1.Latitude - point.Latitude) - (p1.Longitude - point.Longitude) * B;
-                double d = Math.Sqrt(AnyMath.Sqr(A) + AnyMath.Sqr(B));
+                double d = Math.Sqrt(ProjectionEngine.Sqr(A) + ProjectionEngine.Sqr(B));
                 float distqwe = (float)(s / d);
                 if (distqwe < Distance)
                     Distance = distqwe;

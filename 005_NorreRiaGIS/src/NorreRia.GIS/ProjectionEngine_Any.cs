@@ -207,9 +207,9 @@ namespace NorreRia.GIS
 
             double nab = ((p1.Longitude - p2.Longitude) * aa +
                           (p1.Latitude - p2.Latitude) * bb);
-            double ab = (Math.Sqrt(AnyMath.Sqr(p2.Longitude - p1.Longitude) +
-                                   AnyMath.Sqr(p2.Latitude - p1.Latitude)) *
-                         Math.Sqrt(AnyMath.Sqr(aa) + AnyMath.Sqr(bb)));
+            double ab = (Math.Sqrt(ProjectionEngine.Sqr(p2.Longitude - p1.Longitude) +
+                                   ProjectionEngine.Sqr(p2.Latitude - p1.Latitude)) *
+                         Math.Sqrt(ProjectionEngine.Sqr(aa) + ProjectionEngine.Sqr(bb)));
             double v = Math.Acos(nab / ab);
 
             return v * 180d / Math.PI;

@@ -42,6 +42,8 @@ namespace NorreRia.Transport
         private bool _conflict;
                 
 
+        public Record(Type type) : this(type, null) { }
+
         public Record(Type type, Record columns)
         {
             _typeRecord = type;

@@ -19,7 +19,7 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
         public static List<ModelListService> ListModelServiceMedicalTourism { get; private set; }
 
         public static async Task<HttpStatusCode> LoadData(bool isMedicalTourismSearch = false) {
-            ListModelService.Clear();
+            (isMedicalTourismSearch ? ListModelServiceMedicalTourism : ListModelService).Clear();
             string url = ApiHelper.Url + "ServiceListGet.jaxis";
 
             Parameters _params = new Parameters();

@@ -4,9 +4,7 @@ using System.Net;
 using System.Threading.Tasks;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.DataAccessLayer;
-using Rennobex.Core.Helpers;
 using NorreRia.HTTP;
-using Rennobex.Core.BusinessLayer.Helpers;
 using NorreRia.Transport;
 using Rennobex.Core.BusinessLayer.Contracts;
 namespace Rennobex.Core.BusinessLayer.Managers

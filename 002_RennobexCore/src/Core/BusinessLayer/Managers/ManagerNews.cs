@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rennobex.Core.BusinessLayer.Helpers;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.DataAccessLayer;
 using Rennobex.Core.LocalizationConst;

@@ -189,8 +189,6 @@ namespace Rennobex.Core.BusinessLayer.Managers
         public static ModelGeoIp GeoIp { get; set; }
         public static async Task<int> GeoIpGet(string ip)
         {
-            ListCityLocation = new List<ModelLocationCity>();
-            AddAllCountry();
 
             string url = ApiHelper.Url + "GeoIpGet.jaxis";
             Parameters parameters = new Parameters("&");

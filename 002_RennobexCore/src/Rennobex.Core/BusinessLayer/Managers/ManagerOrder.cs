@@ -25,7 +25,6 @@ namespace Rennobex.Core.BusinessLayer.Managers
             parameters.Add("ScheduleServiceIdList", serviceIds);
             string strparameters = parameters.GetParameters();
 
-            strparameters = Uri.EscapeUriString(strparameters);
 
             TalkerAsync talker = new TalkerAsync();
             TalkerAsyncResult transport = await talker.Post(url, strparameters, string.Empty, string.Empty);

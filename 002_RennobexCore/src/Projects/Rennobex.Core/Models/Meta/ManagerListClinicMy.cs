@@ -40,10 +40,11 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta
 
     public static async Task<HttpStatusCode> ClinicRoleClinicServiceEdit(int clinicServiceId, decimal amound)
     {
-      var url = ApiHelper.Url + "ClinicRoleClinicServiceEdit";
+      var url = ApiHelper.Url + "ClinicRoleClinicServiceEdit.jaxis";
       var parameters = new Parameters("&");
       ApiHelper.AddBaseParameters(parameters);
-      
+      parameters.Add("ClinicServiceId", clinicServiceId);
+      parameters.Add("Amount", amound);
       var postData = parameters.GetParameters();
       var talkerAsync = new TalkerAsync();
       var postResultTask = talkerAsync.Post(url, postData, string.Empty, string.Empty, "application/x-www-form-urlencoded");

@@ -22,7 +22,7 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta
 
 		public static async Task<HttpStatusCode> LoadData(bool isMedicalTourismSearch = false)
 		{
-			ListModelSpeciality.Clear();
+			(isMedicalTourismSearch ? ListModelSpecialityMedicalTourism : ListModelSpeciality).Clear();
 			string url = ApiHelper.Url + "SpecialityListGet.jaxis";
 
 			var pars = new Parameters();

@@ -30,7 +30,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
         /// </summary>
         public static async Task<HttpStatusCode> LoadData(bool isMedicalTourismSearch = false, int locationId = 0)
         {
-            ListModelClinics.Clear();
+            (isMedicalTourismSearch ? ListModelClinicsMedicalTourism : ListModelClinics).Clear();
 
             var url = ApiHelper.Url + "ClinicListGet.jaxis";
             var parameters = new Parameters();
@@ -75,7 +75,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
         /// </summary>
         public static async Task<HttpStatusCode> LoadClinicsAll()
         {
-            ListModelClinics.Clear();
+            ListModelClinicsAll.Clear();
 
             var url = ApiHelper.Url + "ClinicListGet.jaxis";
             var parameters = new Parameters();

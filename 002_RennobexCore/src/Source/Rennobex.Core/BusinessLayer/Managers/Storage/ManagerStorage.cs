@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Rennobex.Core.BusinessLayer.Constants;
 using Rennobex.Core.BusinessLayer.Models;
 using NorreRia.Conversion;
 using NorreRia.Transport;
