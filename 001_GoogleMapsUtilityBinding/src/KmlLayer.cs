@@ -203,7 +203,7 @@ namespace Com.Google.Maps.Android.Kml {
 		{
 			global::Com.Google.Maps.Android.Kml.KmlLayer __this = global::Java.Lang.Object.GetObject<global::Com.Google.Maps.Android.Kml.KmlLayer> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Gms.Maps.GoogleMap p0 = global::Java.Lang.Object.GetObject<global::Android.Gms.Maps.GoogleMap> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.Map = p0;
+			// Map is read-only in this binding (no managed setter): the value stays on the Java side.
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.google.maps.android.kml']/class[@name='KmlLayer']/method[@name='getPlacemarks' and count(parameter)=0]"

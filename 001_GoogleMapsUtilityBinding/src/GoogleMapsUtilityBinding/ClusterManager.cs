@@ -30,6 +30,31 @@ namespace Com.Google.Maps.Android.Clustering {
         {
         }
 
+        static IntPtr id_ctor_Landroid_content_Context_Lcom_google_android_gms_maps_GoogleMap_;
+        // Metadata.xml XPath constructor reference: path="/api/package[@name='com.google.maps.android.clustering']/class[@name='ClusterManager']/constructor[@name='ClusterManager' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='com.google.android.gms.maps.GoogleMap']]"
+        [Register (".ctor", "(Landroid/content/Context;Lcom/google/android/gms/maps/GoogleMap;)V", "")]
+        public unsafe ClusterManager (global::Android.Content.Context p0, global::Android.Gms.Maps.GoogleMap p1)
+            : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            const string __id = "(Landroid/content/Context;Lcom/google/android/gms/maps/GoogleMap;)V";
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                if (GetType () != ThresholdType) {
+                    SetHandle (JNIEnv.StartCreateInstance (GetType (), __id, __args), JniHandleOwnership.TransferLocalRef);
+                    JNIEnv.FinishCreateInstance (Handle, __id, __args);
+                    return;
+                }
+
+                if (id_ctor_Landroid_content_Context_Lcom_google_android_gms_maps_GoogleMap_ == IntPtr.Zero)
+                    id_ctor_Landroid_content_Context_Lcom_google_android_gms_maps_GoogleMap_ = JNIEnv.GetMethodID (class_ref, "<init>", __id);
+                SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Lcom_google_android_gms_maps_GoogleMap_, __args), JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_content_Context_Lcom_google_android_gms_maps_GoogleMap_, __args);
+            } finally {
+            }
+        }
+
         static Delegate cb_getClusterMarkerCollection;
         #pragma warning disable 0169
         static Delegate GetGetClusterMarkerCollectionHandler ()

@@ -117,7 +117,7 @@ namespace Com.Google.Maps.Android.Geojson
 		{
 			GeoJsonFeature __this = Java.Lang.Object.GetObject<GeoJsonFeature> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			IGeoJsonGeometry p0 = Java.Lang.Object.GetObject<IGeoJsonGeometry> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.Geometry = p0;
+			// Geometry is read-only in this binding (no managed setter): the value stays on the Java side.
 		}
 
 		public virtual IGeoJsonGeometry Geometry {
@@ -212,7 +212,7 @@ namespace Com.Google.Maps.Android.Geojson
 		{
 			GeoJsonFeature __this = Java.Lang.Object.GetObject<GeoJsonFeature> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			GeoJsonLineStringStyle p0 = Java.Lang.Object.GetObject<GeoJsonLineStringStyle> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.LineStringStyle = p0;
+			// LineStringStyle is read-only in this binding (no managed setter): the value stays on the Java side.
 		}
 
 		public virtual GeoJsonLineStringStyle LineStringStyle {
@@ -253,7 +253,7 @@ namespace Com.Google.Maps.Android.Geojson
 		{
 			GeoJsonFeature __this = Java.Lang.Object.GetObject<GeoJsonFeature> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			GeoJsonPointStyle p0 = Java.Lang.Object.GetObject<GeoJsonPointStyle> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.PointStyle = p0;
+			// PointStyle is read-only in this binding (no managed setter): the value stays on the Java side.
 		}
 
 		public virtual GeoJsonPointStyle PointStyle {
@@ -294,7 +294,7 @@ namespace Com.Google.Maps.Android.Geojson
 		{
 			GeoJsonFeature __this = Java.Lang.Object.GetObject<GeoJsonFeature> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			GeoJsonPolygonStyle p0 = Java.Lang.Object.GetObject<GeoJsonPolygonStyle> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.PolygonStyle = p0;
+			// PolygonStyle is read-only in this binding (no managed setter): the value stays on the Java side.
 		}
 
 		public virtual GeoJsonPolygonStyle PolygonStyle {
