@@ -240,6 +240,9 @@ namespace Android.App
         }
 
         // ---- views ----
+        /// <summary>An activity's content (its layout's root view), or null.</summary>
+        public static View ContentOf(Activity activity) => activity?.ContentRoot;
+
         /// <summary>The root of what is shown: the open dialog's view, or the shown activity's content.</summary>
         public static View ScreenRoot => CurrentDialog != null ? CurrentDialog.ContentView : Current?.ContentRoot;
 
