@@ -1340,6 +1340,636 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f0c0115
 			public const int wrapper_messages_buttons = 2131493141;
 			
+			// aapt resource value: 0x7f0c01bb
+			public const int CalendarView = 2131493307;
+			
+			// aapt resource value: 0x7f0c01bc
+			public const int DoctorItem = 2131493308;
+			
+			// aapt resource value: 0x7f0c01bd
+			public const int DoctorScheduleCalendar = 2131493309;
+			
+			// aapt resource value: 0x7f0c01be
+			public const int DoctorScheduleDoctorItem = 2131493310;
+			
+			// aapt resource value: 0x7f0c01bf
+			public const int DoctorScheduleProgress = 2131493311;
+			
+			// aapt resource value: 0x7f0c01c0
+			public const int DoctorScheduleTiming = 2131493312;
+			
+			// aapt resource value: 0x7f0c01c1
+			public const int DoctorScheduleVisitButton = 2131493313;
+			
+			// aapt resource value: 0x7f0c01c2
+			public const int EmptyListMessage = 2131493314;
+			
+			// aapt resource value: 0x7f0c01c3
+			public const int EmptyListMessageImage = 2131493315;
+			
+			// aapt resource value: 0x7f0c01c4
+			public const int EmptyListMessageText = 2131493316;
+			
+			// aapt resource value: 0x7f0c01c5
+			public const int FileNameImageView = 2131493317;
+			
+			// aapt resource value: 0x7f0c01c6
+			public const int FileNameTextView = 2131493318;
+			
+			// aapt resource value: 0x7f0c01c7
+			public const int GridView1 = 2131493319;
+			
+			// aapt resource value: 0x7f0c01c8
+			public const int ImgViewOverlay_1 = 2131493320;
+			
+			// aapt resource value: 0x7f0c01c9
+			public const int LeftMenu = 2131493321;
+			
+			// aapt resource value: 0x7f0c01ca
+			public const int ListView = 2131493322;
+			
+			// aapt resource value: 0x7f0c01cb
+			public const int PayVisit = 2131493323;
+			
+			// aapt resource value: 0x7f0c01cc
+			public const int Progress = 2131493324;
+			
+			// aapt resource value: 0x7f0c01cd
+			public const int Recovery = 2131493325;
+			
+			// aapt resource value: 0x7f0c01ce
+			public const int RegistrationEditTextConfirmCode = 2131493326;
+			
+			// aapt resource value: 0x7f0c01cf
+			public const int SignUp = 2131493327;
+			
+			// aapt resource value: 0x7f0c01d0
+			public const int TxtViewOverlay_Txt_1 = 2131493328;
+			
+			// aapt resource value: 0x7f0c01d1
+			public const int ViewInfo_Doc = 2131493329;
+			
+			// aapt resource value: 0x7f0c01d2
+			public const int ViewOverlay_1 = 2131493330;
+			
+			// aapt resource value: 0x7f0c01d3
+			public const int action_search = 2131493331;
+			
+			// aapt resource value: 0x7f0c01d4
+			public const int addressClinicTextView = 2131493332;
+			
+			// aapt resource value: 0x7f0c01d5
+			public const int btnCancelVisit = 2131493333;
+			
+			// aapt resource value: 0x7f0c01d6
+			public const int btnGoToVisit = 2131493334;
+			
+			// aapt resource value: 0x7f0c01d7
+			public const int btnSearch = 2131493335;
+			
+			// aapt resource value: 0x7f0c01d8
+			public const int btnSubmitVisit = 2131493336;
+			
+			// aapt resource value: 0x7f0c01d9
+			public const int btn_SignIn = 2131493337;
+			
+			// aapt resource value: 0x7f0c01da
+			public const int buttonSearch = 2131493338;
+			
+			// aapt resource value: 0x7f0c01db
+			public const int cardExpiredMonthSpinner = 2131493339;
+			
+			// aapt resource value: 0x7f0c01dc
+			public const int cardExpiredYearSpinner = 2131493340;
+			
+			// aapt resource value: 0x7f0c01dd
+			public const int cardHolderName = 2131493341;
+			
+			// aapt resource value: 0x7f0c01de
+			public const int cardNumber = 2131493342;
+			
+			// aapt resource value: 0x7f0c01df
+			public const int clinicImageViewImg = 2131493343;
+			
+			// aapt resource value: 0x7f0c01e0
+			public const int clinicRatingBar = 2131493344;
+			
+			// aapt resource value: 0x7f0c01e1
+			public const int clinicTitletextView = 2131493345;
+			
+			// aapt resource value: 0x7f0c01e2
+			public const int clinicsTextView = 2131493346;
+			
+			// aapt resource value: 0x7f0c01e3
+			public const int cvcCode = 2131493347;
+			
+			// aapt resource value: 0x7f0c01e4
+			public const int dialog_doc_search_etclinic = 2131493348;
+			
+			// aapt resource value: 0x7f0c01e5
+			public const int dialog_doc_search_etend_date = 2131493349;
+			
+			// aapt resource value: 0x7f0c01e6
+			public const int dialog_doc_search_etend_experience = 2131493350;
+			
+			// aapt resource value: 0x7f0c01e7
+			public const int dialog_doc_search_etend_time = 2131493351;
+			
+			// aapt resource value: 0x7f0c01e8
+			public const int dialog_doc_search_etmax_price = 2131493352;
+			
+			// aapt resource value: 0x7f0c01e9
+			public const int dialog_doc_search_etmin_price = 2131493353;
+			
+			// aapt resource value: 0x7f0c01ea
+			public const int dialog_doc_search_etservice = 2131493354;
+			
+			// aapt resource value: 0x7f0c01eb
+			public const int dialog_doc_search_etspeciality = 2131493355;
+			
+			// aapt resource value: 0x7f0c01ec
+			public const int dialog_doc_search_etstart_date = 2131493356;
+			
+			// aapt resource value: 0x7f0c01ed
+			public const int dialog_doc_search_etstart_experience = 2131493357;
+			
+			// aapt resource value: 0x7f0c01ee
+			public const int dialog_doc_search_etstart_time = 2131493358;
+			
+			// aapt resource value: 0x7f0c01ef
+			public const int dialog_doc_search_etsurname = 2131493359;
+			
+			// aapt resource value: 0x7f0c01f0
+			public const int doctorAddToFavoriteButton = 2131493360;
+			
+			// aapt resource value: 0x7f0c01f1
+			public const int doctorAddToFavoriteButtonTextView = 2131493361;
+			
+			// aapt resource value: 0x7f0c01f2
+			public const int doctorFIOtextView = 2131493362;
+			
+			// aapt resource value: 0x7f0c01f3
+			public const int doctorImageViewImg = 2131493363;
+			
+			// aapt resource value: 0x7f0c01f4
+			public const int doctorItem = 2131493364;
+			
+			// aapt resource value: 0x7f0c01f5
+			public const int doctorLinkTextView = 2131493365;
+			
+			// aapt resource value: 0x7f0c01f6
+			public const int doctorRatingBar = 2131493366;
+			
+			// aapt resource value: 0x7f0c01f7
+			public const int doctor_item = 2131493367;
+			
+			// aapt resource value: 0x7f0c01f8
+			public const int doctor_search_list_item_add_to_favorites = 2131493368;
+			
+			// aapt resource value: 0x7f0c01f9
+			public const int doctor_search_list_item_add_to_favorites_doctor_image_view = 2131493369;
+			
+			// aapt resource value: 0x7f0c01fa
+			public const int doctor_search_list_item_add_to_favorites_references_text_view = 2131493370;
+			
+			// aapt resource value: 0x7f0c01fb
+			public const int doctor_search_list_item_clinics_text_view = 2131493371;
+			
+			// aapt resource value: 0x7f0c01fc
+			public const int doctor_search_list_item_doctor_image_view = 2131493372;
+			
+			// aapt resource value: 0x7f0c01fd
+			public const int doctor_search_list_item_name_text_view = 2131493373;
+			
+			// aapt resource value: 0x7f0c01fe
+			public const int doctor_search_list_item_rating_bar = 2131493374;
+			
+			// aapt resource value: 0x7f0c01ff
+			public const int doctor_search_list_item_response_count_text_view = 2131493375;
+			
+			// aapt resource value: 0x7f0c0200
+			public const int doctor_search_list_item_specialty_text_view = 2131493376;
+			
+			// aapt resource value: 0x7f0c0201
+			public const int doctor_search_list_item_work_time_all_layouts = 2131493377;
+			
+			// aapt resource value: 0x7f0c0202
+			public const int doctor_search_list_item_work_time_first_layout = 2131493378;
+			
+			// aapt resource value: 0x7f0c0203
+			public const int doctor_search_list_item_work_time_first_layout_day_of_week = 2131493379;
+			
+			// aapt resource value: 0x7f0c0204
+			public const int doctor_search_list_item_work_time_first_layout_time_value = 2131493380;
+			
+			// aapt resource value: 0x7f0c0205
+			public const int doctor_search_list_item_work_time_second_layout = 2131493381;
+			
+			// aapt resource value: 0x7f0c0206
+			public const int doctor_search_list_item_work_time_second_layout_day_of_week = 2131493382;
+			
+			// aapt resource value: 0x7f0c0207
+			public const int doctor_search_list_item_work_time_second_layout_time_value = 2131493383;
+			
+			// aapt resource value: 0x7f0c0208
+			public const int doctor_search_list_item_work_time_third_layout = 2131493384;
+			
+			// aapt resource value: 0x7f0c0209
+			public const int doctor_search_list_item_work_time_third_layout_day_of_week = 2131493385;
+			
+			// aapt resource value: 0x7f0c020a
+			public const int doctor_search_list_item_work_time_third_layout_time_value = 2131493386;
+			
+			// aapt resource value: 0x7f0c020b
+			public const int doctors_list_item_current_visits_or_old_visits_arange_time_text_view = 2131493387;
+			
+			// aapt resource value: 0x7f0c020c
+			public const int doctors_list_item_current_visits_or_old_visits_state_text_view = 2131493388;
+			
+			// aapt resource value: 0x7f0c020d
+			public const int edtTxt_Login = 2131493389;
+			
+			// aapt resource value: 0x7f0c020e
+			public const int edtTxt_Password = 2131493390;
+			
+			// aapt resource value: 0x7f0c020f
+			public const int emptyListImage = 2131493391;
+			
+			// aapt resource value: 0x7f0c0210
+			public const int emptyListMessage = 2131493392;
+			
+			// aapt resource value: 0x7f0c0211
+			public const int emptyListMessageText = 2131493393;
+			
+			// aapt resource value: 0x7f0c0212
+			public const int encouragement_back = 2131493394;
+			
+			// aapt resource value: 0x7f0c0213
+			public const int etFilter = 2131493395;
+			
+			// aapt resource value: 0x7f0c0214
+			public const int etSCCity = 2131493396;
+			
+			// aapt resource value: 0x7f0c0215
+			public const int etSCClinic = 2131493397;
+			
+			// aapt resource value: 0x7f0c0216
+			public const int etSCDateEnd = 2131493398;
+			
+			// aapt resource value: 0x7f0c0217
+			public const int etSCDateStart = 2131493399;
+			
+			// aapt resource value: 0x7f0c0218
+			public const int etSCDaysOfWeek = 2131493400;
+			
+			// aapt resource value: 0x7f0c0219
+			public const int etSCDoctorSurname = 2131493401;
+			
+			// aapt resource value: 0x7f0c021a
+			public const int etSCPriceMax = 2131493402;
+			
+			// aapt resource value: 0x7f0c021b
+			public const int etSCPriceMin = 2131493403;
+			
+			// aapt resource value: 0x7f0c021c
+			public const int etSCService = 2131493404;
+			
+			// aapt resource value: 0x7f0c021d
+			public const int etSCSpeciality = 2131493405;
+			
+			// aapt resource value: 0x7f0c021e
+			public const int etSCTimeEnd = 2131493406;
+			
+			// aapt resource value: 0x7f0c021f
+			public const int etSCTimeStart = 2131493407;
+			
+			// aapt resource value: 0x7f0c0220
+			public const int etSearchClinic = 2131493408;
+			
+			// aapt resource value: 0x7f0c0221
+			public const int etSearchLastname = 2131493409;
+			
+			// aapt resource value: 0x7f0c0222
+			public const int etSearchSpeciality = 2131493410;
+			
+			// aapt resource value: 0x7f0c0223
+			public const int et_choose_specialties = 2131493411;
+			
+			// aapt resource value: 0x7f0c0224
+			public const int et_clinic = 2131493412;
+			
+			// aapt resource value: 0x7f0c0225
+			public const int experienceTextConst = 2131493413;
+			
+			// aapt resource value: 0x7f0c0226
+			public const int favorite_btn_doctor = 2131493414;
+			
+			// aapt resource value: 0x7f0c0227
+			public const int gdh_button_search = 2131493415;
+			
+			// aapt resource value: 0x7f0c0228
+			public const int gdh_gridview = 2131493416;
+			
+			// aapt resource value: 0x7f0c0229
+			public const int gdh_list_item_progress = 2131493417;
+			
+			// aapt resource value: 0x7f0c022a
+			public const int gmapviewSearch = 2131493418;
+			
+			// aapt resource value: 0x7f0c022b
+			public const int gridFavoriteDoctorsTablet = 2131493419;
+			
+			// aapt resource value: 0x7f0c022c
+			public const int gridView = 2131493420;
+			
+			// aapt resource value: 0x7f0c022d
+			public const int imageMessage = 2131493421;
+			
+			// aapt resource value: 0x7f0c022e
+			public const int imageViewEmptyState = 2131493422;
+			
+			// aapt resource value: 0x7f0c022f
+			public const int img_alert_message = 2131493423;
+			
+			// aapt resource value: 0x7f0c0230
+			public const int layoutEmptyStateVisitOldNew = 2131493424;
+			
+			// aapt resource value: 0x7f0c0231
+			public const int linearButtonsLayout = 2131493425;
+			
+			// aapt resource value: 0x7f0c0232
+			public const int linearLayoutDoctor = 2131493426;
+			
+			// aapt resource value: 0x7f0c0233
+			public const int listFavoriteDoctorsTablet = 2131493427;
+			
+			// aapt resource value: 0x7f0c0234
+			public const int listView = 2131493428;
+			
+			// aapt resource value: 0x7f0c0235
+			public const int listView1 = 2131493429;
+			
+			// aapt resource value: 0x7f0c0236
+			public const int listViewDoctors = 2131493430;
+			
+			// aapt resource value: 0x7f0c0237
+			public const int loading = 2131493431;
+			
+			// aapt resource value: 0x7f0c0238
+			public const int lvAnimalAppointment = 2131493432;
+			
+			// aapt resource value: 0x7f0c0239
+			public const int lvAnimalAppointmentEmpryMessageHolder = 2131493433;
+			
+			// aapt resource value: 0x7f0c023a
+			public const int lvAnimalAppointmentEmptyMessageImageView = 2131493434;
+			
+			// aapt resource value: 0x7f0c023b
+			public const int lvAnimalAppointmentEmptyMessageTextView = 2131493435;
+			
+			// aapt resource value: 0x7f0c023c
+			public const int lvFastVisits = 2131493436;
+			
+			// aapt resource value: 0x7f0c023d
+			public const int main_content = 2131493437;
+			
+			// aapt resource value: 0x7f0c023e
+			public const int main_list_item = 2131493438;
+			
+			// aapt resource value: 0x7f0c023f
+			public const int map = 2131493439;
+			
+			// aapt resource value: 0x7f0c0240
+			public const int mapView = 2131493440;
+			
+			// aapt resource value: 0x7f0c0241
+			public const int menuCancelAppointment = 2131493441;
+			
+			// aapt resource value: 0x7f0c0242
+			public const int menuPaymentBalance = 2131493442;
+			
+			// aapt resource value: 0x7f0c0243
+			public const int menuSearch = 2131493443;
+			
+			// aapt resource value: 0x7f0c0244
+			public const int messages = 2131493444;
+			
+			// aapt resource value: 0x7f0c0245
+			public const int my_documents_menu_action_create = 2131493445;
+			
+			// aapt resource value: 0x7f0c0246
+			public const int my_documents_menu_action_upload = 2131493446;
+			
+			// aapt resource value: 0x7f0c0247
+			public const int navDrawerItem_icon = 2131493447;
+			
+			// aapt resource value: 0x7f0c0248
+			public const int navDrawerItem_title = 2131493448;
+			
+			// aapt resource value: 0x7f0c0249
+			public const int navHeader_profileImage = 2131493449;
+			
+			// aapt resource value: 0x7f0c024a
+			public const int navHeader_profileName = 2131493450;
+			
+			// aapt resource value: 0x7f0c024b
+			public const int noDataImage = 2131493451;
+			
+			// aapt resource value: 0x7f0c024c
+			public const int noDataLayout = 2131493452;
+			
+			// aapt resource value: 0x7f0c024d
+			public const int noDataText = 2131493453;
+			
+			// aapt resource value: 0x7f0c024e
+			public const int no_content = 2131493454;
+			
+			// aapt resource value: 0x7f0c024f
+			public const int no_result_message = 2131493455;
+			
+			// aapt resource value: 0x7f0c0250
+			public const int no_result_message_container = 2131493456;
+			
+			// aapt resource value: 0x7f0c0251
+			public const int numberPicker1 = 2131493457;
+			
+			// aapt resource value: 0x7f0c0252
+			public const int paySchedule = 2131493458;
+			
+			// aapt resource value: 0x7f0c0253
+			public const int paymentButton = 2131493459;
+			
+			// aapt resource value: 0x7f0c0254
+			public const int pbActivityRennobexProgress = 2131493460;
+			
+			// aapt resource value: 0x7f0c0255
+			public const int pbSpinner = 2131493461;
+			
+			// aapt resource value: 0x7f0c0256
+			public const int priceTextView = 2131493462;
+			
+			// aapt resource value: 0x7f0c0257
+			public const int progress = 2131493463;
+			
+			// aapt resource value: 0x7f0c0258
+			public const int progressBarClinics = 2131493464;
+			
+			// aapt resource value: 0x7f0c0259
+			public const int progress_loader = 2131493465;
+			
+			// aapt resource value: 0x7f0c025a
+			public const int ratingBar = 2131493466;
+			
+			// aapt resource value: 0x7f0c025b
+			public const int renameFileName = 2131493467;
+			
+			// aapt resource value: 0x7f0c025c
+			public const int responcesCountTextView = 2131493468;
+			
+			// aapt resource value: 0x7f0c025d
+			public const int reviewEditText = 2131493469;
+			
+			// aapt resource value: 0x7f0c025e
+			public const int search_dialog_doctor_line_focus = 2131493470;
+			
+			// aapt resource value: 0x7f0c025f
+			public const int search_doctor_date_end = 2131493471;
+			
+			// aapt resource value: 0x7f0c0260
+			public const int search_doctor_date_start = 2131493472;
+			
+			// aapt resource value: 0x7f0c0261
+			public const int search_doctor_et_city = 2131493473;
+			
+			// aapt resource value: 0x7f0c0262
+			public const int search_doctor_et_clinic = 2131493474;
+			
+			// aapt resource value: 0x7f0c0263
+			public const int search_doctor_et_day_of_week = 2131493475;
+			
+			// aapt resource value: 0x7f0c0264
+			public const int search_doctor_et_doctor_surname = 2131493476;
+			
+			// aapt resource value: 0x7f0c0265
+			public const int search_doctor_et_service = 2131493477;
+			
+			// aapt resource value: 0x7f0c0266
+			public const int search_doctor_et_speciality = 2131493478;
+			
+			// aapt resource value: 0x7f0c0267
+			public const int search_doctor_price_max = 2131493479;
+			
+			// aapt resource value: 0x7f0c0268
+			public const int search_doctor_price_min = 2131493480;
+			
+			// aapt resource value: 0x7f0c0269
+			public const int search_doctor_time_end = 2131493481;
+			
+			// aapt resource value: 0x7f0c026a
+			public const int search_doctor_time_start = 2131493482;
+			
+			// aapt resource value: 0x7f0c026b
+			public const int sp_city_location = 2131493483;
+			
+			// aapt resource value: 0x7f0c026c
+			public const int specialityTextView = 2131493484;
+			
+			// aapt resource value: 0x7f0c026d
+			public const int spinnerChooseSevices = 2131493485;
+			
+			// aapt resource value: 0x7f0c026e
+			public const int sumLabel = 2131493486;
+			
+			// aapt resource value: 0x7f0c026f
+			public const int tabIcon = 2131493487;
+			
+			// aapt resource value: 0x7f0c0270
+			public const int tabMenu_serverUrl = 2131493488;
+			
+			// aapt resource value: 0x7f0c0271
+			public const int tabText = 2131493489;
+			
+			// aapt resource value: 0x7f0c0272
+			public const int tabViewMenu = 2131493490;
+			
+			// aapt resource value: 0x7f0c0273
+			public const int tdl_empty_list_message = 2131493491;
+			
+			// aapt resource value: 0x7f0c0274
+			public const int tdl_empty_list_message_image = 2131493492;
+			
+			// aapt resource value: 0x7f0c0275
+			public const int tdl_empty_list_message_text = 2131493493;
+			
+			// aapt resource value: 0x7f0c0276
+			public const int textMessage = 2131493494;
+			
+			// aapt resource value: 0x7f0c0277
+			public const int textViewEmptyState = 2131493495;
+			
+			// aapt resource value: 0x7f0c0278
+			public const int tvEmptyList = 2131493496;
+			
+			// aapt resource value: 0x7f0c0279
+			public const int txtClinic = 2131493497;
+			
+			// aapt resource value: 0x7f0c027a
+			public const int txtDateTime = 2131493498;
+			
+			// aapt resource value: 0x7f0c027b
+			public const int txtVisitPriceValue = 2131493499;
+			
+			// aapt resource value: 0x7f0c027c
+			public const int txt_alert_message = 2131493500;
+			
+			// aapt resource value: 0x7f0c027d
+			public const int txt_encouragement_back = 2131493501;
+			
+			// aapt resource value: 0x7f0c027e
+			public const int viewAvailable_Schedules1 = 2131493502;
+			
+			// aapt resource value: 0x7f0c027f
+			public const int visitDoctorFormClinic = 2131493503;
+			
+			// aapt resource value: 0x7f0c0280
+			public const int visitDoctorFormComment = 2131493504;
+			
+			// aapt resource value: 0x7f0c0281
+			public const int visitDoctorFormDate = 2131493505;
+			
+			// aapt resource value: 0x7f0c0282
+			public const int visitDoctorFormFiles = 2131493506;
+			
+			// aapt resource value: 0x7f0c0283
+			public const int visitDoctorFormReferenceLicenseToUse = 2131493507;
+			
+			// aapt resource value: 0x7f0c0284
+			public const int visitDoctorFormReferencePrivacyPolicy = 2131493508;
+			
+			// aapt resource value: 0x7f0c0285
+			public const int visitDoctorFormReferenceTermsOfUse = 2131493509;
+			
+			// aapt resource value: 0x7f0c0286
+			public const int visitDoctorFormSaveDraftButton = 2131493510;
+			
+			// aapt resource value: 0x7f0c0287
+			public const int visitDoctorFormSendRequestButton = 2131493511;
+			
+			// aapt resource value: 0x7f0c0288
+			public const int visitDoctorFormService = 2131493512;
+			
+			// aapt resource value: 0x7f0c0289
+			public const int visitDoctorFormState = 2131493513;
+			
+			// aapt resource value: 0x7f0c028a
+			public const int visitDoctorFormSubtitleTextView = 2131493514;
+			
+			// aapt resource value: 0x7f0c028b
+			public const int visitDoctorFormTitleTextView = 2131493515;
+			
+			// aapt resource value: 0x7f0c028c
+			public const int workingClinicTextView = 2131493516;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1849,6 +2479,144 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f03009a
 			public const int webview = 2130903194;
 			
+			// aapt resource value: 0x7f03009b
+			public const int ActivityFavoriteDoctorForPhoneTab = 2130903195;
+			
+			// aapt resource value: 0x7f03009c
+			public const int ActivityFavoriteDoctorForTabletTab = 2130903196;
+			
+			// aapt resource value: 0x7f03009d
+			public const int ClinicInfo = 2130903197;
+			
+			// aapt resource value: 0x7f03009e
+			public const int DoctorScheduleActivity = 2130903198;
+			
+			// aapt resource value: 0x7f03009f
+			public const int DoctorScheduleLayoutTablet = 2130903199;
+			
+			// aapt resource value: 0x7f0300a0
+			public const int DoctorView = 2130903200;
+			
+			// aapt resource value: 0x7f0300a1
+			public const int DoctorsListItem = 2130903201;
+			
+			// aapt resource value: 0x7f0300a2
+			public const int DoctorsListItemCurrentVisitsOrOldVisits = 2130903202;
+			
+			// aapt resource value: 0x7f0300a3
+			public const int FakePayForm = 2130903203;
+			
+			// aapt resource value: 0x7f0300a4
+			public const int FragmentMessages = 2130903204;
+			
+			// aapt resource value: 0x7f0300a5
+			public const int GenericMultiselectDialog = 2130903205;
+			
+			// aapt resource value: 0x7f0300a6
+			public const int GmapSearchClinic = 2130903206;
+			
+			// aapt resource value: 0x7f0300a7
+			public const int GmapSearchClinicResultLayout = 2130903207;
+			
+			// aapt resource value: 0x7f0300a8
+			public const int GmapSearchLayout = 2130903208;
+			
+			// aapt resource value: 0x7f0300a9
+			public const int GmapSearchMedicalTourismActivity = 2130903209;
+			
+			// aapt resource value: 0x7f0300aa
+			public const int GmapSearchMedicalTourismLayoutTable = 2130903210;
+			
+			// aapt resource value: 0x7f0300ab
+			public const int GridViewListPotential = 2130903211;
+			
+			// aapt resource value: 0x7f0300ac
+			public const int Layout1 = 2130903212;
+			
+			// aapt resource value: 0x7f0300ad
+			public const int Layout2 = 2130903213;
+			
+			// aapt resource value: 0x7f0300ae
+			public const int LoadMoreListItem = 2130903214;
+			
+			// aapt resource value: 0x7f0300af
+			public const int MultiSelectDialogItemMy = 2130903215;
+			
+			// aapt resource value: 0x7f0300b0
+			public const int NavigationDrawerHeader = 2130903216;
+			
+			// aapt resource value: 0x7f0300b1
+			public const int NavigationDrawerItem = 2130903217;
+			
+			// aapt resource value: 0x7f0300b2
+			public const int NavigationDrawerSpacer = 2130903218;
+			
+			// aapt resource value: 0x7f0300b3
+			public const int NumericDialog = 2130903219;
+			
+			// aapt resource value: 0x7f0300b4
+			public const int OldVisitsData = 2130903220;
+			
+			// aapt resource value: 0x7f0300b5
+			public const int ProfileRemoveConfirmation = 2130903221;
+			
+			// aapt resource value: 0x7f0300b6
+			public const int ReviewForm = 2130903222;
+			
+			// aapt resource value: 0x7f0300b7
+			public const int SigninCustom = 2130903223;
+			
+			// aapt resource value: 0x7f0300b8
+			public const int StorageDeleteFile_Dialog = 2130903224;
+			
+			// aapt resource value: 0x7f0300b9
+			public const int StorageRenameFile_Dialog = 2130903225;
+			
+			// aapt resource value: 0x7f0300ba
+			public const int SubmitVisitLayout = 2130903226;
+			
+			// aapt resource value: 0x7f0300bb
+			public const int TemplateHistoryDocumentDetailsSingleRow = 2130903227;
+			
+			// aapt resource value: 0x7f0300bc
+			public const int VisitDoctorMedicalTourismActivity = 2130903228;
+			
+			// aapt resource value: 0x7f0300bd
+			public const int activity_my_documents = 2130903229;
+			
+			// aapt resource value: 0x7f0300be
+			public const int doctor_card = 2130903230;
+			
+			// aapt resource value: 0x7f0300bf
+			public const int doctors_simple_search_dialog = 2130903231;
+			
+			// aapt resource value: 0x7f0300c0
+			public const int gmap_doctor_hospitals = 2130903232;
+			
+			// aapt resource value: 0x7f0300c1
+			public const int list_grid_common = 2130903233;
+			
+			// aapt resource value: 0x7f0300c2
+			public const int list_only_list_common = 2130903234;
+			
+			// aapt resource value: 0x7f0300c3
+			public const int map_view = 2130903235;
+			
+			// aapt resource value: 0x7f0300c4
+			public const int map_view_layout = 2130903236;
+			
+			// aapt resource value: 0x7f0300c5
+			public const int my_documents_item = 2130903237;
+			
+			// aapt resource value: 0x7f0300c6
+			public const int search_clinic = 2130903238;
+			
+			// aapt resource value: 0x7f0300c7
+			public const int search_dialog_doctor = 2130903239;
+			
+			// aapt resource value: 0x7f0300c8
+			public const int view_enter_review = 2130903240;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1903,6 +2671,21 @@ namespace Rennobex.Droid {
 			
 			// aapt resource value: 0x7f0f000e
 			public const int ActionBarSubmitVisit = 2131689486;
+			
+			// aapt resource value: 0x7f0f000f
+			public const int Actionbar = 2131689487;
+			
+			// aapt resource value: 0x7f0f0010
+			public const int SearchMenu = 2131689488;
+			
+			// aapt resource value: 0x7f0f0011
+			public const int activity_my_documents = 2131689489;
+			
+			// aapt resource value: 0x7f0f0012
+			public const int cancel_appointment = 2131689490;
+			
+			// aapt resource value: 0x7f0f0013
+			public const int searchdoctor_menu = 2131689491;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1973,6 +2756,318 @@ namespace Rennobex.Droid {
 			}
 			
 			private Raw() {
+			}
+		}
+		
+		public class Color {
+			
+			// aapt resource value: 0x7f050000
+			public const int RennobexBlue = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int time_item_line_image_color = 2131034113;
+			
+			// aapt resource value: 0x7f050002
+			public const int time_item_line_image_inactive_color = 2131034114;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public class Drawable {
+			
+			// aapt resource value: 0x7f020000
+			public const int BG_SAD = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int Clinics = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int DDSchedule = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int Default = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int Doctors = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int Excel = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int Favorites = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int FilterGrey = 2130837511;
+			
+			// aapt resource value: 0x7f020008
+			public const int Folder = 2130837512;
+			
+			// aapt resource value: 0x7f020009
+			public const int Hospital = 2130837513;
+			
+			// aapt resource value: 0x7f02000a
+			public const int Info = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int Map = 2130837515;
+			
+			// aapt resource value: 0x7f02000c
+			public const int Menu = 2130837516;
+			
+			// aapt resource value: 0x7f02000d
+			public const int MenuLogin = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int MenuMyDocument = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int MenuRegistration = 2130837519;
+			
+			// aapt resource value: 0x7f020010
+			public const int Mp3 = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int OldVisit = 2130837521;
+			
+			// aapt resource value: 0x7f020012
+			public const int Pdf = 2130837522;
+			
+			// aapt resource value: 0x7f020013
+			public const int Picture = 2130837523;
+			
+			// aapt resource value: 0x7f020014
+			public const int Review = 2130837524;
+			
+			// aapt resource value: 0x7f020015
+			public const int Txt = 2130837525;
+			
+			// aapt resource value: 0x7f020016
+			public const int Video = 2130837526;
+			
+			// aapt resource value: 0x7f020017
+			public const int Visit = 2130837527;
+			
+			// aapt resource value: 0x7f020018
+			public const int Word = 2130837528;
+			
+			// aapt resource value: 0x7f020019
+			public const int activity_current_missing_icon = 2130837529;
+			
+			// aapt resource value: 0x7f02001a
+			public const int add_doctor_to_favorite = 2130837530;
+			
+			// aapt resource value: 0x7f02001b
+			public const int anm_pan_dont_have_visits = 2130837531;
+			
+			// aapt resource value: 0x7f02001c
+			public const int chat = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int chat_backArrow = 2130837533;
+			
+			// aapt resource value: 0x7f02001e
+			public const int clinic_d = 2130837534;
+			
+			// aapt resource value: 0x7f02001f
+			public const int clinicclose = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int custom_ratingbar = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int dark = 2130837537;
+			
+			// aapt resource value: 0x7f020022
+			public const int doc_default = 2130837538;
+			
+			// aapt resource value: 0x7f020023
+			public const int doctor = 2130837539;
+			
+			// aapt resource value: 0x7f020024
+			public const int doctor_profile_del_favorite = 2130837540;
+			
+			// aapt resource value: 0x7f020025
+			public const int doctor_state_available = 2130837541;
+			
+			// aapt resource value: 0x7f020026
+			public const int doctor_state_inwork = 2130837542;
+			
+			// aapt resource value: 0x7f020027
+			public const int doctor_state_registered = 2130837543;
+			
+			// aapt resource value: 0x7f020028
+			public const int favorite = 2130837544;
+			
+			// aapt resource value: 0x7f020029
+			public const int favorite_empty = 2130837545;
+			
+			// aapt resource value: 0x7f02002a
+			public const int favorite_gray = 2130837546;
+			
+			// aapt resource value: 0x7f02002b
+			public const int favorite_red = 2130837547;
+			
+			// aapt resource value: 0x7f02002c
+			public const int heart_blue = 2130837548;
+			
+			// aapt resource value: 0x7f02002d
+			public const int heart_red = 2130837549;
+			
+			// aapt resource value: 0x7f02002e
+			public const int history = 2130837550;
+			
+			// aapt resource value: 0x7f02002f
+			public const int holo_ic_drawer = 2130837551;
+			
+			// aapt resource value: 0x7f020030
+			public const int ic_empty = 2130837552;
+			
+			// aapt resource value: 0x7f020031
+			public const int ic_empty_documents = 2130837553;
+			
+			// aapt resource value: 0x7f020032
+			public const int ic_review_black = 2130837554;
+			
+			// aapt resource value: 0x7f020033
+			public const int img_eyes = 2130837555;
+			
+			// aapt resource value: 0x7f020034
+			public const int infoIconNone = 2130837556;
+			
+			// aapt resource value: 0x7f020035
+			public const int male = 2130837557;
+			
+			// aapt resource value: 0x7f020036
+			public const int male_big = 2130837558;
+			
+			// aapt resource value: 0x7f020037
+			public const int menustelka = 2130837559;
+			
+			// aapt resource value: 0x7f020038
+			public const int menustelka2 = 2130837560;
+			
+			// aapt resource value: 0x7f020039
+			public const int menustelka3 = 2130837561;
+			
+			// aapt resource value: 0x7f02003a
+			public const int message_visit = 2130837562;
+			
+			// aapt resource value: 0x7f02003b
+			public const int noconnect = 2130837563;
+			
+			// aapt resource value: 0x7f02003c
+			public const int offline_pen = 2130837564;
+			
+			// aapt resource value: 0x7f02003d
+			public const int phone = 2130837565;
+			
+			// aapt resource value: 0x7f02003e
+			public const int schedule = 2130837566;
+			
+			// aapt resource value: 0x7f02003f
+			public const int schedule_grid_normal_rounded_corners = 2130837567;
+			
+			// aapt resource value: 0x7f020040
+			public const int schedule_grid_selected_rounded_corners = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int send_file_32x32 = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int slidemenu = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int star_empty = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int tab_chat_selector = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int tab_doctor_icon = 2130837573;
+			
+			// aapt resource value: 0x7f020046
+			public const int tab_map_icon = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int tab_menu_icon = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int tab_menu_selector = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int tele_logo_main2 = 2130837577;
+			
+			// aapt resource value: 0x7f02004a
+			public const int transparent = 2130837578;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public class Style {
+			
+			// aapt resource value: 0x7f0b0000
+			public const int DoctorCalendarItemDayOfMonthDayOffInactiveTextStyle = 2131427328;
+			
+			// aapt resource value: 0x7f0b0001
+			public const int DoctorCalendarItemDayOfMonthDayOffTextStyle = 2131427329;
+			
+			// aapt resource value: 0x7f0b0002
+			public const int DoctorCalendarItemDayOfMonthInactiveTextStyle = 2131427330;
+			
+			// aapt resource value: 0x7f0b0003
+			public const int DoctorCalendarItemDayOfMonthSelectedTextStyle = 2131427331;
+			
+			// aapt resource value: 0x7f0b0004
+			public const int DoctorCalendarItemDayOfMonthTextStyle = 2131427332;
+			
+			// aapt resource value: 0x7f0b0005
+			public const int DoctorCalendarItemDayOfWeekSelectedTextStyle = 2131427333;
+			
+			// aapt resource value: 0x7f0b0006
+			public const int DoctorCalendarItemDayOfWeekTextStyle = 2131427334;
+			
+			// aapt resource value: 0x7f0b0007
+			public const int ThemeWhiteSupport = 2131427335;
+			
+			// aapt resource value: 0x7f0b0008
+			public const int ThemeWhiteSupportActionBar = 2131427336;
+			
+			// aapt resource value: 0x7f0b0009
+			public const int TimeItemLineInactiveTextStyle = 2131427337;
+			
+			// aapt resource value: 0x7f0b000a
+			public const int TimeItemLineMultipleActive = 2131427338;
+			
+			// aapt resource value: 0x7f0b000b
+			public const int TimeItemLineMultipleInactive = 2131427339;
+			
+			// aapt resource value: 0x7f0b000c
+			public const int TimeItemLineMultipleNormal = 2131427340;
+			
+			// aapt resource value: 0x7f0b000d
+			public const int TimeItemLineMultipleSelected = 2131427341;
+			
+			// aapt resource value: 0x7f0b000e
+			public const int TimeItemLineSelectedTextStyle = 2131427342;
+			
+			// aapt resource value: 0x7f0b000f
+			public const int TimeItemLineTextStyle = 2131427343;
+			
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
 			}
 		}
 	}

@@ -1531,6 +1531,465 @@ namespace Rennobex.Droid {
 
 			// aapt resource value: 0x7f06003c
 			public const int yes_text = 2131230780;
+
+			// aapt resource value: 0x7f0801fd
+			public const int Authorization_AccessDenied = 2131231229;
+
+			// aapt resource value: 0x7f0801fe
+			public const int BookingSpecialization = 2131231230;
+
+			// aapt resource value: 0x7f0801ff
+			public const int Clinic_text = 2131231231;
+
+			// aapt resource value: 0x7f080200
+			public const int Clinics_text = 2131231232;
+
+			// aapt resource value: 0x7f080201
+			public const int CurentVisitTimeArrangement = 2131231233;
+
+			// aapt resource value: 0x7f080202
+			public const int DateBooking = 2131231234;
+
+			// aapt resource value: 0x7f080203
+			public const int DeleteFileDialigTitle = 2131231235;
+
+			// aapt resource value: 0x7f080204
+			public const int DeleteFolderDialigTitle = 2131231236;
+
+			// aapt resource value: 0x7f080205
+			public const int Doctor_text = 2131231237;
+
+			// aapt resource value: 0x7f080206
+			public const int DoctorsListCaption = 2131231238;
+
+			// aapt resource value: 0x7f080207
+			public const int Doctors_text = 2131231239;
+
+			// aapt resource value: 0x7f080208
+			public const int ErrorLoadingPaymentInformation = 2131231240;
+
+			// aapt resource value: 0x7f080209
+			public const int Filter_text = 2131231241;
+
+			// aapt resource value: 0x7f08020a
+			public const int HeaderClinicDetails = 2131231242;
+
+			// aapt resource value: 0x7f08020b
+			public const int HeaderClinicsAndMap = 2131231243;
+
+			// aapt resource value: 0x7f08020c
+			public const int HeaderCurrentVisits = 2131231244;
+
+			// aapt resource value: 0x7f08020d
+			public const int HeaderDoctorDetails = 2131231245;
+
+			// aapt resource value: 0x7f08020e
+			public const int HeaderExpertList = 2131231246;
+
+			// aapt resource value: 0x7f08020f
+			public const int HeaderFavorites = 2131231247;
+
+			// aapt resource value: 0x7f080210
+			public const int HeaderMyVisitsAndProfile = 2131231248;
+
+			// aapt resource value: 0x7f080211
+			public const int HeaderSubmitVisit = 2131231249;
+
+			// aapt resource value: 0x7f080212
+			public const int HeaderVisitHistory = 2131231250;
+
+			// aapt resource value: 0x7f080213
+			public const int HistoryCancel = 2131231251;
+
+			// aapt resource value: 0x7f080214
+			public const int HistoryContinue = 2131231252;
+
+			// aapt resource value: 0x7f080215
+			public const int Hospital_SearchNoResults = 2131231253;
+
+			// aapt resource value: 0x7f080216
+			public const int Info_text = 2131231254;
+
+			// aapt resource value: 0x7f080217
+			public const int LentaOfNews_text = 2131231255;
+
+			// aapt resource value: 0x7f080218
+			public const int LinkOne = 2131231256;
+
+			// aapt resource value: 0x7f080219
+			public const int ListExpert_text = 2131231257;
+
+			// aapt resource value: 0x7f08021a
+			public const int Login_text = 2131231258;
+
+			// aapt resource value: 0x7f08021b
+			public const int MapOfClinic_text = 2131231259;
+
+			// aapt resource value: 0x7f08021c
+			public const int MapTab_text = 2131231260;
+
+			// aapt resource value: 0x7f08021d
+			public const int Medical_NoSearchResult = 2131231261;
+
+			// aapt resource value: 0x7f08021e
+			public const int Menu_text = 2131231262;
+
+			// aapt resource value: 0x7f08021f
+			public const int MsgErrorLoadData = 2131231263;
+
+			// aapt resource value: 0x7f080220
+			public const int MsgErrorNoConnection = 2131231264;
+
+			// aapt resource value: 0x7f080221
+			public const int MsgPleaseSelectTime = 2131231265;
+
+			// aapt resource value: 0x7f080222
+			public const int MsgPleaseSignIn = 2131231266;
+
+			// aapt resource value: 0x7f080223
+			public const int MsgScheduleIsNotAvailable = 2131231267;
+
+			// aapt resource value: 0x7f080224
+			public const int MyClinics_text = 2131231268;
+
+			// aapt resource value: 0x7f080225
+			public const int MyDoc_text = 2131231269;
+
+			// aapt resource value: 0x7f080226
+			public const int MyDocuments_AlertDialog_Cancel = 2131231270;
+
+			// aapt resource value: 0x7f080227
+			public const int MyDocuments_AlertDialog_Ok = 2131231271;
+
+			// aapt resource value: 0x7f080228
+			public const int MyLocation_text = 2131231272;
+
+			// aapt resource value: 0x7f080229
+			public const int MyVisits_text = 2131231273;
+
+			// aapt resource value: 0x7f08022a
+			public const int NeedLogIn = 2131231274;
+
+			// aapt resource value: 0x7f08022b
+			public const int NoInternetConnection = 2131231275;
+
+			// aapt resource value: 0x7f08022c
+			public const int OK = 2131231276;
+
+			// aapt resource value: 0x7f08022d
+			public const int PleaseSelect = 2131231277;
+
+			// aapt resource value: 0x7f08022e
+			public const int RegError = 2131231278;
+
+			// aapt resource value: 0x7f08022f
+			public const int Registration_text = 2131231279;
+
+			// aapt resource value: 0x7f080230
+			public const int RenameFileDialigTitle = 2131231280;
+
+			// aapt resource value: 0x7f080231
+			public const int RenameFolderCreate = 2131231281;
+
+			// aapt resource value: 0x7f080232
+			public const int RenameFolderDialigTitle = 2131231282;
+
+			// aapt resource value: 0x7f080233
+			public const int RequestParseError = 2131231283;
+
+			// aapt resource value: 0x7f080234
+			public const int Review_text = 2131231284;
+
+			// aapt resource value: 0x7f080235
+			public const int Save = 2131231285;
+
+			// aapt resource value: 0x7f080236
+			public const int Schedule_text = 2131231286;
+
+			// aapt resource value: 0x7f080237
+			public const int SubmitVisit_text = 2131231287;
+
+			// aapt resource value: 0x7f080238
+			public const int ToConnectWithDoctor = 2131231288;
+
+			// aapt resource value: 0x7f080239
+			public const int UnderlyingServices = 2131231289;
+
+			// aapt resource value: 0x7f08023a
+			public const int VisitDoctor_FormItem_CurrentDateNotFilled = 2131231290;
+
+			// aapt resource value: 0x7f08023b
+			public const int VisitDoctor_FormItem_FilesNotAttached = 2131231291;
+
+			// aapt resource value: 0x7f08023c
+			public const int VisitDoctor_FormItem_NotAllFieldsFilled = 2131231292;
+
+			// aapt resource value: 0x7f08023d
+			public const int VisitDoctor_FormItem_PotencialCreated = 2131231293;
+
+			// aapt resource value: 0x7f08023e
+			public const int VisitDoctor_FormItem_PotencialPublish = 2131231294;
+
+			// aapt resource value: 0x7f08023f
+			public const int VisitDoctor_FormItem_PotencialSaved = 2131231295;
+
+			// aapt resource value: 0x7f080240
+			public const int VisitDoctor_FormItem_Service = 2131231296;
+
+			// aapt resource value: 0x7f080241
+			public const int WorkWithFavUnauthorized = 2131231297;
+
+			// aapt resource value: 0x7f080242
+			public const int action_sort_all = 2131231298;
+
+			// aapt resource value: 0x7f080243
+			public const int action_sort_not_available = 2131231299;
+
+			// aapt resource value: 0x7f080244
+			public const int alert_can_not_load_schedule = 2131231300;
+
+			// aapt resource value: 0x7f080245
+			public const int alert_error_fill_select_time = 2131231301;
+
+			// aapt resource value: 0x7f080246
+			public const int alert_internet = 2131231302;
+
+			// aapt resource value: 0x7f080247
+			public const int alert_no_working_hours_for_this_day = 2131231303;
+
+			// aapt resource value: 0x7f080248
+			public const int any_price_max = 2131231304;
+
+			// aapt resource value: 0x7f080249
+			public const int any_price_min = 2131231305;
+
+			// aapt resource value: 0x7f08024a
+			public const int booking_and = 2131231306;
+
+			// aapt resource value: 0x7f08024b
+			public const int buttonSpecializationsTitle = 2131231307;
+
+			// aapt resource value: 0x7f08024c
+			public const int cancel = 2131231308;
+
+			// aapt resource value: 0x7f08024d
+			public const int clinic_message_no_clinic = 2131231309;
+
+			// aapt resource value: 0x7f08024e
+			public const int clinicsListTitle = 2131231310;
+
+			// aapt resource value: 0x7f08024f
+			public const int delete = 2131231311;
+
+			// aapt resource value: 0x7f080250
+			public const int dialogClinicTitle = 2131231312;
+
+			// aapt resource value: 0x7f080251
+			public const int dialogDataLoading = 2131231313;
+
+			// aapt resource value: 0x7f080252
+			public const int dialogExperienceEnd = 2131231314;
+
+			// aapt resource value: 0x7f080253
+			public const int dialogExperienceStart = 2131231315;
+
+			// aapt resource value: 0x7f080254
+			public const int dialogPriceEnd = 2131231316;
+
+			// aapt resource value: 0x7f080255
+			public const int dialogPriceStart = 2131231317;
+
+			// aapt resource value: 0x7f080256
+			public const int dialogSearchTitleTimeEnd = 2131231318;
+
+			// aapt resource value: 0x7f080257
+			public const int dialogSearchTitleTimeStart = 2131231319;
+
+			// aapt resource value: 0x7f080258
+			public const int dialogSearhNoResult = 2131231320;
+
+			// aapt resource value: 0x7f080259
+			public const int dialogSpecialityTitle = 2131231321;
+
+			// aapt resource value: 0x7f08025a
+			public const int dialog_cancel = 2131231322;
+
+			// aapt resource value: 0x7f08025b
+			public const int dialog_empty_fields = 2131231323;
+
+			// aapt resource value: 0x7f08025c
+			public const int dialog_ok = 2131231324;
+
+			// aapt resource value: 0x7f08025d
+			public const int dialog_unknown_error = 2131231325;
+
+			// aapt resource value: 0x7f08025e
+			public const int empty_attribute_search = 2131231326;
+
+			// aapt resource value: 0x7f08025f
+			public const int empty_list_message = 2131231327;
+
+			// aapt resource value: 0x7f080260
+			public const int empty_view_message = 2131231328;
+
+			// aapt resource value: 0x7f080261
+			public const int fakePayPage_fillAllFieldsAlert = 2131231329;
+
+			// aapt resource value: 0x7f080262
+			public const int fakePayPage_header = 2131231330;
+
+			// aapt resource value: 0x7f080263
+			public const int fakePayPage_paymentIsNotValid = 2131231331;
+
+			// aapt resource value: 0x7f080264
+			public const int fakePayPage_sum = 2131231332;
+
+			// aapt resource value: 0x7f080265
+			public const int favoriteAdd = 2131231333;
+
+			// aapt resource value: 0x7f080266
+			public const int favoriteDelete = 2131231334;
+
+			// aapt resource value: 0x7f080267
+			public const int file_added_dialog_title = 2131231335;
+
+			// aapt resource value: 0x7f080268
+			public const int file_message_for_append = 2131231336;
+
+			// aapt resource value: 0x7f080269
+			public const int forgot_password_error_bad_photo = 2131231337;
+
+			// aapt resource value: 0x7f08026a
+			public const int log_out_dialog_no = 2131231338;
+
+			// aapt resource value: 0x7f08026b
+			public const int menu = 2131231339;
+
+			// aapt resource value: 0x7f08026c
+			public const int msg_clinic_speciality_empty = 2131231340;
+
+			// aapt resource value: 0x7f08026d
+			public const int msg_wait_load_search = 2131231341;
+
+			// aapt resource value: 0x7f08026e
+			public const int my_files = 2131231342;
+
+			// aapt resource value: 0x7f08026f
+			public const int navdrawer_description = 2131231343;
+
+			// aapt resource value: 0x7f080270
+			public const int no_doctors_in_this_place = 2131231344;
+
+			// aapt resource value: 0x7f080271
+			public const int no_results_messages = 2131231345;
+
+			// aapt resource value: 0x7f080272
+			public const int old_visits_empty = 2131231346;
+
+			// aapt resource value: 0x7f080273
+			public const int open_drawer = 2131231347;
+
+			// aapt resource value: 0x7f080274
+			public const int path_folder_was_empty = 2131231348;
+
+			// aapt resource value: 0x7f080275
+			public const int popup_generic_no = 2131231349;
+
+			// aapt resource value: 0x7f080276
+			public const int proceed_save_files = 2131231350;
+
+			// aapt resource value: 0x7f080277
+			public const int prompt_chats = 2131231351;
+
+			// aapt resource value: 0x7f080278
+			public const int rename = 2131231352;
+
+			// aapt resource value: 0x7f080279
+			public const int save = 2131231353;
+
+			// aapt resource value: 0x7f08027a
+			public const int search = 2131231354;
+
+			// aapt resource value: 0x7f08027b
+			public const int searchCountryTitle = 2131231355;
+
+			// aapt resource value: 0x7f08027c
+			public const int searchDlgNeutralButtonTitle = 2131231356;
+
+			// aapt resource value: 0x7f08027d
+			public const int searchDlgPositiveButtonTitle = 2131231357;
+
+			// aapt resource value: 0x7f08027e
+			public const int searchServiceTitle = 2131231358;
+
+			// aapt resource value: 0x7f08027f
+			public const int search_all = 2131231359;
+
+			// aapt resource value: 0x7f080280
+			public const int search_all_dates = 2131231360;
+
+			// aapt resource value: 0x7f080281
+			public const int search_clinic_select_date_not_defined = 2131231361;
+
+			// aapt resource value: 0x7f080282
+			public const int search_clinic_select_days = 2131231362;
+
+			// aapt resource value: 0x7f080283
+			public const int search_doctor_empty_time = 2131231363;
+
+			// aapt resource value: 0x7f080284
+			public const int servicesFatalError = 2131231364;
+
+			// aapt resource value: 0x7f080285
+			public const int servicesMessageFatalError = 2131231365;
+
+			// aapt resource value: 0x7f080286
+			public const int sign_in_before_get_visit = 2131231366;
+
+			// aapt resource value: 0x7f080287
+			public const int signin_header_text = 2131231367;
+
+			// aapt resource value: 0x7f080288
+			public const int signin_success = 2131231368;
+
+			// aapt resource value: 0x7f080289
+			public const int simple_picker_header_price_end = 2131231369;
+
+			// aapt resource value: 0x7f08028a
+			public const int simple_picker_header_price_start = 2131231370;
+
+			// aapt resource value: 0x7f08028b
+			public const int simple_picker_header_time_end = 2131231371;
+
+			// aapt resource value: 0x7f08028c
+			public const int simple_picker_header_time_start = 2131231372;
+
+			// aapt resource value: 0x7f08028d
+			public const int spinner_no_selection = 2131231373;
+
+			// aapt resource value: 0x7f08028e
+			public const int tab_my_current_visits_empty = 2131231374;
+
+			// aapt resource value: 0x7f08028f
+			public const int tab_title_result = 2131231375;
+
+			// aapt resource value: 0x7f080290
+			public const int text_empty_state_fav_doctor = 2131231376;
+
+			// aapt resource value: 0x7f080291
+			public const int text_exit_alert = 2131231377;
+
+			// aapt resource value: 0x7f080292
+			public const int title_tab_gmap = 2131231378;
+
+			// aapt resource value: 0x7f080293
+			public const int title_tab_medical_tourism = 2131231379;
+
+			// aapt resource value: 0x7f080294
+			public const int title_tab_menu = 2131231380;
+
+			// aapt resource value: 0x7f080295
+			public const int visit_to_doctor = 2131231381;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
