@@ -44,6 +44,14 @@ namespace Android.Support.V4.App
         }
     }
 
+    /// <summary>The drawer's home button; the drawer itself shows nothing here.</summary>
+    public class ActionBarDrawerToggle : Java.Lang.Object, global::Android.Support.V4.Widget.DrawerLayout.IDrawerListener
+    {
+        public ActionBarDrawerToggle(global::Android.App.Activity activity, global::Android.Support.V4.Widget.DrawerLayout drawerLayout, int drawerImageRes, int openDrawerContentDescRes, int closeDrawerContentDescRes) { }
+        public virtual void SyncState() { }
+        public virtual bool OnOptionsItemSelected(global::Android.Views.IMenuItem item) => item != null && item.ItemId == global::Android.Resource.Id.Home;
+    }
+
     /// <summary>Runs its operations when committed.</summary>
     public class FragmentTransaction : Java.Lang.Object
     {

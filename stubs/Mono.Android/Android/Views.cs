@@ -173,8 +173,10 @@ namespace Android.Animation
 
     public abstract class Animator : Java.Lang.Object
     {
+        public event EventHandler AnimationEnd;
         public virtual void SetInterpolator(ITimeInterpolator value) { }
         public virtual void Start() { }
+        protected void OnAnimationEnd() => AnimationEnd?.Invoke(this, EventArgs.Empty);
     }
 
     public class ValueAnimator : Animator
@@ -200,6 +202,7 @@ namespace Android.Animation
             var end = values[values.Length - 1];
             if (property == "alpha") v.Alpha = end;
             else if (property == "x") v.SetX(end);
+            OnAnimationEnd();
         }
     }
 }

@@ -18,7 +18,6 @@ using Rennobex.Core;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Managers.Storage;
 using Rennobex.Core.BusinessLayer.Models;
-using Rennobex.Core.BusinessLayer.Utilities;
 using Rennobex.Core.DataAccessLayer;
 using Java.Net;
 using Environment = Android.OS.Environment;

@@ -417,4 +417,91 @@ namespace Rennobex.Droid
             }
         }
     }
+
+    /// <summary>
+    /// Выбор одного или нескольких элементов списка с фильтром по названию (ToString()).
+    /// </summary>
+    public class GenericMultiSelectDialog<T> : DialogFragment
+    {
+        public delegate void OnDialogCompletedDelegate(GenericMultiSelectDialog<T> sender, IList<T> selectedItems);
+        public event OnDialogCompletedDelegate OnDialogCompleted;
+
+        readonly Activity activity;
+        readonly List<T> items;
+        readonly string hint;
+        readonly bool multipleSelection;
+        readonly int maxItems;
+        readonly List<T> selected = new List<T>();
+        List<T> filtered;
+        ListView lv;
+
+        public GenericMultiSelectDialog() { }
+
+        public GenericMultiSelectDialog(Activity act, List<T> items, string hint, bool multipleSelection, bool showSelectAllOption, int currentIndex = -1, int maxItems = 0)
+        {
+            this.activity = act;
+            this.items = items ?? new List<T>();
+            this.hint = hint;
+            this.multipleSelection = multipleSelection;
+            this.maxItems = maxItems;
+            CurrentIndex = currentIndex;
+        }
+
+        public int CurrentIndex { get; set; }
+
+        public override Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            View v = activity.LayoutInflater.Inflate(Resource.Layout.GenericMultiselectDialog, null);
+            lv = v.FindViewById<ListView>(Resource.Id.listView1);
+            lv.ChoiceMode = multipleSelection ? ChoiceMode.Multiple : ChoiceMode.Single;
+            var searchText = v.FindViewById<EditText>(Resource.Id.etFilter);
+            searchText.Hint = hint;
+            searchText.TextChanged += (sender, e) => ShowItems(searchText.Text);
+            ShowItems(null);
+
+            return new AlertDialog.Builder(activity)
+                .SetView(v)
+                .SetNegativeButton(activity.GetString(Core.LocalizationConst.Resource.ButtonCancel), (EventHandler<DialogClickEventArgs>)null)
+                .SetNeutralButton(activity.GetString(Core.LocalizationConst.Resource.ButtonClearAll), DoClear)
+                .SetPositiveButton(activity.GetString(Core.LocalizationConst.Resource.ButtonOk), DoOk)
+                .Create();
+        }
+
+        void ShowItems(string filter)
+        {
+            var text = string.IsNullOrEmpty(filter) ? null : filter.ToLower();
+            filtered = items.Where(i => text == null || i.ToString().ToLower().Contains(text)).ToList();
+            lv.Adapter = new ArrayAdapter<string>(activity, Resource.Layout.MultiSelectDialogItemMy, filtered.Select(i => i.ToString()).ToList());
+            for (int i = 0; i < filtered.Count; i++)
+            {
+                lv.SetItemChecked(i, selected.Contains(filtered[i]) || (selected.Count == 0 && items.IndexOf(filtered[i]) == CurrentIndex));
+            }
+        }
+
+        void DoClear(object sender, DialogClickEventArgs e)
+        {
+            selected.Clear();
+            OnDialogCompleted?.Invoke(this, selected);
+        }
+
+        void DoOk(object sender, DialogClickEventArgs e)
+        {
+            var checkedItems = lv.CheckedItemPositions;
+            selected.RemoveAll(filtered.Contains);
+            for (int i = 0; i < filtered.Count; i++)
+            {
+                if (checkedItems != null && checkedItems.Get(i))
+                {
+                    selected.Add(filtered[i]);
+                }
+            }
+
+            if (maxItems > 0 && selected.Count > maxItems)
+            {
+                selected.RemoveRange(maxItems, selected.Count - maxItems);
+            }
+
+            OnDialogCompleted?.Invoke(this, selected);
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Widget;
 
@@ -40,8 +41,8 @@ namespace Rennobex.Droid
                 lv.SetItemChecked(SearchDialog.ToSpinnerOrderDirectionClinicDetails(), true);
             }
             builder.SetView(lv)
-				.SetNegativeButton(this.GetString(LocalizationConst.Resource.ButtonCancel), DoCancel)
-				.SetPositiveButton(this.GetString(LocalizationConst.Resource.ButtonOk), DoOk);
+				.SetNegativeButton(this.GetString(Core.LocalizationConst.Resource.ButtonCancel), DoCancel)
+				.SetPositiveButton(this.GetString(Core.LocalizationConst.Resource.ButtonOk), DoOk);
 
             return builder.Create();
         }

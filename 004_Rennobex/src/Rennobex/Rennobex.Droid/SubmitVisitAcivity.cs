@@ -16,7 +16,6 @@ using Rennobex.Core.BusinessLayer.Models;
 using Android.Text.Method;
 using Rennobex.Core.BusinessLayer.Models.Meta;
 using Rennobex.Core.LocalizationConst;
-using Rennobex.Core.BusinessLogic;
 using Rennobex.Core.DataAccessLayer;
 using Rennobex.Droid.Core;
 using Android.Text;

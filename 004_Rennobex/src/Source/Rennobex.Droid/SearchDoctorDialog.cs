@@ -12,15 +12,9 @@ using Android.Widget;
 using Rennobex.Core.BusinessLayer.Managers.Meta;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.BusinessLayer.Models.Meta;
-using Rennobex.Droid.Core.UI_Controls;
 using Android.Content.Res;
 using Rennobex.Core.BusinessLayer.Managers;
 using Android.Preferences;
-using Rennobex.Core.BusinessLayer.Managers.ApiManager;
-using Core;
-using Core.DataEngine.Api;
-using Rennobex.Core.BusinessLayer.Managers.Data;
-using Rennobex.Droid.Data;
 
 namespace Rennobex.Droid
 {

@@ -13,10 +13,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Rennobex.Core.BusinessLayer;
 using Rennobex.Core.BusinessLayer.Managers;
-using Rennobex.Core.BusinessLayer.Helpers;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.DataAccessLayer;
-using Rennobex.Droid.Helpers;
 using Android.Support.V7.App;
 using Android.Gms.Analytics;
 

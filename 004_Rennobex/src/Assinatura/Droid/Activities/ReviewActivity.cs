@@ -11,7 +11,6 @@ using Android.Widget;
 using Rennobex.Core.BusinessLayer.Contracts;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Models;
-using Rennobex.Core.DataAccessLayer.Helpers;
 using Rennobex.Droid.Core;
 
 namespace Rennobex.Droid

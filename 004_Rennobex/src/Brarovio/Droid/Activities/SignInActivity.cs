@@ -7,13 +7,12 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using GCM.Client;
+using Gcm.Client;
 
 using HockeyApp;
 
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.DataAccessLayer;
-using Rennobex.Core.DataAccessLayer.Helpers;
 using Android.Support.V7.App;
 
 namespace Rennobex.Droid

@@ -1,6 +1,5 @@
 using System;
 using Rennobex.Core.BusinessLayer.Models;
-using Rennobex.Core.Utilities;
 using Android.App;
 using Android.OS;
 using Android.Views;
@@ -14,7 +13,6 @@ using Rennobex.Core.BusinessLayer.Managers;
 using Android.Media;
 using System.Linq;
 using System.Collections.Generic;
-using Rennobex.Core.Infrastructure.GlueLayer.Context;
 using NorreRia.Transport;
 using Rennobex.Droid.Core;
 

@@ -12,12 +12,7 @@ using Rennobex.Core.BusinessLayer;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.DataAccessLayer;
-using Rennobex.Core.DataAccessLayer.Constants;
-using Rennobex.Core.LoggerSystem;
 using Rennobex.Droid.Core;
-using Rennobex.Core.Constants;
-using Rennobex.Droid.Core.DataLayer.Adapters;
-using Rennobex.Core.BusinessLayer.Constants;
 using Object = Java.Lang.Object;
 
 namespace Rennobex.Droid

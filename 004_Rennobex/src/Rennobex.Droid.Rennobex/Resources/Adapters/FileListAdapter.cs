@@ -2,7 +2,6 @@ using Android.App;
 using Android.Views;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.BusinessLayer.Models.Storage;
-using Rennobex.Core.BusinessLayer.Services.Platform;
 using Rennobex.Droid;
 using Rennobex.Droid.Core;
 using System;

@@ -9,7 +9,6 @@ using Rennobex.Core.DataAccessLayer;
 using Rennobex.Droid.Core;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Models;
-using Rennobex.Droid.Helpers;
 using Android.Support.V4.App;
 
 namespace Rennobex.Droid

@@ -12,7 +12,6 @@ using Android.Views;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Managers.Storage;
 using Rennobex.Core.BusinessLayer.Models.Storage;
-using Rennobex.Core.BusinessLayer.Models.Storage.FileSystemStorage;
 using Rennobex.Droid.Core;
 using Android.Net;
 using Android.Support.V4.App;

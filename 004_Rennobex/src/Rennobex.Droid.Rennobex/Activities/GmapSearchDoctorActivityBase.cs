@@ -12,7 +12,7 @@ using Android.Content;
 
 namespace Rennobex.Droid
 {
-    public abstract class GmapSearchExpertActivityBase
+    public abstract class GmapSearchDoctorActivityBase
         : GmapActivityBase<ModelClinics>, IOptionsMenuPreparation
     {
         protected DatePickerDialog _dpd;
@@ -24,7 +24,7 @@ namespace Rennobex.Droid
 
         public abstract void SetContentLayout();
 
-        protected GmapSearchExpertActivityBase()
+        protected GmapSearchDoctorActivityBase()
         {
         }
 
