@@ -140,7 +140,7 @@ namespace Rennobex.Core.DataAccessLayer
             return string.IsNullOrEmpty(clinic.ClinicCategory) ? clinic.ClinicName : clinic.ClinicName + " (" + clinic.ClinicCategory + ")";
         }
 
-        public static List<int> ToClinicIdsList(List<ModelClinicSpecialityIds> clinics)
+        public static List<int> ToClinicIdsList(this List<ModelClinicSpecialityIds> clinics)
         {
             return clinics.Select(c => c.ClinicId).ToList();
         }

@@ -52,6 +52,7 @@ namespace Android.Graphics
         }
 
         public static Bitmap DecodeResource(Resources res, int id) => new Bitmap(48, 48);
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => length > 0 ? new Bitmap(100, 100) : null;
 
         public class Options : Java.Lang.Object
         {

@@ -66,5 +66,6 @@ namespace Android.Util
         public virtual int Size() => items.Count;
         public virtual int KeyAt(int index) => items[index].Key;
         public virtual bool ValueAt(int index) => items[index].Value;
+        public virtual bool Get(int key) => items.Any(kv => kv.Key == key && kv.Value);
     }
 }

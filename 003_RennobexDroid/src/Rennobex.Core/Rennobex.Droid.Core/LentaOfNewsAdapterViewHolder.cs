@@ -31,7 +31,7 @@ namespace Rennobex.Droid.Core
         public void PopulateViewHolder(ModelNewsShort item, ManagerListNews manager)
         {
             DataSourceItem = item;
-            UrlImageViewHelper.UrlImageViewHelper.SetUrlDrawable(LentaPhotoImageView, item.ImageUrl, null, CoreStaticData.GetPlaceholderNoAvatarClinicDrawable(_context), null);
+            UrlImageViewHelper.UrlImageViewHelper.SetUrlDrawable(LentaPhotoImageView, null, item.ImageUrl, CoreStaticData.GetPlaceholderNoAvatarClinicDrawable(_context), null);
             LentaHeaderTextView.Text = item.Title;
             LentaDateView.Text = item.Date;
             LentaShortLeadTextView.Text = item.LeadShort;  

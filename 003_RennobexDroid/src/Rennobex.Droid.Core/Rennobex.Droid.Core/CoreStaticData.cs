@@ -23,7 +23,7 @@ namespace Rennobex.Droid
 
         public static Drawable PlaceholderDrawable
         {
-            get { return new ColorDrawable(Color.Transparent); }
+            get { return new BitmapDrawable(BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.transparent)); }
         }
 
         public static UrlImageViewHelper.IUrlImageViewCallback ImageLoadedCallbackInstance
