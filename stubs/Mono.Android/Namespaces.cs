@@ -1,5 +1,4 @@
 // Stand-in for the Android SDK (Mono.Android) and components: namespaces the app only imports, each with one placeholder.
-namespace Android.Views.InputMethods { internal static class Placeholder { } }
 namespace Android.Support.V4.View { internal static class Placeholder { } }
 namespace Android.Support.V7.Widget { internal static class Placeholder { } }
 namespace Android.Webkit { internal static class Placeholder { } }

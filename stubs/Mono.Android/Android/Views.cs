@@ -10,6 +10,8 @@ using Android.Graphics.Drawables;
 
 namespace Android.Views
 {
+    public class KeyEvent : Java.Lang.Object { }
+
     public class ContextThemeWrapper : ContextWrapper { }
 
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
@@ -159,6 +161,11 @@ namespace Android.Views
     {
         public virtual void SetSoftInputMode(SoftInput mode) { }
     }
+}
+
+namespace Android.Views.InputMethods
+{
+    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6 }
 }
 
 namespace Android.Views.Animations

@@ -47,7 +47,10 @@ namespace Android.Widget
 
         public override void PerformType(string text) => Text = text;
 
-        public interface IOnEditorActionListener : Android.Runtime.IJavaObject { }
+        public interface IOnEditorActionListener : Android.Runtime.IJavaObject
+        {
+            bool OnEditorAction(TextView v, Android.Views.InputMethods.ImeAction actionId, KeyEvent e);
+        }
     }
 
     public class EditText : TextView

@@ -1,8 +1,12 @@
 using System;
+using System.Net;
 using Android.OS;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Droid.Core;
 using Rennobex.Core.BusinessLayer;
+using Rennobex.Core.BusinessLayer.Managers;
+using Rennobex.Core.BusinessLayer.Managers.Meta;
+using Rennobex.Core.BusinessLayer.Models.Meta;
 using Android.App;
 using Android.Widget;
 using Android.Text;
@@ -59,6 +63,7 @@ namespace Rennobex.Droid
             _etSpeciality.Text = _spSpecialityEmptyText;
             _etClinic.Text = _spClinicEmptyText;
 
+            InitSearchDoctorDialog();
             await SearchDialog.InitBaseParameters(this);
             if (SearchDialog.DialogSpeciality != null && SearchDialog.DialogClinic != null)
             {
@@ -123,6 +128,43 @@ namespace Rennobex.Droid
                 }
             };
             FillMapWithMarkers();
+        }
+
+        /// <summary>
+        /// Списки выбора расширенного поиска (SearchDoctorDialog).
+        /// </summary>
+        private async void InitSearchDoctorDialog()
+        {
+            string hint = GetString(Resource.String.spinner_no_selection);
+            SearchDoctorDialog.ReloadDoctorSurnameTextField = () => _textLastname.Text = SearchDoctorDialog.DoctorSurnameTextField;
+            SearchDoctorDialog.ReloadClinics = InitSearchDoctorDialogClinics;
+            ManagerDaysOfWeek.LoadDaysOfWeek();
+            SearchDoctorDialog._dialogWeekday = new GenericMultiSelectDialog<ModelDayOfWeek>(this, ManagerDaysOfWeek.ListModelDayOfWeek, hint, true, false);
+            InitSearchDoctorDialogClinics();
+            if (await ManagerListSpeciality.LoadData(false) == HttpStatusCode.Accepted)
+            {
+                SearchDoctorDialog._dialogSpeciality = new GenericMultiSelectDialog<ModelListSpeciality>(this, ManagerListSpeciality.ListModelSpeciality, hint, true, false);
+            }
+
+            if (await ManagerListService.LoadData(false) == HttpStatusCode.Accepted)
+            {
+                SearchDoctorDialog._dialogService = new GenericMultiSelectDialog<ModelListService>(this, ManagerListService.ListModelService, hint, true, false);
+            }
+
+            if (ManagerLocationCity.ListCityLocation == null || ManagerLocationCity.ListCityLocation.Count < 2)
+            {
+                await ManagerLocationCity.LoadData();
+            }
+
+            SearchDoctorDialog._dialogCity = new GenericMultiSelectDialog<ModelLocationCity>(this, ManagerLocationCity.ListCityLocation, hint, false, false);
+        }
+
+        private async void InitSearchDoctorDialogClinics()
+        {
+            if (await ManagerListClinics.LoadData(false, SearchDialog.LocationId) == HttpStatusCode.Accepted)
+            {
+                SearchDoctorDialog._dialogClinic = new GenericMultiSelectDialog<ModelClinics>(this, ManagerListClinics.ListModelClinics, GetString(Resource.String.spinner_no_selection), true, false);
+            }
         }
 
         public override void InitAfterMapReady()
@@ -219,6 +261,11 @@ namespace Rennobex.Droid
             {
                 SearchDoctorDialog sdf = new SearchDoctorDialog(this.Parent);
                 sdf.Show(FragmentManager, "dialog_fragment");
+                return true;
+            }
+            if (item.ItemId == Resource.Id.menuSort)
+            {
+                new OrderSelectDialog(this.Parent).Show(FragmentManager, "dialog_fragment");
                 return true;
             }
             return false;

@@ -1990,6 +1990,9 @@ namespace Rennobex.Droid {
 
 			// aapt resource value: 0x7f080295
 			public const int visit_to_doctor = 2131231381;
+
+			// aapt resource value: 0x7f080296
+			public const int action_sort = 2131231382;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

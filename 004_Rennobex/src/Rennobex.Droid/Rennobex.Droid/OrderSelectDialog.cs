@@ -60,7 +60,14 @@ namespace Rennobex.Droid
 
                 await SearchDialog.PerformSearch(_activity, true, true, false, false);
 
-                GmapSearchExpertActivity.FillMapActionWithZoom();
+                if (!HomeScreen.IsTablet)
+                {
+                    GmapSearchExpertActivity.FillMapActionWithZoom();
+                }
+                else
+                {
+                    GmapSearchExpertTabletActivity.FillMapTabletAction();
+                }
 
                 ListExpertActivity.SetDoctors();
             }

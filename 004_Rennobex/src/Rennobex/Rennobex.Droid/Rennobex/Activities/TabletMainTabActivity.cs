@@ -43,7 +43,7 @@ namespace Rennobex.Droid
         /// </summary>
         public static void GoToResultTab()
         {
-            instance.TabHost.CurrentTab = 1;
+            instance.TabHost.CurrentTab = 0;
         }
     }
 }

@@ -94,10 +94,10 @@ namespace Rennobex.Droid
                 this.InitSpacerMenu();
             }
             this._count += 4;
-            this.InitItem(context.GetString(Resource.String.MapOfClinic_text), Resource.Drawable.menustelka);
             this.InitItem(context.GetString(Resource.String.LentaOfNews_text), Resource.Drawable.menustelka2);
-            this.InitItem(context.GetString(Resource.String.MyLocation_text), Resource.Drawable.menustelka3);
-            this.InitItem(context.GetString(Resource.String.Filter_text), Resource.Drawable.FilterGrey);
+            this.InitItem(context.GetString(Resource.String.HeaderExpertList), Resource.Drawable.menustelka);
+            this.InitItem(context.GetString(Resource.String.MapOfClinic_text), Resource.Drawable.menustelka3);
+            this.InitItem(context.GetString(Resource.String.title_tab_medical_tourism), Resource.Drawable.FilterGrey);
 
             if (this._activity is TabletMainTabActivity || this._activity is TabListSearchMapActivity)
             {

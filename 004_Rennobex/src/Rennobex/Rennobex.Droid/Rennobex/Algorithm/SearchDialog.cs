@@ -589,8 +589,8 @@ namespace Rennobex.Droid
             _etTimeEnd.Text = _time.ValueEnd.ToString();
             _etExperienceStart.Text = _experience.ValueStart.ToString();
             _etExperienceEnd.Text = _experience.ValueEnd.ToString();
-            _etPriceMin.Text = (_price.ValueStart * 10000).ToString();
-            _etPriceMax.Text = (_price.ValueEnd * 10000).ToString();
+            _etPriceMin.Text = (_price.ValueStart * 1000).ToString();
+            _etPriceMax.Text = (_price.ValueEnd * 1000).ToString();
 
             if (_dialogClinic != null)
             {
@@ -794,9 +794,9 @@ namespace Rennobex.Droid
                         PriceDefaultValue.ValueStart * 1000,
                         PriceDefaultValue.ValueEnd * 1000,
                         false,
-						SearchDoctorDialog.DoctorSurnameTextField,
-						SearchDoctorDialog.SpecialityListId,
-						SearchDoctorDialog.ClinicsListId,
+						TextSearch,
+						specialitiesId,
+						clinicsId,
                         ApiHelper.SortOrder,
                         SortDirection,
                         SearchDialog.LocationId,
@@ -812,8 +812,8 @@ namespace Rennobex.Droid
 				else
 				{
                     ExpertDataManager = new ManagerExpert(
-                        DateStart,
-                        DateEnd,
+                        SearchDoctorDialog.DateStart,
+                        SearchDoctorDialog.DateEnd,
                         SearchDoctorDialog.Time.ValueStart,
                         SearchDoctorDialog.Time.ValueEnd,
                         ExperienceDefaultValue.ValueStart,

@@ -159,7 +159,6 @@ namespace Rennobex.Droid
 					doctorsAdapterViewHolder.PopulateRequestStateHolder(expert, view);
 				}
 			}
-			this.NotifyDataSetChanged();
 			return view;
 		}
 
