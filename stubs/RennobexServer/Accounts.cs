@@ -82,15 +82,15 @@ namespace RennobexServer
             string text;
             if (!r.S.Captchas.TryGetValue(r.Need("Image"), out text))
                 throw new Oops(404, "No such captcha");
-            return Picture(string.Join(" ", text.ToCharArray()));
+            return Picture(r, string.Join(" ", text.ToCharArray()));
         }
 
         /// <summary>A picture with a text on it (captcha, and the pictures of the seed's clinics, doctors and news).</summary>
-        public static IResult Picture(string text)
+        public static IResult Picture(Req r, string text)
         {
             var svg = "<svg xmlns=\"http://www.w3.org/2000/svg\" width=\"300\" height=\"120\"><rect width=\"300\" height=\"120\" fill=\"#dde8f0\"/>"
                       + "<text x=\"150\" y=\"66\" font-size=\"22\" text-anchor=\"middle\">" + WebUtility.HtmlEncode(text) + "</text></svg>";
-            return Results.Bytes(Encoding.UTF8.GetBytes(svg), "image/svg+xml", null, false, null, null);
+            return Bytes(r, Encoding.UTF8.GetBytes(svg), "image/svg+xml");
         }
 
         static IResult Register(Req r)
@@ -245,15 +245,15 @@ namespace RennobexServer
             byte[] bytes;
             var name = r.Need("Image");
             if (r.S.Images.TryGetValue(name, out bytes))
-                return Results.Bytes(bytes, "image/jpeg");
+                return Bytes(r, bytes, "image/jpeg");
             var parts = name.Split('-');
             int id;
             if (parts.Length == 2 && int.TryParse(parts[1], out id))
             {
                 if (parts[0] == "clinic")
-                    return Picture(r.S.Clinic(id).Name);
+                    return Picture(r, r.S.Clinic(id).Name);
                 if (parts[0] == "expert")
-                    return Picture(r.S.Doctor(id).Name);
+                    return Picture(r, r.S.Doctor(id).Name);
             }
             throw new Oops(404, "No image " + name);
         }

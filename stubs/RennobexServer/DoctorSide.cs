@@ -242,7 +242,7 @@ namespace RennobexServer
                 if (news == null)
                     return null;
                 if (parts.Length == 3)
-                    return Accounts.Picture(news.Title);
+                    return Accounts.Picture(r, news.Title);
                 return Text("====== " + news.Title + " ======\n''" + news.Date + "''\n== " + news.Lead + " ==\n=== " + news.LongLead + " ===\n==== " + news.Subtitle
                             + " ====\n" + news.Text + "\n==== Rennobex ====\n");
             }

@@ -104,6 +104,24 @@ namespace RennobexServer
                 "application/json", Encoding.UTF8, status);
         }
 
+        /// <summary>Raw bytes (files, pictures): 202 to the API's POST, 200 to a GET that an image view or a download asks.</summary>
+        public static IResult Bytes(Req r, byte[] bytes, string type)
+        {
+            return new Raw { Bytes = bytes, Type = type, Status = HttpMethods.IsGet(r.Ctx.Request.Method) ? 200 : 202 };
+        }
+
+        class Raw : IResult
+        {
+            public byte[] Bytes; public string Type; public int Status;
+
+            public Task ExecuteAsync(HttpContext ctx)
+            {
+                ctx.Response.StatusCode = Status;
+                ctx.Response.ContentType = Type;
+                return ctx.Response.Body.WriteAsync(Bytes, 0, Bytes.Length);
+            }
+        }
+
         public static Table<T> Rows<T, X>(IEnumerable<X> items, Action<T, X> fill) where T : Record
         {
             var table = new Table<T>();

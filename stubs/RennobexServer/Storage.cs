@@ -45,8 +45,8 @@ namespace RennobexServer
                 f.Share = f.Share ?? Guid.NewGuid().ToString();
                 return Ok(One<GuidItem>(g => g.Guuid = f.Share));
             });
-            On("storage/ShareGet.jaxis", r => Bytes(Shared(r, r.Need("ShareGuid"))), false);
-            On("storage/Get.jaxis", r => Bytes(r.S.Files.FirstOrDefault(f => f.Owner == r.Me.Id && f.Guid == r["Guid"]) ?? Shared(r, r.Need("Guid"))));
+            On("storage/ShareGet.jaxis", r => Content(r, Shared(r, r.Need("ShareGuid"))), false);
+            On("storage/Get.jaxis", r => Content(r, r.S.Files.FirstOrDefault(f => f.Owner == r.Me.Id && f.Guid == r["Guid"]) ?? Shared(r, r.Need("Guid"))));
             On("storage/Info.jaxis", r => Ok(One<ModelStorageFile>(m => FillFile(m, r["Guid"] != null ? Mine(r, r["Guid"]) : ByPath(r, r.Need("Path")), r))));
             On("storage/ShareInfo.jaxis", r => Ok(One<ModelStorageFile>(m => FillFile(m, Shared(r, r.Need("Guid")), r))));
             On("storage/SuggestName.jaxis", r => Ok(One<ModelSuggestName>(m => m.Name = Free(r, r["Name"] ?? "New", Folder(r, r["Parent"])))));
@@ -117,9 +117,9 @@ namespace RennobexServer
             return f ?? throw new Oops(404, "No file " + path);
         }
 
-        static IResult Bytes(FileItem f)
+        static IResult Content(Req r, FileItem f)
         {
-            return f.IsDir ? throw new Oops(400, "A folder has no bytes") : Results.Bytes(f.Bytes, "application/octet-stream", f.Name);
+            return f.IsDir ? throw new Oops(400, "A folder has no bytes") : Bytes(r, f.Bytes, "application/octet-stream");
         }
 
         static void FillAdded(ModelStorageAdd m, FileItem f, Req r)
