@@ -277,7 +277,7 @@ namespace RennobexServer
             var x = MyRoom(r);
             var asDoctor = x.Visit.Account != r.Me.Id;
             var d = r.S.Doctor(x.Visit.Expert);
-            var files = (r.Ids("Attachments") == null ? new string[0] : r["Attachments"].Split(','))
+            var files = (r["Attachments"] == null ? new string[0] : r["Attachments"].Split(','))
                 .Select(share => r.S.Files.FirstOrDefault(f => f.Share == share) ?? throw new Oops(404, "No file " + share)).ToList();
             var m = new Message
             {
