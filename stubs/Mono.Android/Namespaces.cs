@@ -2,7 +2,6 @@
 namespace Android.Views.InputMethods { internal static class Placeholder { } }
 namespace Android.Support.V4.View { internal static class Placeholder { } }
 namespace Android.Support.V7.Widget { internal static class Placeholder { } }
-namespace Android.Webkit { internal static class Placeholder { } }
 namespace Android.Preferences { internal static class Placeholder { } }
 namespace Android.Locations { internal static class Placeholder { } }
 namespace Android.Gms.Location { internal static class Placeholder { } }

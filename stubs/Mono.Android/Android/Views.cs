@@ -134,6 +134,7 @@ namespace Android.Views
     public interface IMenu : Android.Runtime.IJavaObject
     {
         void Clear();
+        void RemoveItem(int id);
     }
 
     public interface IMenuItem : Android.Runtime.IJavaObject
@@ -146,6 +147,7 @@ namespace Android.Views
     {
         public List<Item> Items { get; } = new List<Item>();
         public void Clear() => Items.Clear();
+        public void RemoveItem(int id) => Items.RemoveAll(i => i.ItemId == id);
 
         public sealed class Item : Java.Lang.Object, IMenuItem
         {

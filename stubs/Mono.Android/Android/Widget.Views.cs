@@ -107,8 +107,11 @@ namespace Android.Widget
 
     public class RatingBar : AbsSeekBar
     {
+        float rating;
         public RatingBar(Context context) : base(context) { }
-        public virtual float Rating { get; set; }
+        /// <summary>Five stars, one step a star: the progress is the rating rounded.</summary>
+        public virtual float Rating { get => rating; set { rating = value; base.Progress = (int)Math.Round(value); } }
+        public override int Progress { get => base.Progress; set { base.Progress = value; rating = value; } }
         public override void PerformType(string text) => Rating = float.Parse(text, CultureInfo.InvariantCulture);
     }
 
