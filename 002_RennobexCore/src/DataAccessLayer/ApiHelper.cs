@@ -130,6 +130,11 @@ namespace Rennobex.Core.DataAccessLayer
             return Join(specialities.Records.ToListByType<ModelSpecialitiesDoctor>().Select(s => s.Name));
         }
 
+        public static string ToSpecialityNames(Table<ModelSpecialitiesDoctor> specialities)
+        {
+            return specialities.ToDoctorSpecialityNames();
+        }
+
         public static string ToClinicNames(List<ModelClinicSpecialityIds> clinics)
         {
             return Join(clinics.Select(c => c.ClinicName));

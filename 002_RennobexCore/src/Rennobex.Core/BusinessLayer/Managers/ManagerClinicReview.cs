@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Rennobex.Core.BusinessLayer.Contracts;
@@ -47,6 +48,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
                 {
                     CurrentResult.AddRange(ListModelReview);
                 }
+                CurrentResultReviewExt = CurrentResult.Select(r => (IReviewItemExt)new ModelDoctorReviewExt { MessageTime = ((ModelClinicReview)r).ClinicResponseTime, Author = r.ReviewerName, Body = r.Text, RateSource = r.Rating.ToString() }).ToList();
             }
             else
             {

@@ -111,7 +111,9 @@ namespace Rennobex.Core.BusinessLayer.Models
         {
             Private,
             Public,
-            AsIs
+            AsIs,
+            /// <summary>A patient's review of the specialist after a visit (with its rating).</summary>
+            ESPECIALIST_REVIEW = 4
         }
 
         public enum StatusType
