@@ -1991,6 +1991,12 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f080295
 			public const int visit_to_doctor = 2131231381;
 			
+			// aapt resource value: 0x7f080296
+			public const int DoctorCardRequested = 2131231382;
+			
+			// aapt resource value: 0x7f080297
+			public const int DoctorCardCancelled = 2131231383;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

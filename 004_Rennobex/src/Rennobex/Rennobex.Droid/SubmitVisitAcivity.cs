@@ -94,6 +94,7 @@ namespace Rennobex.Droid
             _buttonsCollection.Visibility = ViewStates.Gone;
 
             _payVisit = FindViewById<Button>(Resource.Id.PayVisit);
+            _payVisit.Click += PayVisit_Click;
             _submitVisit = FindViewById<Button>(Resource.Id.btnSubmitVisit);
             _submitVisit.Click += delegate { SubmitVisit(); };
 
@@ -239,6 +240,7 @@ namespace Rennobex.Droid
                 return;
             }
 
+            _buttonsCollection.Visibility = ViewStates.Visible;
             UpdatePaymentState();
         }
 
@@ -401,7 +403,7 @@ namespace Rennobex.Droid
                         _selectedTime.IsBusyCurrently = (int) TimeGroupAdapter.ETimezoneStates.eBusy;
                         _submitVisit.Text = GetString(Resource.String.CancelVisit);
 
-                        StaticData.ShowMessage(this, GetString(Core.Resource.String.DoctorCardRequested), false);
+                        StaticData.ShowMessage(this, GetString(Resource.String.DoctorCardRequested), false);
                         AddCalendarEntry(_selectedTime);   
                     }
                     else
@@ -422,7 +424,7 @@ namespace Rennobex.Droid
                 {
                     _selectedTime.IsBusyCurrently = (int)TimeGroupAdapter.ETimezoneStates.eAvaible;
 
-                    StaticData.ShowMessage(this, GetString(Core.Resource.String.DoctorCardCancelled), false);
+                    StaticData.ShowMessage(this, GetString(Resource.String.DoctorCardCancelled), false);
 
                     _submitVisit.Text = GetString(Resource.String.SubmitVisit);
                 }

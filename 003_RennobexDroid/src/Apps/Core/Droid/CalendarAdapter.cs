@@ -20,6 +20,7 @@ namespace Rennobex.Droid.Core
 			{
 				this.Manager = manager;
 				this.Items = items;
+				this.NoWorkDays = noWorkDays;
 				this.Handled = false;
 			}
 

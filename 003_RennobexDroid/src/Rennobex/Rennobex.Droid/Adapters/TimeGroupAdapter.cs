@@ -68,6 +68,15 @@ namespace Rennobex.Droid.Core
 			}
 		}
 
+		/// <summary>
+		/// The states of a time slot, as ModelScheduleDetailed.IsBusyCurrently holds them.
+		/// </summary>
+		public enum ETimezoneStates
+		{
+			eAvaible = 0,
+			eBusy = 1
+		}
+
 		static public ModelScheduleDetailed SelectedTime { get; set; }
 
 		public ModelSchedule SelectedItem { get; protected set; }

@@ -100,7 +100,7 @@ namespace Rennobex.Droid.Core
 				}
 			}
 
-			Task<HttpStatusCode> task = _managerExpertDetails.LoadData (expert.Id, ManagerExpertDetails.ExpertDataLoadingType.Details);
+			Task<HttpStatusCode> task = _managerExpertDetails.LoadData (expert.Id, ManagerExpertDetails.ExpertDataLoadingType.AllData);
 			HttpStatusCode code = await task;
 
 			if (code == HttpStatusCode.Accepted && _managerExpertDetails.ItemsDetails != null) {

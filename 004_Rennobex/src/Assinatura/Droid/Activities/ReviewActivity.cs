@@ -11,12 +11,13 @@ using Android.Widget;
 using Rennobex.Core.BusinessLayer.Contracts;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Models;
+using Rennobex.Core.DataAccessLayer;
 using Rennobex.Droid.Core;
 
 namespace Rennobex.Droid
 {
 	[Activity]
-	public class ReviewActivity : BaseFragmentActivity
+	public class ReviewActivity : BaseFragmentActivity, IOptionsMenuPreparation
 	{
 		View _doctorItem;
 
@@ -45,6 +46,34 @@ namespace Rennobex.Droid
 					tabClinic.GoBack();
 				}
 			}
+		}
+
+		public void CreateOptionsMenu(IMenu menu)
+		{
+			PrepareOptionsMenu(menu);
+		}
+
+		public void PrepareOptionsMenu(IMenu menu)
+		{
+			MenuInflater.Inflate(Resource.Menu.ActionBarReview, menu);
+			menu.RemoveItem(string.IsNullOrEmpty(ApiHelper.Token) ? Resource.Id.menuItemMakeReview : Resource.Id.menuItemSignInForReview);
+		}
+
+		public bool OptionsItemSelected(IMenuItem item)
+		{
+			if (item.ItemId == Resource.Id.menuItemMakeReview)
+			{
+				_model.MakeReview(null);
+				return true;
+			}
+
+			if (item.ItemId == Resource.Id.menuItemSignInForReview)
+			{
+				StartActivity(typeof(SignInActivity));
+				return true;
+			}
+
+			return false;
 		}
 
 		protected override async void OnCreate(Bundle bundle)
@@ -208,7 +237,7 @@ namespace Rennobex.Droid
 					return;
 				}
 
-				var reviewDialogFragment = new ReviewDialog(Activity, _managerReview, buttonToDisable, LoadReviews);
+				var reviewDialogFragment = new ReviewDialog(Activity, _managerReview, buttonToDisable, () => InitModel(_selectedItem));
 				reviewDialogFragment.Show(Activity.FragmentManager, "dialog_fragment");
 			}
 		}

@@ -145,7 +145,7 @@ namespace Rennobex.Droid
 				if (potentials.Count != 0) {
 					List<ModelPotential> pots = ApiHelper.ToListByType<ModelPotential> (potentials);
 					ManagerExpert manager = new ManagerExpert ();
-					var state = await manager.LoadVisitsCurrent (loadEnd: 20, indexOfStart: 0, potentialId: pots [0].PotentialId);
+					var state = await manager.LoadVisitsCurrent (limit: 20, offset: 0, potentialId: pots [0].PotentialId);
 					if (state == HttpStatusCode.Accepted) {
 						var xpt = manager.CurrentPotential;
 						if(xpt != null)
@@ -178,7 +178,7 @@ namespace Rennobex.Droid
 
 				IsLoading = true;
 
-				HttpStatusCode state = await _manager.LoadVisitsCurrent (20, indexOfStart: 0, potentialId: 0);
+				HttpStatusCode state = await _manager.LoadVisitsCurrent (20, offset: 0, potentialId: 0);
 				if (state == HttpStatusCode.Accepted) {
 					if (_manager.ListModelCurrent.Any ()) {
 						if (Adapter == null) {

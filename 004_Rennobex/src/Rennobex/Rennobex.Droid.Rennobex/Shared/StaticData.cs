@@ -542,7 +542,7 @@ namespace Rennobex.Droid
                 {
 	                if (managerExpertDetails.ExpertDetails != null)
 	                {
-		                specialityTextView.Text = ApiHelper.ToSpecialityNames(managerExpertDetails.ExpertDetails.Clinics);
+		                specialityTextView.Text = ApiHelper.ToSpecialityNames(managerExpertDetails.ExpertDetails.Specialities);
 		                responcesCountTextView.Text = string.Format(act.GetString(Resource.String.ResponsesCount), managerExpertDetails.ExpertDetails.ExpertResponsesCount);
 		                clinicsTextView.Text = ApiHelper.ToClinicNames(ApiHelper.ToListByType<ModelClinicSpecialityIds>(managerExpertDetails.ExpertDetails.Clinics.GetRecordList()));
 	                }

@@ -337,7 +337,7 @@ namespace Rennobex.Droid
                 }
                 else
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), longtime: false);
                 }
 
             };
@@ -357,7 +357,7 @@ namespace Rennobex.Droid
                 }
                 else
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), longtime: false);
                 }
             };
         }
@@ -373,14 +373,14 @@ namespace Rennobex.Droid
 
                 if (string.IsNullOrEmpty(this._currentComment))
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), longtime: false);
                     return;
                 }
 
                 System.Net.HttpStatusCode result = await ManagerPotential.PotentialEdit(this._currentPotencialId, this._currentComment, this._currentShareGuids);
                 if (result == System.Net.HttpStatusCode.Accepted)
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialSaved), isError: true);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialSaved), longtime: true);
                     if(inActivityCurrentVisits)
                     {
                         MyCurrentVisitsActivity.ReloadVisits();
@@ -389,7 +389,7 @@ namespace Rennobex.Droid
                 }
                 else
                 {
-                    StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, isError: false);
+                    StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, longtime: false);
                 }
             }
             catch (Exception ex)
@@ -409,7 +409,7 @@ namespace Rennobex.Droid
 
                 if (this._currentServiceId == 0 || string.IsNullOrEmpty(this._currentComment))
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), longtime: false);
                     return;
                 }
 
@@ -417,7 +417,7 @@ namespace Rennobex.Droid
                 if (code != 0)
                 {
                     this._currentPotencialId = code;
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialCreated, true), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialCreated), longtime: false);
                     if (inActivityCurrentVisits)
                     {
                         MyCurrentVisitsActivity.ReloadVisits();
@@ -426,7 +426,7 @@ namespace Rennobex.Droid
                 }
                 else
                 {
-                    StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, isError: false);
+                    StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, longtime: false);
                 }
             }
             catch (Exception ex)
@@ -441,7 +441,7 @@ namespace Rennobex.Droid
             {
                 if (string.IsNullOrEmpty(this._currentComment))
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_NotAllFieldsFilled), longtime: false);
                     return;
                 }
 
@@ -451,7 +451,7 @@ namespace Rennobex.Droid
                     result = await ManagerPotential.PotentialPublish(this._currentPotencialId);
                     if (result == System.Net.HttpStatusCode.Accepted)
                     {
-                        StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialPublish), isError: true);
+                        StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialPublish), longtime: true);
                         if (inActivityCurrentVisits)
                         {
                             MyCurrentVisitsActivity.ReloadVisits();
@@ -460,7 +460,7 @@ namespace Rennobex.Droid
                     }
                     else
                     {
-                        StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, isError: false);
+                        StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, longtime: false);
                     }
                 }
                 else
@@ -473,7 +473,7 @@ namespace Rennobex.Droid
                         result = await ManagerPotential.PotentialPublish(this._currentPotencialId);
                         if (result == System.Net.HttpStatusCode.Accepted)
                         {
-                            StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialPublish, true), isError: false);
+                            StaticData.ShowMessage(this, this.GetString(Resource.String.VisitDoctor_FormItem_PotencialPublish), longtime: false);
                             if (inActivityCurrentVisits)
                             {
                                 MyCurrentVisitsActivity.ReloadVisits();
@@ -482,12 +482,12 @@ namespace Rennobex.Droid
                         }
                         else
                         {
-                            StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, isError: false);
+                            StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, longtime: false);
                         }
                     }
                     else
                     {
-                        StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, isError: false);
+                        StaticData.ShowMessageFail(this, ManagerPotential.MessageException.Message, longtime: false);
                     }
                 }
             }
@@ -560,7 +560,7 @@ namespace Rennobex.Droid
                 }
                 else
                 {
-                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), isError: false);
+                    StaticData.ShowMessage(this, this.GetString(Resource.String.Authorization_AccessDenied), longtime: false);
                 }
             };
         }

@@ -68,7 +68,7 @@ namespace Rennobex.Droid
             }
             else
             {
-                this.imgTab0 = this.AddTabToActivity(typeof(DoctorScheduleActivity), "Schedule", Resource.Drawable.DDSchedule, this.GetString(Resource.String.Schedule_text), true);
+                this.imgTab0 = this.AddTabToActivity(HomeScreen.IsTablet ? typeof(DoctorScheduleTabletActivity) : typeof(DoctorScheduleActivity), "Schedule", Resource.Drawable.DDSchedule, this.GetString(Resource.String.Schedule_text), true);
                 this.imgTab1 = this.AddTabToActivity(typeof(DoctorInfoActivity), "Doctor", Resource.Drawable.Info, this.GetString(Resource.String.Info_text), isSelected: false);
                 this.imgTab2 = this.AddTabToActivity(typeof(GmapSomePointActivity), "Map", Resource.Drawable.Map, this.GetString(Resource.String.MapTab_text));
                 this.imgTab3 = this.AddTabToActivity(typeof(ReviewActivity), "Review", Resource.Drawable.Review, this.GetString(Resource.String.Review_text));

@@ -6,6 +6,7 @@ using Android.OS;
 using Android.Views;
 using Rennobex.Core.BusinessLayer.Managers;
 using Rennobex.Core.BusinessLayer.Models;
+using Rennobex.Core.DataAccessLayer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,10 @@ namespace Rennobex.Droid
             if (tabActivity != null)
             {
                 tabActivity.GoBack();
+            }
+            else
+            {
+                base.OnBackPressed();
             }
         }
 

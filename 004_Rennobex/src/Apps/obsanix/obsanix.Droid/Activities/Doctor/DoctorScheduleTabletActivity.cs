@@ -200,17 +200,17 @@ namespace Rennobex.Droid
                         Android.Resource.Layout.SimpleListItem1,
                         new System.Collections.Generic.List<string>()
                     );
-                    StaticData.ShowMessage(this, GetString(Resource.String.MsgErrorLoadData), showLong: true);
+                    StaticData.ShowMessage(this, GetString(Resource.String.MsgErrorLoadData), longtime: true);
 
                     HideView(_visitButton, true, false);
-                    ShowView(_emptyListMessage, isActive: false);
+                    ShowView(_emptyListMessage, checkViewVisibility: false);
                     break;
                 case BaseModelFragment.LoadState.NoConnection:
-                    StaticData.ShowMessage(this, GetString(Resource.String.MsgErrorNoConnection), showLong: true);
+                    StaticData.ShowMessage(this, GetString(Resource.String.MsgErrorNoConnection), longtime: true);
                     _listSchedule.Adapter = null;
 
                     HideView(_visitButton, true, false);
-                    ShowView(_emptyListMessage, isActive: true);
+                    ShowView(_emptyListMessage, checkViewVisibility: true);
                     break;
             }
             _calendarView.Enabled = true;
