@@ -1,7 +1,6 @@
 // Stand-in for the Android SDK (Mono.Android) and components: namespaces the app only imports, each with one placeholder.
 namespace Android.Support.V4.View { internal static class Placeholder { } }
 namespace Android.Support.V7.Widget { internal static class Placeholder { } }
-namespace Android.Webkit { internal static class Placeholder { } }
 namespace Android.Preferences { internal static class Placeholder { } }
 namespace Android.Locations { internal static class Placeholder { } }
 namespace Android.Gms.Location { internal static class Placeholder { } }

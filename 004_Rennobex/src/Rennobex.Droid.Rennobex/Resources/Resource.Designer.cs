@@ -1992,7 +1992,13 @@ namespace Rennobex.Droid {
 			public const int visit_to_doctor = 2131231381;
 
 			// aapt resource value: 0x7f080296
-			public const int action_sort = 2131231382;
+			public const int DoctorCardRequested = 2131231382;
+			
+			// aapt resource value: 0x7f080297
+			public const int DoctorCardCancelled = 2131231383;
+
+			// aapt resource value: 0x7f080298
+			public const int action_sort = 2131231384;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
