@@ -102,7 +102,9 @@ namespace Rennobex.Device
             var dialog = Android.App.Device.CurrentDialog ?? throw new ArgumentException("no dialog open");
             if (words[1] == "item")
             {
-                Run(() => dialog.PerformItemClick(int.Parse(words[2].Split(' ')[0])));
+                var position = int.Parse(words[2].Split(' ')[0]);
+                var list = dialog.Items == null ? Android.App.Device.ShownViews(dialog.ContentView).OfType<AdapterView>().FirstOrDefault() : null;
+                Run(() => { if (list != null) list.PerformItemClick(position); else dialog.PerformItemClick(position); });
                 return;
             }
 
@@ -159,9 +161,9 @@ namespace Rennobex.Device
 
         private static void Views(StringBuilder text, View root, string indent)
         {
-            foreach (var view in Android.App.Device.ShownViews(root).Where(v => v.Id != 0 && v.Id != -1))
+            foreach (var view in Android.App.Device.ShownViews(root))
             {
-                var name = Android.App.Device.IdName(view.Id);
+                var name = view.Id > 0 ? Android.App.Device.IdName(view.Id) : view is AdapterView ? "list" : null;
                 if (name == null)
                 {
                     continue;
@@ -175,6 +177,10 @@ namespace Rennobex.Device
                     {
                         text.AppendLine(indent + "  " + i + ": " + Android.App.Device.TextOf(rows[i]));
                     }
+                }
+                else if (view is ViewGroup)
+                {
+                    text.AppendLine(indent + name + ": " + view.GetType().Name);
                 }
                 else
                 {

@@ -132,6 +132,8 @@ namespace Android
                 if (text != null) tv.SetTextSilently(text);
                 tv.Hint = Text((string)e.Attribute(A + "hint"));
             }
+            var choice = (string)e.Attribute(A + "choiceMode");
+            if (view is AbsListView list && choice != null) list.ChoiceMode = choice == "multipleChoice" ? ChoiceMode.Multiple : ChoiceMode.Single;
             if (view is ViewGroup g)
                 foreach (var c in e.Elements())
                     foreach (var child in Build(c, context)) g.AddView(child);
