@@ -109,6 +109,7 @@ namespace Android.App
         {
             FragmentManager?.Fragments.Remove(this);
             OnDismiss(Dialog);
+            Dialog = null; // as on Android: a dismissed fragment has no dialog until shown again
         }
     }
 

@@ -204,8 +204,11 @@ namespace Android.Widget
             set
             {
                 if (value < 0 || value >= tabs.Count || value == current) return;
+                var shown = current != -1;
                 current = value;
                 if (Owner != null) Owner.LocalActivityManager.Current = Owner.LocalActivityManager.GetActivity(tabs[value].Tag);
+                // A tab's activity is resumed again when its tab is shown again.
+                if (shown && Owner != null) Owner.LocalActivityManager.Current?.Resume();
                 TabChanged?.Invoke(this, new TabChangeEventArgs(tabs[value].Tag));
             }
         }

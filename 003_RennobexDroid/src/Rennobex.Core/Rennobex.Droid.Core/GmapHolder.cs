@@ -349,6 +349,12 @@ namespace Rennobex.Droid.Core
         private void Clustering()
         {
             _clusterManager = new ClusterManager(_context, _map);
+            if (_clusterManager.Handle == IntPtr.Zero)
+            {
+                // No maps-utils library behind the binding: clinics become plain markers.
+                _clusterManager = null;
+                return;
+            }
             _clusterManager.SetOnClusterInfoWindowClickListener(this);
             _clusterManager.SetOnClusterItemInfoWindowClickListener(this);
             _clusterManager.SetOnClusterClickListener(this);
@@ -433,6 +439,10 @@ namespace Rennobex.Droid.Core
                 var marker = new MapMarkerHolder(options, item);
                 _clusterManager.AddItem(marker);
                 _mapPoints.Add(new MKPointAnnotationHolder<T>(marker, title, snippet, imageUrl, item));
+            }
+            else
+            {
+                _mapPoints.Add(new MKPointAnnotationHolder<T>(AddMarker(latitude, longitude, title, snippet, item), title, snippet, imageUrl, item));
             }
 
             return (_mapPoints != null && _mapPoints.Count > 0) ? _mapPoints.Last() : null;

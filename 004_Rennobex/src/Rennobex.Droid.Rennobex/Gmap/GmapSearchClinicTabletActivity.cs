@@ -119,7 +119,7 @@ namespace Rennobex.Droid
         {
             ShowProgress();
 			
-            SearchDialog.ClinicDataManager = new Core.BusinessLayer.Managers.ManagerClinicSearch();
+            SearchDialog.ClinicDataManager = new Rennobex.Core.BusinessLayer.Managers.ManagerClinicSearch();
 
             var httpStatus = await SearchDialog.ClinicDataManager.ClinicSearch(
                 SearchClinicDialog.DateStart,

@@ -1976,6 +1976,9 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f080290
 			public const int text_empty_state_fav_doctor = 2131231376;
 
+			// aapt resource value: 0x7f080296
+			public const int text_empty_state_fav_clinic = 2131231382;
+
 			// aapt resource value: 0x7f080291
 			public const int text_exit_alert = 2131231377;
 

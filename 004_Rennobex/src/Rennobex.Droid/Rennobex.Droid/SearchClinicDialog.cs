@@ -287,11 +287,13 @@ namespace Rennobex.Droid
 					var dialog = new DatePickerDialogFragment(_activity, DateStart);
 					dialog.OnDialogCompleted += (senderObject, date) =>
 					{
+						StaticData.DateStartIsClear = false;
 						DateStart = date;
 						_etDateStart.Text = DateStart.ToShortDateString();
 					};
 					dialog.OnDialogClear += (senderObject) =>
 					{
+						StaticData.DateStartIsClear = true;
 						_etDateStart.Text = GetString(Resource.String.search_clinic_select_date_not_defined);
 					};
 					dialog.Show(_activity.FragmentManager, Tag);
@@ -407,9 +409,9 @@ namespace Rennobex.Droid
 
 			// Переназначаем обработчик события нажатия
 			var searchBtn = this._dialog.GetButton((int)DialogButtonType.Negative);
-			searchBtn.Click += DoCancel;
+			searchBtn.Click += DoSearchClinic;
 			var cancelBtn = this._dialog.GetButton((int)DialogButtonType.Positive);
-			cancelBtn.Click += DoSearchClinic;
+			cancelBtn.Click += DoCancel;
 
 		}
 

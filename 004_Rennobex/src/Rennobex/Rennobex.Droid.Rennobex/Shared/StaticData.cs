@@ -1060,6 +1060,15 @@ namespace Rennobex.Droid
         /// <value><c>true</c> if date end is clear; otherwise, <c>false</c>.</value>
         public static bool DateEndIsClear { get; set; }
 
+        /// <summary>
+        /// Repeats the clinic search with parameters (query = doctor surname) after the screen was recreated.
+        /// </summary>
+        public static async void SearchBeforeBackPress(Activity activity, string query)
+        {
+            SearchClinicDialog.DoctorSurnameTextField = query;
+            await SearchDialog.PerformSearchClinic(activity, false, true);
+        }
+
         public static async Task<bool> IsOnline()
 	    {
 	        const string HOST = "http://google.com";

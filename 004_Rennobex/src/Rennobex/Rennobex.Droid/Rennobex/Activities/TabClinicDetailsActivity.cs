@@ -59,7 +59,7 @@ namespace Rennobex.Droid
                 = ClinicInfoActivity.SelectedClinic 
                     = Clinic;
 
-            this.imgTab1 = this.AddTabToActivity(typeof(ClinicInfoActivity), "Clinic", Resource.Drawable.Info, this.GetString(Resource.String.Clinic_text), true);
+            this.imgTab3 = this.AddTabToActivity(typeof(ClinicInfoActivity), "Clinic", Resource.Drawable.Info, this.GetString(Resource.String.Clinic_text), true);
             this.imgTab0 = this.AddTabToActivity(typeof(GmapOnePointActivity), "Map", Resource.Drawable.Map, this.GetString(Resource.String.MapTab_text));
             this.imgTab1 = HomeScreen.IsTablet ? this.AddTabToActivity(typeof(ListDoctorsFromClinicTabletActivity), "Doctors", Resource.Drawable.Doctors, this.GetString(Resource.String.Doctors_text)) : this.AddTabToActivity(typeof(ListDoctorsFromClinicActivity), "Doctors", Resource.Drawable.Doctors, this.GetString(Resource.String.Doctors_text));
             this.imgTab2 = this.AddTabToActivity(typeof(ReviewActivity), "Review", Resource.Drawable.Review, this.GetString(Resource.String.Review_text));

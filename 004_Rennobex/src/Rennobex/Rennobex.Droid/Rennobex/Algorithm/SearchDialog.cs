@@ -100,6 +100,11 @@ namespace Rennobex.Droid
             DateEnd = DateTime.Today.AddDays(1);
         }
 
+        /// <summary>
+        /// Вид последнего поиска клиник (SearchTypeEnum).
+        /// </summary>
+        public static int SearchType { get; set; }
+
         private static int sortOrder;
         public static int SortOrder
         {
@@ -645,6 +650,7 @@ namespace Rennobex.Droid
             }
 
             ClinicDataManager = new ManagerClinicSearch();
+            SearchType = (int)(isSimpleSearch ? SearchTypeEnum.Category : SearchTypeEnum.WithParameters);
 
             Task<HttpStatusCode> task; 
             if (isSimpleSearch)
