@@ -251,7 +251,7 @@ namespace Rennobex.Droid
         {
             if (item.ItemId == Resource.Id.action_search)
             {
-                if (SearchClinicDialog._dialogWeekday != null && SearchClinicDialog._dialogService != null && SearchClinicDialog._dialogClinic != null && SearchClinicDialog._dialogSpeciality != null)
+                if (SearchClinicDialog._dialogWeekday != null && SearchClinicDialog._dialogService != null && SearchClinicDialog._dialogClinic != null && SearchClinicDialog._dialogSpeciality != null && SearchClinicDialog._dialogCity != null)
                 {
                     var prev = FragmentManager.FindFragmentByTag("dialog_fragment") as SearchClinicDialog;
                     if (prev == null)
