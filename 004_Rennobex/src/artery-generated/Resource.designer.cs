@@ -1970,6 +1970,9 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f0c028c
 			public const int workingClinicTextView = 2131493516;
 			
+			// aapt resource value: 0x7f0c028d
+			public const int editTextProfileSnils = 2131493517;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -182,7 +182,7 @@ namespace Android.App
             if (!stack.Remove(a)) return;
             a.Destroy();
             if (a.ResultTo != null) a.ResultTo.DeliverResult(a.RequestCode, a.ResultCode, a.ResultData);
-            if (wasTop && Current != null) Current.Resume();
+            if (wasTop && Current != null) Current.Restart();
         }
 
         internal static void Exit(int status)

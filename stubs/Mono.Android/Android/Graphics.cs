@@ -37,6 +37,7 @@ namespace Android.Graphics
         public sealed class CompressFormat : Java.Lang.Object
         {
             public static CompressFormat Png { get; } = new CompressFormat();
+            public static CompressFormat Jpeg { get; } = new CompressFormat();
         }
     }
 

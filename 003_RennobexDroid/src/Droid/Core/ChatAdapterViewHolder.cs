@@ -72,7 +72,10 @@ namespace Rennobex.Droid.Core
 			{
 				return;
 			}
-			view.Background = designHolder.ChatMessageOtherDrawable;
+			if (!isMyMessage)
+			{
+				view.Background = designHolder.ChatMessageOtherDrawable;
+			}
 			FileInfoTextView.SetTextColor(designHolder.ChatFileTextColor);
 			FileInfoTextView.SetCompoundDrawables(designHolder.MessageAttachementIconDrawable, null, null, null);
 		}

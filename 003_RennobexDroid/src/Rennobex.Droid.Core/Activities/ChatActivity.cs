@@ -392,6 +392,7 @@ namespace Rennobex.Droid.Core
                 _model = new ChatModelFragment();
                 FragmentManager.BeginTransaction().Add(_model, ChatModelFragment.SearchTag).Commit();
                 await _model.InitModel(this, roomId, currentUserId);
+                ProgressSpinner.HideDialog();
             }
             _model.OnModelInitialized += (serder, args) =>
             {

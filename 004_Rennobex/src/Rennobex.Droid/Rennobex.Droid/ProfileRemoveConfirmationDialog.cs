@@ -14,6 +14,8 @@ namespace Rennobex.Droid
     {
         Activity _context;
 
+        FamilyItem _familyMember;
+
         Action _completeAction;
 
         EditText _confirmationCodeText;
@@ -23,6 +25,7 @@ namespace Rennobex.Droid
         public ProfileRemoveConfirmationDialog(Activity activity, FamilyItem familyMember, Action completeAction)
         {
             _context = activity;
+            _familyMember = familyMember;
 
             _completeAction = completeAction;
         }
@@ -63,7 +66,9 @@ namespace Rennobex.Droid
         {
             if (!string.IsNullOrEmpty(_confirmationCodeText.Text))
             {
-                var httpCode = await FamilyManager.RemoveUserProfileConfirm(_confirmationCodeText.Text);
+                var httpCode = _familyMember == null
+                    ? await FamilyManager.RemoveUserProfileConfirm(_confirmationCodeText.Text)
+                    : await FamilyManager.RemoveFamilyMemberConfirm(_familyMember, _confirmationCodeText.Text);
                 if (httpCode == System.Net.HttpStatusCode.Accepted)
                 {
                     if (_completeAction != null)

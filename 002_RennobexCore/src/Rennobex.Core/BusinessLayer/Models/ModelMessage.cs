@@ -111,7 +111,8 @@ namespace Rennobex.Core.BusinessLayer.Models
         {
             Private,
             Public,
-            AsIs
+            AsIs,
+            Content
         }
 
         public enum StatusType

@@ -66,10 +66,10 @@ namespace Rennobex.Droid
 			{
 				case Resource.Id.Recovery://Password recovery
 					this.StartActivity (typeof(PasswordRecovery));
-					break;
+					return true;
 				case Resource.Id.SignUp:
 					this.StartActivity (typeof(RegistrationActivity));
-					break;
+					return true;
 			}
 
 			return base.OnOptionsItemSelected (item);

@@ -1114,6 +1114,7 @@ namespace Rennobex.Droid
 
                                 //get Family data
                                 FamilyManager.FamilyListGet();
+                                await new ManagerListRoomsDetailed().LoadRooms();
                                 TabActivityBase.IsAutorized = true;
                             }
                             else

@@ -72,7 +72,7 @@ namespace Rennobex.Droid
                 profileName.Text = ClientProfileActivity.User.NameTwoLine;
                 this._views.Add(header);
                 this._dictAction.Add(0, () => this._activity.StartActivity(typeof(ClientProfileActivity)));
-                this._count += 5;
+                this._count += 6;
                 this.InitItem(context.GetString(Resource.String.MyVisits_text), Resource.Drawable.Visit);
                 this._dictAction.Add(1, () =>
                     {
@@ -91,6 +91,14 @@ namespace Rennobex.Droid
 	                });
                 this.InitItem(context.GetString(Resource.String.MyDoc_text), Resource.Drawable.MenuMyDocument);
                 this._dictAction.Add(3, () => this._activity.StartActivity(typeof(MyDocumentsActivity)));
+                this.InitItem(context.GetString(Resource.String.navdrawer_my_chats), Resource.Drawable.chat);
+                this._dictAction.Add(4, () =>
+                    {
+                        if (!(this._activity is TabMyChatsActivity))
+                        {
+                            this._activity.StartActivity(typeof(TabMyChatsActivity));
+                        }
+                    });
                 this.InitSpacerMenu();
             }
             this._count += 4;

@@ -341,7 +341,7 @@ namespace Rennobex.Droid
                         if (result == HttpStatusCode.Accepted) 
                         {
                             UpdateSelectedFiled();
-                            StaticData.ShowMessage(this, string.Format(GetString(Resource.String.file_added_dialog_title), suggestedFileName));
+                            StaticData.ShowMessage(this, string.Format(GetString(Resource.String.file_added_dialog_title), fileName));
                         }
                     }
                 }                    
@@ -512,8 +512,8 @@ namespace Rennobex.Droid
                 }
                 if (item != null && !string.IsNullOrEmpty(item.ShareGuid))
                 {
-                    CoreStaticData.CoreShowMessageBox(Activity, GetString(Resource.String.Save), 
-                        Resource.String.proceed_save_files, Resource.String.save, () =>
+                    CoreStaticData.CoreShowMessageBox(Activity, GetString(Resource.String.proceed_save_files), 
+                        Resource.String.save, Resource.String.cancel, () =>
                         {
                             DownloadManager manager = Activity.GetSystemService(Context.DownloadService) as DownloadManager;
                             DownloadManager.Request request = new DownloadManager.Request(
