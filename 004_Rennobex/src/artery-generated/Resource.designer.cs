@@ -1973,6 +1973,9 @@ namespace Rennobex.Droid {
 			// aapt resource value: 0x7f0c028d
 			public const int menuSort = 2131493517;
 			
+			// aapt resource value: 0x7f0c028e
+			public const int editTextProfileSnils = 2131493518;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

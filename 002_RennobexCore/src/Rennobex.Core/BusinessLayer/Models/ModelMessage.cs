@@ -112,6 +112,7 @@ namespace Rennobex.Core.BusinessLayer.Models
             Private,
             Public,
             AsIs,
+            Content = 3,
             /// <summary>A patient's review of the specialist after a visit (with its rating).</summary>
             ESPECIALIST_REVIEW = 4
         }

@@ -1123,6 +1123,7 @@ namespace Rennobex.Droid
 
                                 //get Family data
                                 FamilyManager.FamilyListGet();
+                                await new ManagerListRoomsDetailed().LoadRooms();
                                 TabActivityBase.IsAutorized = true;
                             }
                             else
