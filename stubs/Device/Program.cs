@@ -22,6 +22,7 @@ namespace Rennobex.Device
                     break;
                 }
 
+                Console.WriteLine("> " + line.Trim());
                 Console.WriteLine(phone.Execute(line));
             }
 

@@ -1,0 +1,59 @@
+using Xunit;
+
+namespace Rennobex.Tests
+{
+    public class DoctorSearchAppTests : AppTest
+    {
+        [Fact]
+        public void StartsOnDoctorSearchAndFindsBySurnameThenBySpeciality()
+        {
+            var screens = Run("type etSearchLastname Иванов", "tap btnSearch",
+                "tab 0", "type etSearchLastname ", "tap etSearchSpeciality", "item listView1 1", "dialog positive", "tap btnSearch");
+            Assert.StartsWith("activity GmapSearchExpertActivity", screens[0]);
+            Assert.Contains("tabText: TextView \"Map\"", screens[0]);
+            Assert.Contains("tabText: TextView \"Doctors\"", screens[0]);
+
+            Assert.Contains("activity ListExpertActivity", screens[2]);
+            Assert.Contains("listView: ListView (1 rows)", screens[2]);
+            Assert.Contains("0: Иванов Пётр", screens[2]);
+            Assert.Contains("marker 0: Клиника Здоровье", screens[2]);
+            Assert.Contains("marker 1: Семейная клиника Арбат", screens[2]);
+            Assert.DoesNotContain("marker 2", screens[2]);
+
+            Assert.Contains("listView: ListView (1 rows)", screens[8]);
+            Assert.Contains("0: Козлов Дмитрий | Невролог", screens[8]);
+        }
+
+        [Fact]
+        public void SearchesInTheChosenCityAndSortsByCost()
+        {
+            var screens = Run("menu menuSearch", "tap search_doctor_et_city", "item listView1 2", "dialog positive", "dialog positive",
+                "menu menuSort", "dialog item 0", "dialog positive");
+            Assert.Contains("search_doctor_et_city: EditText \"Санкт-Петербург\"", screens[4]);
+            Assert.Contains("listView: ListView (1 rows)", screens[5]);
+            Assert.Contains("0: Козлов Дмитрий", screens[5]);
+            Assert.Contains("0: Смирнова Анна", screens[8]);
+            Assert.Contains("1: Козлов Дмитрий", screens[8]);
+        }
+
+        [Fact]
+        public void SearchWithNoMatchShowsTheEmptyState()
+        {
+            var screens = Run("type etSearchLastname Несуществующий", "tap btnSearch", "tab 1");
+            Assert.Contains("toast: Nothing found", screens[2]);
+            Assert.StartsWith("activity ListExpertActivity", screens[3]);
+            Assert.Contains("txt_encouragement_back: TextView \"Nothing found\"", screens[3]);
+            Assert.Contains("listView: ListView (0 rows)", screens[3]);
+        }
+
+        [Fact]
+        public void TabletShowsTheFoundDoctorsInAGridAndSortsThem()
+        {
+            var screens = Run(true, "menu menuSort", "dialog item 0", "dialog positive");
+            Assert.StartsWith("activity GmapSearchExpertTabletActivity", screens[0]);
+            Assert.Contains("gdh_gridview: GridView (5 rows)", screens[0]);
+            Assert.Contains("0: Смирнова Анна", screens[3]);
+            Assert.Contains("4: Cohen David", screens[3]);
+        }
+    }
+}
