@@ -55,5 +55,22 @@ namespace Rennobex.Tests
             Assert.Contains("0: Смирнова Анна", screens[3]);
             Assert.Contains("4: Cohen David", screens[3]);
         }
+
+        [Fact]
+        public void DrawerRowsLeadWhereTheirCaptionsSay()
+        {
+            var screens = Run("item tabViewMenu 0", "back", "item tabViewMenu 2", "back", "item tabViewMenu 3", "back",
+                "item tabViewMenu 5", "back", "tap tabMenu_serverUrl");
+            Assert.Contains("0: News", screens[0]);
+            Assert.Contains("2: Map of clinics", screens[0]);
+            Assert.Contains("3: Medical tourism", screens[0]);
+            Assert.Contains("5: Sign in", screens[0]);
+            Assert.StartsWith("activity LentaOfNewsActivity", screens[1]);
+            Assert.StartsWith("activity GmapSearchExpertActivity", screens[2]);
+            Assert.StartsWith("activity GmapSearchClinicActivity", screens[3]);
+            Assert.StartsWith("activity GmapSearchMedicalTourismActivity", screens[5]);
+            Assert.StartsWith("activity SignInActivity", screens[7]);
+            Assert.Contains("intent: android.intent.action.VIEW " + System.Environment.GetEnvironmentVariable("RENNOBEX_API_URL") + "about", screens[9]);
+        }
     }
 }
