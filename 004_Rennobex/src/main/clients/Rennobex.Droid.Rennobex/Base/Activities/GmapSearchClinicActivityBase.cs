@@ -115,10 +115,10 @@ namespace Rennobex.Droid
             {
                 var response = await ManagerLocationCity.LoadData();
                 if (response == HttpStatusCode.Accepted)
-                    SearchClinicDialog._dialogCity = new GenericMultiSelectDialog<ModelLocationCity>(this, ManagerLocationCity.ListCityLocation, GetString(Resource.String.spinner_no_selection), multipleSelection: true, showSelectAllOption: false, maxItems: 0);
+                    SearchClinicDialog._dialogCity = new GenericMultiSelectDialog<ModelLocationCity>(this, ManagerLocationCity.ListCityLocation, GetString(Resource.String.spinner_no_selection), multipleSelection: false, showSelectAllOption: false, maxItems: 0);
             }
             else
-                SearchClinicDialog._dialogCity = new GenericMultiSelectDialog<ModelLocationCity>(this, ManagerLocationCity.ListCityLocation, GetString(Resource.String.spinner_no_selection), multipleSelection: true, showSelectAllOption: false, maxItems: 0);
+                SearchClinicDialog._dialogCity = new GenericMultiSelectDialog<ModelLocationCity>(this, ManagerLocationCity.ListCityLocation, GetString(Resource.String.spinner_no_selection), multipleSelection: false, showSelectAllOption: false, maxItems: 0);
         }
 
         private async void InitDaysOfWeekDataSource()
