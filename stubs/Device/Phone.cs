@@ -69,7 +69,8 @@ namespace Rennobex.Device
                         break;
                     case "marker":
                         var map = Android.App.Device.FindMap();
-                        Run(() => map.PerformMarkerClick(map.Markers[int.Parse(words[1])]));
+                        var marker = map.Markers[int.Parse(words[1])];
+                        Run(() => { if (map.InfoWindowMarker == marker) map.PerformInfoWindowClick(marker); else map.PerformMarkerClick(marker); });
                         break;
                     case "push":
                         Android.App.Device.Push(line.Trim().Split(' ').Skip(1).Select(w => w.Split('=', 2)).ToDictionary(w => w[0], w => w.Length > 1 ? w[1] : string.Empty));
@@ -130,7 +131,8 @@ namespace Rennobex.Device
                 {
                     for (int i = 0; i < map.Markers.Count; i++)
                     {
-                        text.AppendLine("  marker " + i + ": " + map.Markers[i].Title + " (" + map.Markers[i].Position.Latitude + ", " + map.Markers[i].Position.Longitude + ")");
+                        text.AppendLine("  marker " + i + ": " + map.Markers[i].Title + " (" + map.Markers[i].Position.Latitude + ", " + map.Markers[i].Position.Longitude + ")"
+                            + (map.InfoWindowMarker == map.Markers[i] ? " info window open" : string.Empty));
                     }
                 }
             }

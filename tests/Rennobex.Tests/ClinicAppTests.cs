@@ -80,5 +80,15 @@ namespace Rennobex.Tests
             Assert.Contains("0: Cohen David | Онколог | Tel Aviv Medical Center", screens[6]);
             Assert.Contains("marker 0: Tel Aviv Medical Center", screens[6]);
         }
+
+        [Fact]
+        public void ClinicMarkerThenItsInfoWindowOpenTheClinic()
+        {
+            var screens = Run("item tabViewMenu 2", "marker 1", "marker 1");
+            Assert.Contains("marker 1: Медцентр Невский", screens[2]);
+            Assert.Contains("info window open", screens[2]);
+            Assert.StartsWith("activity ClinicInfoActivity", screens[3]);
+            Assert.Contains("Медцентр Невский", screens[3]);
+        }
     }
 }
