@@ -71,8 +71,17 @@ namespace Rennobex.Device
                         var map = Android.App.Device.FindMap();
                         Run(() => map.PerformMarkerClick(map.Markers[int.Parse(words[1])]));
                         break;
+                    case "pick":
+                        Android.App.Device.PickedFile = System.IO.Path.GetFullPath(line.Trim().Substring(5));
+                        break;
                     case "push":
+                        var notifications = Android.App.Device.Notifications.Count;
                         Android.App.Device.Push(line.Trim().Split(' ').Skip(1).Select(w => w.Split('=', 2)).ToDictionary(w => w[0], w => w.Length > 1 ? w[1] : string.Empty));
+                        if (Android.App.Device.Notifications.Count > notifications)
+                        {
+                            Android.App.Device.OpenNotification(Android.App.Device.Notifications.Last()); // the user taps the notification the push raised
+                        }
+
                         break;
                     default:
                         return "unknown command: " + words[0];

@@ -252,9 +252,13 @@ namespace RennobexServer
             m.LastMessageId = last?.Id ?? 0; m.LastMessageText = last?.Body; m.LastMessageTime = last?.Time ?? x.Visit.Created; m.LastMessageSenderGuuid = last?.FromGuuid;
             m.LastMessageAttachmentsExists = last != null && last.Files.Any() ? 1 : 0;
             m.Members = new Table<ModelRoomMembers>();
-            var member = (ModelRoomMembers)m.Members.AddRecord();
+            // the other party first: the client's list names the doctor, the doctor's the client
+            var doctorFirst = r.Me.Expert != x.Visit.Expert;
+            var first = (ModelRoomMembers)m.Members.AddRecord();
+            var second = (ModelRoomMembers)m.Members.AddRecord();
+            var member = doctorFirst ? second : first;
             member.Guuid = client.Guuid; member.FirstName = client.First; member.LastName = client.Last; member.MiddleName = client.Middle; member.ImageUrl = r.Image(client.Image);
-            member = (ModelRoomMembers)m.Members.AddRecord();
+            member = doctorFirst ? first : second;
             member.Guuid = d.Guuid; member.FirstName = d.First; member.LastName = d.Last; member.MiddleName = d.Middle; member.ImageUrl = r.Image("expert-" + d.Id);
             member.Info = string.Join(", ", d.Jobs.SelectMany(j => j.Specialities).Distinct().Select(r.S.SpecialityName)); member.ExpertId = d.Id;
         }
@@ -287,6 +291,9 @@ namespace RennobexServer
             };
             if (m.Body == "" && !files.Any())
                 throw new Oops(400, "A message needs a text or a file");
+            // the client asks for the messages after its last one's time, in whole seconds: each message gets a second of its own
+            if (x.Messages.Any() && m.Time < x.Messages.Last().Time.AddSeconds(1))
+                m.Time = x.Messages.Last().Time.AddSeconds(1);
             x.Messages.Add(m);
             return Ok(One<ModelMessageId>(h => h.MessageId = m.Id));
         }

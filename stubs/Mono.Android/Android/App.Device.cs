@@ -142,6 +142,9 @@ namespace Android.App
         /// <summary>Intents that no activity of the app handles (view a page, dial, pick a file …), as sent.</summary>
         public static readonly List<Intent> OutsideIntents = new List<Intent>();
 
+        /// <summary>The file (a full path) the next file picker (ActionGetContent) answers with, as a file:// Uri; else it is canceled.</summary>
+        public static string PickedFile { get; set; }
+
         /// <summary>Starts an activity of the app by type (as the launcher does) and runs until idle.</summary>
         public static Activity Start(Type activityType, Intent intent = null)
         {
@@ -163,7 +166,10 @@ namespace Android.App
             {
                 OutsideIntents.Add(intent);
                 Console.WriteLine("intent: " + intent);
-                if (from != null && requestCode >= 0) from.DeliverResult(requestCode, Result.Canceled, null);
+                var picked = intent.Action == Intent.ActionGetContent ? PickedFile : null;
+                if (picked != null) PickedFile = null;
+                if (from != null && requestCode >= 0)
+                    from.DeliverResult(requestCode, picked != null ? Result.Ok : Result.Canceled, picked != null ? new Intent().SetData(Android.Net.Uri.Parse(new System.Uri(picked).AbsoluteUri)) : null);
                 return;
             }
             if ((intent.Flags & ActivityFlags.ClearTask) != 0)
@@ -297,7 +303,7 @@ namespace Android.App
             if (a == null) return null;
             if (a.TitleText != null) return a.TitleText;
             var attr = a.GetType().GetCustomAttribute<ActivityAttribute>();
-            return attr?.Label ?? a.GetType().Name;
+            return AppRes.Text(attr?.Label) ?? a.GetType().Name;
         }
 
         /// <summary>The GoogleMap shown, if any.</summary>

@@ -71,7 +71,7 @@ namespace Android
         static string Unescape(string s) => s.Replace("\\n", "\n").Replace("\\'", "'").Replace("\\\"", "\"");
 
         /// <summary>A text attribute: "@string/x" is looked up, anything else is literal.</summary>
-        static string Text(string value) => value != null && value.StartsWith("@string/") ? StringByName(value.Substring(8)) : value;
+        internal static string Text(string value) => value != null && value.StartsWith("@string/") ? StringByName(value.Substring(8)) : value;
 
         static int IdOf(string value)
         {

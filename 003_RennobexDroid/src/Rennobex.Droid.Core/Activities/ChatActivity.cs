@@ -222,7 +222,7 @@ namespace Rennobex.Droid.Core
                 if (_manager == null || _roomId == -1)
                     return false;
 
-                var result = await _manager.AddMessage(_roomId, ModelMessage.MessageType.Content, URLEncoder.Encode(editTextMessage.Text.Trim(),"UTF-8"), 0f, null, 0);
+                var result = await _manager.AddMessage(_roomId, ModelMessage.MessageType.Content, editTextMessage.Text.Trim(), 0f, null, 0);
 
                 if (result == 0)
                     CoreStaticData.CoreShowMessage(Activity, GetString(Resource.String.chat_cant_leave_message), false);
