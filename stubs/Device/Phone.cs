@@ -72,8 +72,17 @@ namespace Rennobex.Device
                         var marker = map.Markers[int.Parse(words[1])];
                         Run(() => { if (map.InfoWindowMarker == marker) map.PerformInfoWindowClick(marker); else map.PerformMarkerClick(marker); });
                         break;
+                    case "pick":
+                        Android.App.Device.PickedFile = System.IO.Path.GetFullPath(line.Trim().Substring(5));
+                        break;
                     case "push":
+                        var notifications = Android.App.Device.Notifications.Count;
                         Android.App.Device.Push(line.Trim().Split(' ').Skip(1).Select(w => w.Split('=', 2)).ToDictionary(w => w[0], w => w.Length > 1 ? w[1] : string.Empty));
+                        if (Android.App.Device.Notifications.Count > notifications)
+                        {
+                            Android.App.Device.OpenNotification(Android.App.Device.Notifications.Last()); // the user taps the notification the push raised
+                        }
+
                         break;
                     default:
                         return "unknown command: " + words[0];
