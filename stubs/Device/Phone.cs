@@ -94,7 +94,10 @@ namespace Rennobex.Device
         private static View View(string name)
         {
             var id = Android.App.Device.IdOf(name);
-            return Android.App.Device.FindView(id) ?? throw new ArgumentException("no view " + name + " on the screen");
+            // Else a view inside a shown list's rows (a time in a tablet's schedule row): the first one.
+            return Android.App.Device.FindView(id)
+                ?? Android.App.Device.ShownViews(Android.App.Device.ScreenRoot).OfType<AdapterView>().SelectMany(Android.App.Device.Rows).SelectMany(Android.App.Device.ShownViews).FirstOrDefault(v => v.Id == id)
+                ?? throw new ArgumentException("no view " + name + " on the screen");
         }
 
         private static void Dialog(string[] words)
@@ -178,7 +181,7 @@ namespace Rennobex.Device
                         text.AppendLine(indent + "  " + i + ": " + Android.App.Device.TextOf(rows[i]));
                     }
                 }
-                else if (view is ViewGroup)
+                else if (view is ViewGroup && !(view is Spinner))
                 {
                     text.AppendLine(indent + name + ": " + view.GetType().Name);
                 }

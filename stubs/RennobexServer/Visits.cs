@@ -23,7 +23,7 @@ namespace RennobexServer
     {
         public static void Map()
         {
-            On("api/ScheduleListGet.jaxis", r => Ok(Rows<ModelSchedule, Slot>(Slots(r), (m, x) => FillSchedule(m, x, r))), false);
+            On("api/ScheduleListGet.jaxis", r => Ok(Rows<ModelSchedule, Slot>(Slots(r, true), (m, x) => FillSchedule(m, x, r))), false);
             On("api/ScheduleCalendarListGet.jaxis", r => Ok(Rows<ModelScheduleCalendar, IGrouping<DateTime, Slot>>(Slots(r).GroupBy(x => x.Begin.Date), (m, day) =>
             {
                 m.Day = day.Key; m.TotalCount = day.Count(); m.FreeCount = day.Count(x => x.Visit == null && !x.Passed);
@@ -56,11 +56,14 @@ namespace RennobexServer
             On("api/RoomAttachFile.jaxis", AttachFile);
         }
 
-        static IEnumerable<Slot> Slots(Req r)
+        /// <summary>A doctor's slots from DateFrom to DateTo; with until, DateTo is where the span ends (the app asks one day as day, day + 1).</summary>
+        static IEnumerable<Slot> Slots(Req r, bool until = false)
         {
             var expert = r.S.Doctor(r.Int("ExpertId"));
             var from = r.Date("DateFrom") ?? DateTime.Today;
             var to = r.Date("DateTo") ?? from;
+            if (until && to.Date > from.Date)
+                to = to.AddDays(-1);
             var clinic = r.Int("ClinicId", 0);
             var speciality = r.Int("SpecialityId", 0);
             return r.S.Slots.Where(x => x.Expert == expert.Id && x.Begin.Date >= from.Date && x.Begin.Date <= to.Date && (clinic == 0 || x.Clinic == clinic)

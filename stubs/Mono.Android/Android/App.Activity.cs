@@ -105,6 +105,8 @@ namespace Android.App
         public ActivityGroup() { LocalActivityManager = new LocalActivityManager(this); }
 
         internal override void Resume() { base.Resume(); CurrentActivity?.Resume(); }
+        /// <summary>Back on top: the shown tab's activity is started again too, as LocalActivityManager does.</summary>
+        internal override void Restart() { OnStart(); base.Resume(); CurrentActivity?.Restart(); }
         internal override void Destroy() { LocalActivityManager.DestroyAll(); base.Destroy(); }
     }
 

@@ -99,7 +99,14 @@ namespace Rennobex.Droid
             _submitVisit.Click += delegate { SubmitVisit(); };
 
             _cancelVisit = FindViewById<Button>(Resource.Id.btnCancelVisit);
-            _cancelVisit.Click += delegate { SubmitVisit(); };
+            _cancelVisit.Click += delegate
+            {
+                // Cancels only a booked visit (SubmitVisit toggles: on a free time it would book).
+                if (_selectedTime.IsBusyCurrently == (int)TimeGroupAdapter.ETimezoneStates.eBusy)
+                {
+                    SubmitVisit();
+                }
+            };
         }
 
         private void InitPriceAndPaymentInfo()

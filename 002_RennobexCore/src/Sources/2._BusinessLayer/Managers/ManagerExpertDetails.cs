@@ -63,7 +63,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
                     {
                         case ExpertDataLoadingType.AllData:
                             ExpertDetails = Data.Records[0] as ModelExpertDetails;
-                            FillDetails();
+                            await FillDetails();
                             break;
                         case ExpertDataLoadingType.PersonInfoOnly:
                             ExpertDetails = Data.Records[0] as ModelExpertDetails;
@@ -82,7 +82,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
             return await LoadData(expertId, ExpertDataLoadingType.PersonInfoOnly);
         }
 
-        private async void FillDetails()
+        private async Task FillDetails()
         {
             if (ExpertDetails != null)
             {
