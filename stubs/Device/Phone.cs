@@ -138,7 +138,7 @@ namespace Rennobex.Device
             {
                 text.AppendLine("activity " + shown.GetType().Name + " \"" + Android.App.Device.TitleOf(Android.App.Device.Current) + "\"");
                 Views(text, Android.App.Device.ContentOf(Android.App.Device.Current), "  ");
-                var map = Android.App.Device.FindMap();
+                var map = Android.App.Device.ShownViews(Android.App.Device.ContentOf(Android.App.Device.Current)).OfType<Android.Gms.Maps.MapView>().FirstOrDefault()?.Map;
                 if (map != null)
                 {
                     for (int i = 0; i < map.Markers.Count; i++)

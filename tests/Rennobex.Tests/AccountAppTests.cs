@@ -120,14 +120,17 @@ namespace Rennobex.Tests
         }
 
         [Fact]
-        public void APushOpensTheVisitItNamesOrTheStartScreen()
+        public void APushOpensTheVisitOrReviewItNamesOrTheStartScreen()
         {
             var api = Environment.GetEnvironmentVariable("RENNOBEX_API_URL");
-            var screens = Run(SignedIn("push message=Visit value=" + api + "visit/" + S.Visits.Single().Slot.Id, "push message=News value=" + api + "news"));
+            var visit = api + "visit/" + S.Visits.Single().Slot.Id;
+            var screens = Run(SignedIn("push message=Visit value=" + visit, "push message=News value=" + api + "news", "push message=Review value=" + visit + "/review"));
             Assert.Contains("activity SubmitVisitAcivity", screens[5]);
             Assert.Contains("Орлова Мария", screens[5]);
             Assert.Contains("txtClinic: TextView \"Семейная клиника Арбат\"", screens[5]);
             Assert.Contains("activity GmapSearchExpertActivity", screens[6]);
+            Assert.Contains("activity ExpertReviewActivity", screens[7]);
+            Assert.Contains("Орлова Мария", screens[7]);
         }
     }
 }

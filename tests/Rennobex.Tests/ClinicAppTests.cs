@@ -8,21 +8,21 @@ namespace Rennobex.Tests
         public void FindsClinicsByNameThenBySpecialityOnTheListAndAsMarkers()
         {
             var screens = Run("item tabViewMenu 2", "tap et_clinic", "item listView1 1", "dialog positive", "tap buttonSearch",
-                "tab 0", "tap et_clinic", "dialog neutral", "tap et_choose_specialties", "item listView1 0", "dialog positive", "tap buttonSearch");
+                "tab 0", "tap et_clinic", "dialog neutral", "tap et_choose_specialties", "item listView1 0", "dialog positive", "tap buttonSearch", "tab 0");
             Assert.StartsWith("activity GmapSearchClinicActivity", screens[1]);
             Assert.Contains("marker 3: Семейная клиника Арбат", screens[1]);
 
             Assert.StartsWith("activity ListClinicActivity", screens[5]);
             Assert.Contains("clinicListView: ListView (1 rows)", screens[5]);
             Assert.Contains("0: Клиника Здоровье | Москва, ул. Тверская, 10", screens[5]);
-            Assert.Contains("marker 0: Клиника Здоровье", screens[5]);
-            Assert.DoesNotContain("marker 1", screens[5]);
+            Assert.Contains("marker 0: Клиника Здоровье", screens[6]);
+            Assert.DoesNotContain("marker 1", screens[6]);
 
             Assert.Contains("et_choose_specialties: EditText \"Кардиолог\"", screens[11]);
             Assert.Contains("clinicListView: ListView (2 rows)", screens[12]);
             Assert.Contains("1: Медцентр Невский", screens[12]);
-            Assert.Contains("marker 1: Медцентр Невский", screens[12]);
-            Assert.DoesNotContain("marker 2", screens[12]);
+            Assert.Contains("marker 1: Медцентр Невский", screens[13]);
+            Assert.DoesNotContain("marker 2", screens[13]);
         }
 
         [Fact]
@@ -74,11 +74,11 @@ namespace Rennobex.Tests
         [InlineData(true, "listViewDoctors: GridView (1 rows)")]
         public void MedicalTourismSearchByCountryListsItsDoctors(bool tablet, string oneDoctor)
         {
-            var screens = Run(tablet, "item tabViewMenu 3", "menu menuSearch", "tap edit_text_country", "item listView1 0", "dialog positive", "dialog positive");
+            var screens = Run(tablet, "item tabViewMenu 3", "menu menuSearch", "tap edit_text_country", "item listView1 0", "dialog positive", "dialog positive", "tab 0");
             Assert.Contains("edit_text_country: EditText \"Израиль\"", screens[5]);
             Assert.Contains(oneDoctor, screens[6]);
             Assert.Contains("0: Cohen David | Онколог | Tel Aviv Medical Center", screens[6]);
-            Assert.Contains("marker 0: Tel Aviv Medical Center", screens[6]);
+            Assert.Contains("marker 0: Tel Aviv Medical Center", screens[7]);
         }
 
         [Fact]

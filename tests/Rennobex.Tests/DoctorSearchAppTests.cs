@@ -16,9 +16,9 @@ namespace Rennobex.Tests
             Assert.Contains("activity ListExpertActivity", screens[2]);
             Assert.Contains("listView: ListView (1 rows)", screens[2]);
             Assert.Contains("0: Иванов Пётр", screens[2]);
-            Assert.Contains("marker 0: Клиника Здоровье", screens[2]);
-            Assert.Contains("marker 1: Семейная клиника Арбат", screens[2]);
-            Assert.DoesNotContain("marker 2", screens[2]);
+            Assert.Contains("marker 0: Клиника Здоровье", screens[3]);
+            Assert.Contains("marker 1: Семейная клиника Арбат", screens[3]);
+            Assert.DoesNotContain("marker 2", screens[3]);
 
             Assert.Contains("listView: ListView (1 rows)", screens[8]);
             Assert.Contains("0: Козлов Дмитрий | Невролог", screens[8]);
