@@ -83,31 +83,27 @@ namespace Rennobex.Droid
         {
         }
 
+        /// <summary>
+        /// Меню поиска и сортировки - то же, что у вкладки карты.
+        /// </summary>
+        private IOptionsMenuPreparation MapTab
+        {
+            get { return ((TabActivity)Parent).LocalActivityManager.GetActivity("Map") as IOptionsMenuPreparation; }
+        }
+
         public void CreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.searchdoctor_menu, menu);
+            MapTab.CreateOptionsMenu(menu);
         }
 
         public void PrepareOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.searchdoctor_menu, menu);
+            MapTab.PrepareOptionsMenu(menu);
         }
 
         public bool OptionsItemSelected(IMenuItem item)
         {
-            if (item.ItemId == Resource.Id.menuSearch)
-            {
-                new SearchDoctorDialog(this.Parent).Show(FragmentManager, "dialog_fragment");
-                return true;
-            }
-
-            if (item.ItemId == Resource.Id.menuSort)
-            {
-                new OrderSelectDialog(this.Parent).Show(FragmentManager, "dialog_fragment");
-                return true;
-            }
-
-            return false;
+            return MapTab.OptionsItemSelected(item);
         }
     }
 }
