@@ -31,7 +31,8 @@ namespace Rennobex.Tests
 
         static string[] Run(bool tablet, Func<string> later, string[] commands)
         {
-            var start = new ProcessStartInfo("dotnet", "Device.dll --data " + Path.Combine(Path.GetTempPath(), "rennobex-test-" + Guid.NewGuid().ToString("N")) + (tablet ? " --tablet" : string.Empty))
+            var data = Path.Combine(Path.GetTempPath(), "rennobex-test-" + Guid.NewGuid().ToString("N"));
+            var start = new ProcessStartInfo("dotnet", "Device.dll --data " + data + (tablet ? " --tablet" : string.Empty))
             {
                 WorkingDirectory = AppContext.BaseDirectory,
                 RedirectStandardInput = true,
@@ -55,6 +56,11 @@ namespace Rennobex.Tests
                 var output = device.StandardOutput.ReadToEnd();
                 Assert.True(device.WaitForExit(60000));
                 input.Wait();
+                if (Directory.Exists(data))
+                {
+                    Directory.Delete(data, true);
+                }
+
                 Assert.DoesNotContain("FATAL EXCEPTION", error.Result);
                 var screens = ("\n" + output).Split("\n> ").Select((s, i) => i == 0 ? s.Trim() : s.Substring(s.IndexOf('\n') + 1).Trim()).ToArray();
                 Assert.All(screens, s => Assert.DoesNotContain("cannot ", s));
