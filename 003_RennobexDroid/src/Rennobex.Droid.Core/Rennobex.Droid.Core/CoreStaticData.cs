@@ -15,6 +15,7 @@ namespace Rennobex.Droid
     public static class CoreStaticData
     {
         private static readonly ImageLoadedCallback _imageLoadedCallback = new ImageLoadedCallback();
+        private static Drawable _placeholderDrawable;
 
         /// <summary>
         /// Поиск клиник: карта группирует маркеры.
@@ -23,7 +24,7 @@ namespace Rennobex.Droid
 
         public static Drawable PlaceholderDrawable
         {
-            get { return new BitmapDrawable(BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.transparent)); }
+            get { return _placeholderDrawable ?? (_placeholderDrawable = new BitmapDrawable(BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.transparent))); }
         }
 
         public static UrlImageViewHelper.IUrlImageViewCallback ImageLoadedCallbackInstance
