@@ -191,6 +191,7 @@ namespace RennobexServer
             m.First = r.Need("FirstName");
             m.Last = r["LastName"];
             m.Middle = r["MiddleName"];
+            m.Snils = r["Snils"];
             m.Image = r["Image"] ?? m.Image;
             return Ok();
         }

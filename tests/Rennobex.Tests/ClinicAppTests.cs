@@ -32,6 +32,7 @@ namespace Rennobex.Tests
                 "tap etSCDateEnd", "dialog neutral", "dialog negative");
             Assert.StartsWith("activity GmapSearchClinicTabletActivity", screens[1]);
             Assert.Contains("GridView1: GridView (4 rows)", screens[1]);
+            Assert.Contains("etSCPriceMax: EditText \"10000\"", screens[2]);
             Assert.Contains("etSCCity: EditText \"Москва\"", screens[5]);
             Assert.Contains("GridView1: GridView (2 rows)", screens[8]);
             Assert.Contains("0: Клиника Здоровье", screens[8]);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using NorreRia.Transport;
 
 namespace Rennobex.Core.BusinessLayer.Models {
@@ -40,8 +42,15 @@ namespace Rennobex.Core.BusinessLayer.Models {
       var retVal = new ModelRoomDetailed {
         RoomId = sourceModel.RoomId, OptionTypeName = sourceModel.OptionTypeName,
         OptionTypeCode = sourceModel.OptionTypeCode, ScheduleId = sourceModel.ScheduleId,
-        VisitTime = sourceModel.VisitTime
+        VisitTime = sourceModel.VisitTime, IsNewChat = sourceModel.MessageCount == 0,
+        LastChatMessage = sourceModel.LastMessageText, ChatTime = sourceModel.LastMessageTime
       };
+      var members = sourceModel.Members == null ? new List<ModelRoomMembers>() : sourceModel.Members.GetRecordList().Cast<ModelRoomMembers>().ToList();
+      var member = members.FirstOrDefault(x => x.ExpertId != 0) ?? members.FirstOrDefault();
+      if (member != null) {
+        retVal.ExpertId = member.ExpertId; retVal.ChatMemberName = member.NameFull; retVal.ChatMemeberImageUrl = member.ImageUrl;
+        if (retVal.IsNewChat) retVal.LastChatMessage = member.Info;
+      }
       return retVal;
     }
   }

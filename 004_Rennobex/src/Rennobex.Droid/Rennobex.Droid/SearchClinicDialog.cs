@@ -388,8 +388,8 @@ namespace Rennobex.Droid
 			}
 			_etTimeStart.Text = _time.ValueStart.ToString();
 			_etTimeEnd.Text = _time.ValueEnd.ToString();
-			_etPriceMin.Text = (_price.ValueStart*10000).ToString();
-			_etPriceMax.Text = (_price.ValueEnd*10000).ToString();
+			_etPriceMin.Text = (_price.ValueStart*1000).ToString();
+			_etPriceMax.Text = (_price.ValueEnd*1000).ToString();
 
 
 			builder

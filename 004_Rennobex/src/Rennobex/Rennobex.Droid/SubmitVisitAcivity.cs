@@ -58,6 +58,7 @@ namespace Rennobex.Droid
                 //Initialize data from push
                 _selectedTime = await ManagerScheduleDetailed.LoadData(Convert.ToInt64(pushId));
                 TimeGroupAdapter.SelectedTime = _selectedTime;
+                _currentPotentialId = _selectedTime?.PotentialId ?? 0;
             }
         }
 
@@ -256,6 +257,7 @@ namespace Rennobex.Droid
             if (_selectedTime.IsBusyCurrently == (int)TimeGroupAdapter.ETimezoneStates.eBusy)
             {
                 _paymentStatus.Text = string.Empty;
+                _submitVisit.Text = GetString(Resource.String.CancelVisit);
 
                 //Disable Service spinner
                 _chooseServices.Enabled = false;

@@ -20,6 +20,8 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
             string url = ApiHelper.Url + "ClientListGet.jaxis";
             Parameters _params = new Parameters();
             ApiHelper.AddBaseParameters(_params);
+            _params.Add("Offset", offset);
+            _params.Add("Limit", limit);
             string dataText = _params.GetParameters();
             TalkerAsync client = new TalkerAsync();
             Task<TalkerAsyncResult> talkerTask = client.Post(url, dataText);

@@ -84,6 +84,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
             parameters.Add("FirstName", firstName);
             parameters.Add("LastName", lastName);
             parameters.Add("MiddleName", middleName);
+            parameters.Add("Snils", snils);
             
             if (!string.IsNullOrEmpty(guuid))
             {

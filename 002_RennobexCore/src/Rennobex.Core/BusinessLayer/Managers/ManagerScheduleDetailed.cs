@@ -1,4 +1,5 @@
 using Rennobex.Core.BusinessLayer.Models;
+using Rennobex.Core.BusinessLayer.Contracts;
 using Rennobex.Core.DataAccessLayer;
 using NorreRia.HTTP;
 using NorreRia.Transport;
@@ -35,7 +36,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
                 {
                     var scheduleModel = scheduleModelList[0];
                     scheduleModel.ScheduleId = scheduleId;
-                    scheduleModel.ModelShedule = schedule;
+                    scheduleModel.ModelShedule = (IBusyCurrent)schedule ?? scheduleModel;
                     return scheduleModel;
                 }
                 else if (schedule != null) return new ModelScheduleDetailed(schedule);

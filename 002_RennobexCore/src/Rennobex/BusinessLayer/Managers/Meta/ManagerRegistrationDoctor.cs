@@ -14,8 +14,8 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
             Parameters _params = new Parameters();
             ApiHelper.AddBaseParameters(_params);
             _params.Add("ClinicName", clinicName);
-            _params.Add("Longitude", "37.61556");
-            _params.Add("Latitude", "55.75222");
+            _params.Add("Longitude", longitude);
+            _params.Add("Latitude", latitude);
             _params.Add("LocationId", locationId);
             _params.Add("ClinicAddress", clinicAddress);
             _params.Add("Message", messageText);
