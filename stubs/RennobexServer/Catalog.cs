@@ -199,7 +199,7 @@ namespace RennobexServer
                 return Experts(r, r.S.Doctors.Where(d => r.Me.FavExperts.Contains(d.Id)), null);
             var potential = r.Int("PotentialId", 0);
             var mine = r.S.Visits.Where(v => v.Account == r.Me.Id && (potential != 0 ? v.Id == potential : v.Finished == (content == 3))).ToList();
-            return Experts(r, r.S.Doctors.Where(d => mine.Any(v => v.Expert == d.Id)), d => mine.Where(v => v.Expert == d.Id));
+            return Experts(r, null, mine);
         }
 
         static IEnumerable<Doctor> Sort(Req r, IEnumerable<Doctor> found)
@@ -247,17 +247,19 @@ namespace RennobexServer
             return Rows<ModelClinicSpecialityIds, int>(d.Jobs.Select(j => j.Clinic).Distinct(), (m, id) => FillClinicIds(m, s.Clinic(id)));
         }
 
-        static IResult Experts(Req r, IEnumerable<Doctor> doctors, Func<Doctor, IEnumerable<Visit>> visits)
+        /// <summary>One row a doctor; for visits, one row a visit, holding that visit alone.</summary>
+        static IResult Experts(Req r, IEnumerable<Doctor> doctors, IEnumerable<Visit> visits)
         {
-            var all = doctors.ToList();
-            return Ok(Rows<ModelExpert, Doctor>(all.Page(r), (e, d) =>
+            var all = visits == null ? doctors.Select(d => Tuple.Create(d, (Visit)null)).ToList() : visits.Select(v => Tuple.Create(r.S.Doctor(v.Expert), v)).ToList();
+            return Ok(Rows<ModelExpert, Tuple<Doctor, Visit>>(all.Page(r), (e, x) =>
             {
+                var d = x.Item1;
                 e.ExpertId = d.Id; e.ExpertFirstName = d.First; e.ExpertLastName = d.Last; e.ExpertMiddleName = d.Middle; e.ExpertExperience = DateTime.Today.Year - d.Since.Year;
                 e.ExpertRating = State.Rating(d.Reviews); e.ExpertResponsesCount = d.Reviews.Count; e.ExpertMinCost = (float)MinCost(r.S, d); e.ExpertImageUrl = r.Image("expert-" + d.Id);
                 e.Count = all.Count; e.ExpertWebName = d.Web; e.InFavorites = Fav(r, r.Me?.FavExperts, d.Id); e.StatusCode = d.Status; e.StatusName = d.StatusName;
                 e.Links = Rows<ModelLink, string>(d.Links, (l, x) => l.Link = x); e.Clinics = ClinicsOf(r.S, d); e.Agents = new Table<ModelAgent>();
                 e.Specialities = Specialities(r.S, d);
-                e.Potentials = Rows<ModelPotential, Visit>(visits == null ? new Visit[0] : visits(d), (p, v) => Visits.FillPotential(p, v, r.S));
+                e.Potentials = Rows<ModelPotential, Visit>(x.Item2 == null ? new Visit[0] : new[] { x.Item2 }, (p, v) => Visits.FillPotential(p, v, r.S));
             }));
         }
 

@@ -84,7 +84,8 @@ namespace RennobexServer
             {
                 var from = r.Date("DateFrom") ?? DateTime.MinValue;
                 var to = (r.Date("DateTo") ?? DateTime.Today).Date.AddDays(1);
-                return Ok(Rows<ModelPaymentList, Payment>(r.S.Payments.Where(p => p.Paid && p.Visit.Expert == r.Expert.Id && p.Time >= from && p.Time < to), (m, p) =>
+                var expert = r.Expert;
+                return Ok(Rows<ModelPaymentList, Payment>(r.S.Payments.Where(p => p.Paid && p.Visit.Expert == expert.Id && p.Time >= from && p.Time < to), (m, p) =>
                 {
                     var patient = r.S.Patient(p.Visit);
                     m.OrderId = p.Id.ToString(); m.LastName = patient.Last; m.FirstName = patient.First; m.MiddleName = patient.Middle; m.RegDate = p.Time;
@@ -103,7 +104,8 @@ namespace RennobexServer
             });
             On("api/WannaBeExpert.jaxis", r =>
             {
-                r.S.City(r.Int("LocationId"));
+                if (r.S.City(r.Int("LocationId")) == null)
+                    throw new Oops(404, "No city " + r["LocationId"]);
                 r.Me.Request = new Dictionary<string, string>(r.F) { ["Id"] = r.S.Next().ToString() };
                 return Ok();
             });

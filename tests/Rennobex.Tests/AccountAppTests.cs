@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using RennobexServer;
 using Xunit;
 
 namespace Rennobex.Tests
@@ -62,34 +63,37 @@ namespace Rennobex.Tests
         [Fact]
         public void EditsTheProfileAndAddsAChild()
         {
-            var screens = Run(SignedIn("item tabViewMenu 0", "tap buttonProfileEdit", "type editTextProfileMidname Петрович", "tap buttonProfileSave",
-                "item listViewFamily 2", "type editTextProfileSurmame Петров", "type editTextProfileName Ваня", "type editTextProfileSnils 111-222-333 44", "tap buttonProfileSave"));
+            var screens = Run(SignedIn("item tabViewMenu 0", "tap buttonProfileEdit", "type editTextProfileMidname Петрович", "type editTextProfileSnils 123-456-789 64", "tap buttonProfileSave",
+                "item listViewFamily 2", "type editTextProfileSurmame Петров", "type editTextProfileName Ваня", "type editTextProfileSnils 111-222-333 44", "tap buttonProfileSave",
+                "tap buttonProfileEdit"));
             Assert.Contains("activity ClientProfileActivity \"My profile\"", screens[5]);
             Assert.Contains("textViewProfileName: TextView \"Петров Алексей Николаевич\"", screens[5]);
             Assert.Contains("1: Петрова Маша", screens[5]);
             Assert.Contains("editTextProfileMidname: EditText \"Николаевич\"", screens[6]);
-            Assert.Contains("textViewProfileName: TextView \"Петров Алексей Петрович\"", screens[8]);
-            Assert.Contains("activity ClientProfileActivity \"New family member\"", screens[9]);
-            Assert.Contains("listViewFamily: ListView (4 rows)", screens[13]);
-            Assert.Contains("2: Петров Ваня", screens[13]);
-            Assert.Contains("3: Add family member", screens[13]);
+            Assert.Contains("textViewProfileName: TextView \"Петров Алексей Петрович\"", screens[9]);
+            Assert.Contains("activity ClientProfileActivity \"New family member\"", screens[10]);
+            Assert.Contains("listViewFamily: ListView (4 rows)", screens[14]);
+            Assert.Contains("2: Петров Ваня", screens[14]);
+            Assert.Contains("3: Add family member", screens[14]);
+            Assert.Contains("editTextProfileSnils: EditText \"123-456-789 64\"", screens[15]);
         }
 
         [Fact]
         public void MakesAFolderUploadsRenamesAndDeletesAFile()
         {
-            var file = Path.Combine(Path.GetTempPath(), "rennobex-test-" + Guid.NewGuid().ToString("N") + ".txt");
+            var file = Path.Combine(Path.GetTempPath(), "rennobex-test-" + Guid.NewGuid().ToString("N"), "analiz krovi.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             File.WriteAllText(file, "Гемоглобин 140");
             var screens = Run(SignedIn("item tabViewMenu 3", "menu my_documents_menu_action_create", "type renameFileName Анализы", "dialog positive",
                 "pick " + file, "menu my_documents_menu_action_upload", "longitem lvAnimalAppointment 1", "dialog item 0", "type renameFileName Кровь.txt", "dialog positive",
                 "longitem lvAnimalAppointment 1", "dialog item 1", "dialog positive"));
-            File.Delete(file);
+            Directory.Delete(Path.GetDirectoryName(file), true);
             Assert.Contains("activity MyDocumentsActivity", screens[5]);
             Assert.Contains("This folder is empty", screens[5]);
             Assert.Contains("activity MyDocumentsActivity \"My files\"", screens[8]);
             Assert.Contains("0: Анализы", screens[8]);
-            Assert.Contains("toast: File File added", screens[10]);
-            Assert.Contains("1: File", screens[10]);
+            Assert.Contains("toast: File analiz krovi.txt added", screens[10]);
+            Assert.Contains("1: analiz krovi.txt", screens[10]);
             Assert.Contains("item 1: Delete", screens[11]);
             Assert.Contains("1: Кровь.txt", screens[14]);
             Assert.Contains("FileNameTextView: TextView \"Кровь.txt\"", screens[16]);
@@ -124,13 +128,19 @@ namespace Rennobex.Tests
         {
             var api = Environment.GetEnvironmentVariable("RENNOBEX_API_URL");
             var visit = api + "visit/" + S.Visits.Single().Slot.Id;
-            var screens = Run(SignedIn("push message=Visit value=" + visit, "push message=News value=" + api + "news", "push message=Review value=" + visit + "/review"));
+            var slot = S.Slots.First(x => x.Expert == 4 && !x.Passed);
+            S.Book(new Visit { Id = S.Next(), Account = 1, Patient = S.Accounts[0].Guuid, Expert = 4, ClinicService = 301, Slot = slot, Services = { 301 } });
+            var screens = Run(SignedIn("push message=Visit value=" + api + "visit/" + slot.Id, "tap btnCancelVisit",
+                "push message=News value=" + api + "news", "push message=Review value=" + visit + "/review"));
             Assert.Contains("activity SubmitVisitAcivity", screens[5]);
             Assert.Contains("Орлова Мария", screens[5]);
             Assert.Contains("txtClinic: TextView \"Семейная клиника Арбат\"", screens[5]);
-            Assert.Contains("activity GmapSearchExpertActivity", screens[6]);
-            Assert.Contains("activity ExpertReviewActivity", screens[7]);
-            Assert.Contains("Орлова Мария", screens[7]);
+            Assert.Contains("btnSubmitVisit: Button \"Cancel visit\"", screens[5]);
+            Assert.Contains("toast: The visit is cancelled", screens[6]);
+            Assert.Null(slot.Visit);
+            Assert.Contains("activity GmapSearchExpertActivity", screens[7]);
+            Assert.Contains("activity ExpertReviewActivity", screens[8]);
+            Assert.Contains("Орлова Мария", screens[8]);
         }
     }
 }

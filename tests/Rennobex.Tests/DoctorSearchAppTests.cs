@@ -7,21 +7,22 @@ namespace Rennobex.Tests
         [Fact]
         public void StartsOnDoctorSearchAndFindsBySurnameThenBySpeciality()
         {
-            var screens = Run("type etSearchLastname Иванов", "tap btnSearch",
+            var screens = Run("tab 1", "tab 0", "type etSearchLastname Иванов", "tap btnSearch",
                 "tab 0", "type etSearchLastname ", "tap etSearchSpeciality", "item listView1 1", "dialog positive", "tap btnSearch");
             Assert.StartsWith("activity GmapSearchExpertActivity", screens[0]);
             Assert.Contains("tabText: TextView \"Map\"", screens[0]);
             Assert.Contains("tabText: TextView \"Doctors\"", screens[0]);
+            Assert.Contains("listView: ListView (5 rows)", screens[1]);
 
-            Assert.Contains("activity ListExpertActivity", screens[2]);
-            Assert.Contains("listView: ListView (1 rows)", screens[2]);
-            Assert.Contains("0: Иванов Пётр", screens[2]);
-            Assert.Contains("marker 0: Клиника Здоровье", screens[3]);
-            Assert.Contains("marker 1: Семейная клиника Арбат", screens[3]);
-            Assert.DoesNotContain("marker 2", screens[3]);
+            Assert.Contains("activity ListExpertActivity", screens[4]);
+            Assert.Contains("listView: ListView (1 rows)", screens[4]);
+            Assert.Contains("0: Иванов Пётр", screens[4]);
+            Assert.Contains("marker 0: Клиника Здоровье", screens[5]);
+            Assert.Contains("marker 1: Семейная клиника Арбат", screens[5]);
+            Assert.DoesNotContain("marker 2", screens[5]);
 
-            Assert.Contains("listView: ListView (1 rows)", screens[8]);
-            Assert.Contains("0: Козлов Дмитрий | Невролог", screens[8]);
+            Assert.Contains("listView: ListView (1 rows)", screens[10]);
+            Assert.Contains("0: Козлов Дмитрий | Невролог", screens[10]);
         }
 
         [Fact]

@@ -48,9 +48,11 @@ namespace Rennobex.Tests
             Assert.Equal("Лечение за рубежом", services.ListModelServices[0].ServiceName);
 
             Assert.Null(await ManagerRegistrationDoctor.MyRequestGet());
-            Assert.Equal(HttpStatusCode.Accepted, await ManagerRegistrationDoctor.WannaBeExpert("Моя клиника", 0, 0, "3", "Казань, ул. Баумана, 1", "Хочу принимать", "1,2", "1"));
+            Assert.Equal(HttpStatusCode.NotFound, await ManagerRegistrationDoctor.WannaBeExpert("Моя клиника", 49.12, 55.79, "999", "Казань, ул. Баумана, 1", "Хочу принимать", "1,2", "1"));
+            Assert.Equal(HttpStatusCode.Accepted, await ManagerRegistrationDoctor.WannaBeExpert("Моя клиника", 49.12, 55.79, "3", "Казань, ул. Баумана, 1", "Хочу принимать", "1,2", "1"));
             var request = await ManagerRegistrationDoctor.MyRequestGet();
             Assert.Equal(("Моя клиника", "Терапевт, Кардиолог", 3), (request.ClinicName, request.Specialities, request.LocationId));
+            Assert.Equal((49.12m, 55.79m), (request.ClinicLongitude, request.ClinicLatitude));
 
             S.ByLogin(Login).Expert = 0;
             Assert.Null(await ManagerExpertData.MyExpertGet());
@@ -62,8 +64,9 @@ namespace Rennobex.Tests
             await SignIn();
             var client = await ManagerExpertClient.ExpertClientAdd("Олег", "Сидоров", null, "+7 900 000-00-00");
             Assert.Equal(HttpStatusCode.Accepted, await ManagerExpertClient.ExpertClientEdit(client.ClientId, "Олег", "Сидоров", "Ильич", "+7 900 000-00-01"));
+            await ManagerExpertClient.ExpertClientAdd("Анна", "Белова", null, "+7 900 000-00-02");
             var clients = new ManagerListClients();
-            await clients.LoadClients(0, 20);
+            await clients.LoadClients(1, 1);
             Assert.Equal("Ильич", clients.ListModelClients.Single().MiddleName);
 
             var slot = await FreeSlot();
@@ -115,6 +118,9 @@ namespace Rennobex.Tests
             var to = Today.AddDays(1).ToString("yyyy-MM-dd");
             await payments.LoadPayments(from, to);
             Assert.Empty(payments.ListModelPayments);
+            S.ByLogin(Login).Expert = 0;
+            Assert.Equal(HttpStatusCode.Forbidden, await payments.LoadPayments(from, to));
+            S.ByLogin(Login).Expert = 1;
 
             S.MarkPaid(slot.ScheduleId);
             await payments.LoadPayments(from, to);

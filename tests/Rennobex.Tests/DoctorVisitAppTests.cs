@@ -48,7 +48,7 @@ namespace Rennobex.Tests
         public void ReviewIsWrittenAndThenListed()
         {
             var screens = Run(Commands(DrawerSignIn, new[] { "tap btnSearch", "item listView 0", "tab 3", "menu menuItemMakeReview",
-                "type ratingBar 4", "type reviewEditText Внимательна к детям", "dialog positive" }));
+                "type ratingBar 4", "type reviewEditText Внимательна к детям", "dialog positive", "tab 0", "tap doctorFIOtextView" }));
             Assert.Contains("ListView: ListView (1 rows)", screens[7]);
             Assert.Contains("reviewEditText: EditText \"\"", screens[8]);
             Assert.Contains("button positive: OK", screens[8]);
@@ -56,6 +56,7 @@ namespace Rennobex.Tests
             Assert.Contains("ListView: ListView (2 rows)", screens[11]);
             Assert.Contains("1: Алексей Петров | " + DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " | Rennobex | Внимательна к детям", screens[11]);
             Assert.Equal(4, S.Doctors.Single(d => d.Id == 4).Reviews.Single(r => r.Account == 1).Rating);
+            Assert.Contains("activity ChatActivity", screens[13]);
         }
 
         [Fact]
@@ -144,14 +145,17 @@ namespace Rennobex.Tests
         [Fact]
         public void MyCurrentAndPastVisitsAreListed()
         {
-            var slot = S.Slots.First(x => x.Expert == 3 && !x.Passed);
-            S.Book(new Visit { Id = S.Next(), Account = 1, Patient = S.Accounts[0].Guuid, Expert = 3, ClinicService = 202, Slot = slot, Services = { 202 } });
+            var slots = S.Slots.Where(x => x.Expert == 3 && !x.Passed).Take(2).ToList();
+            foreach (var slot in slots)
+                S.Book(new Visit { Id = S.Next(), Account = 1, Patient = S.Accounts[0].Guuid, Expert = 3, ClinicService = 202, Slot = slot, Services = { 202 } });
             var screens = Run(Commands(DrawerSignIn, new[] { "item tabViewMenu 1", "tab 1", "tab 2" }));
             Assert.Contains("activity MyFavoritesActivity \"My visits\"", screens[5]);
             Assert.Contains("activity MyCurrentVisitsActivity", screens[6]);
-            Assert.Contains("listView: ListView (1 rows)", screens[6]);
+            Assert.Contains("listView: ListView (2 rows)", screens[6]);
             Assert.Contains("0: Козлов Дмитрий | Невролог | Speciality: Повторный приём | 0 | Visit time: "
-                + slot.Begin.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + " | Booked", screens[6]);
+                + slots[0].Begin.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + " | Booked", screens[6]);
+            Assert.Contains("1: Козлов Дмитрий | Невролог | Speciality: Повторный приём | 0 | Visit time: "
+                + slots[1].Begin.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + " | Booked", screens[6]);
             Assert.Contains("activity MyOldVisitsActivity", screens[7]);
             Assert.Contains("listView: ListView (1 rows)", screens[7]);
             Assert.Contains("0: Орлова Мария | Педиатр | Speciality: Первичный приём | 1 | Visit time: ", screens[7]);

@@ -142,7 +142,7 @@ namespace Android.App
         /// <summary>Intents that no activity of the app handles (view a page, dial, pick a file …), as sent.</summary>
         public static readonly List<Intent> OutsideIntents = new List<Intent>();
 
-        /// <summary>The file (a full path) the next file picker (ActionGetContent) answers with, as a file:// Uri; else it is canceled.</summary>
+        /// <summary>The file (a full path) the next file picker (ActionGetContent) answers with, as a content:// Uri (as Android's picker does); else it is canceled.</summary>
         public static string PickedFile { get; set; }
 
         /// <summary>Starts an activity of the app by type (as the launcher does) and runs until idle.</summary>
@@ -169,7 +169,7 @@ namespace Android.App
                 var picked = intent.Action == Intent.ActionGetContent ? PickedFile : null;
                 if (picked != null) PickedFile = null;
                 if (from != null && requestCode >= 0)
-                    from.DeliverResult(requestCode, picked != null ? Result.Ok : Result.Canceled, picked != null ? new Intent().SetData(Android.Net.Uri.Parse(new System.Uri(picked).AbsoluteUri)) : null);
+                    from.DeliverResult(requestCode, picked != null ? Result.Ok : Result.Canceled, picked != null ? new Intent().SetData(Android.Net.Uri.Parse("content://com.android.externalstorage.documents" + new System.Uri(picked).AbsolutePath)) : null);
                 return;
             }
             if ((intent.Flags & ActivityFlags.ClearTask) != 0)

@@ -193,7 +193,7 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
-        /// <summary>file: and plain paths open the file; other content can't be had on the headless device.</summary>
+        /// <summary>The picker's content: addresses, file: and plain paths open the file at their path.</summary>
         public Stream OpenInputStream(Uri uri)
         {
             var path = uri?.Path;

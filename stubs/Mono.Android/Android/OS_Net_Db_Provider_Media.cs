@@ -72,7 +72,7 @@ namespace Android.Net
             {
                 get
                 {
-                    if (System.Uri.TryCreate(text, UriKind.Absolute, out var u)) return u.IsFile ? u.LocalPath : u.AbsolutePath;
+                    if (System.Uri.TryCreate(text, UriKind.Absolute, out var u)) return u.IsFile ? u.LocalPath : System.Uri.UnescapeDataString(u.AbsolutePath);
                     return text;
                 }
             }

@@ -199,22 +199,22 @@ namespace Android.Widget
         {
             tabs.Add(tabSpec);
             TabWidget.AddView(tabSpec.Indicator ?? new TextView(Context));
-            if (tabSpec.Content != null && Owner != null) Owner.LocalActivityManager.StartActivity(tabSpec.Tag, tabSpec.Content);
             if (current == -1) CurrentTab = 0;
         }
 
-        /// <summary>Setting another tab shows its activity and raises TabChanged.</summary>
+        /// <summary>Setting another tab shows its activity (started when its tab is first shown) and raises TabChanged.</summary>
         public virtual int CurrentTab
         {
             get => current;
             set
             {
                 if (value < 0 || value >= tabs.Count || value == current) return;
-                var shown = current != -1;
                 current = value;
-                if (Owner != null) Owner.LocalActivityManager.Current = Owner.LocalActivityManager.GetActivity(tabs[value].Tag);
+                var manager = Owner?.LocalActivityManager;
+                var started = manager?.GetActivity(tabs[value].Tag);
+                if (manager != null) manager.Current = started ?? (tabs[value].Content == null ? null : manager.StartActivity(tabs[value].Tag, tabs[value].Content));
                 // A tab's activity is resumed again when its tab is shown again.
-                if (shown && Owner != null) Owner.LocalActivityManager.Current?.Resume();
+                started?.Resume();
                 TabChanged?.Invoke(this, new TabChangeEventArgs(tabs[value].Tag));
             }
         }
