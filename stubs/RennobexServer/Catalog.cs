@@ -251,15 +251,15 @@ namespace RennobexServer
         static IResult Experts(Req r, IEnumerable<Doctor> doctors, IEnumerable<Visit> visits)
         {
             var all = visits == null ? doctors.Select(d => Tuple.Create(d, (Visit)null)).ToList() : visits.Select(v => Tuple.Create(r.S.Doctor(v.Expert), v)).ToList();
-            return Ok(Rows<ModelExpert, Tuple<Doctor, Visit>>(all.Page(r), (e, x) =>
+            return Ok(Rows<ModelExpert, Tuple<Doctor, Visit>>(all.Page(r), (e, row) =>
             {
-                var d = x.Item1;
+                var d = row.Item1;
                 e.ExpertId = d.Id; e.ExpertFirstName = d.First; e.ExpertLastName = d.Last; e.ExpertMiddleName = d.Middle; e.ExpertExperience = DateTime.Today.Year - d.Since.Year;
                 e.ExpertRating = State.Rating(d.Reviews); e.ExpertResponsesCount = d.Reviews.Count; e.ExpertMinCost = (float)MinCost(r.S, d); e.ExpertImageUrl = r.Image("expert-" + d.Id);
                 e.Count = all.Count; e.ExpertWebName = d.Web; e.InFavorites = Fav(r, r.Me?.FavExperts, d.Id); e.StatusCode = d.Status; e.StatusName = d.StatusName;
                 e.Links = Rows<ModelLink, string>(d.Links, (l, x) => l.Link = x); e.Clinics = ClinicsOf(r.S, d); e.Agents = new Table<ModelAgent>();
                 e.Specialities = Specialities(r.S, d);
-                e.Potentials = Rows<ModelPotential, Visit>(x.Item2 == null ? new Visit[0] : new[] { x.Item2 }, (p, v) => Visits.FillPotential(p, v, r.S));
+                e.Potentials = Rows<ModelPotential, Visit>(row.Item2 == null ? new Visit[0] : new[] { row.Item2 }, (p, v) => Visits.FillPotential(p, v, r.S));
             }));
         }
 

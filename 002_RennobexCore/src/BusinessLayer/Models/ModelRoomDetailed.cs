@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
+using Rennobex.Core.DataAccessLayer;
 using NorreRia.Transport;
 
 namespace Rennobex.Core.BusinessLayer.Models {
@@ -45,7 +45,7 @@ namespace Rennobex.Core.BusinessLayer.Models {
         VisitTime = sourceModel.VisitTime, IsNewChat = sourceModel.MessageCount == 0,
         LastChatMessage = sourceModel.LastMessageText, ChatTime = sourceModel.LastMessageTime
       };
-      var members = sourceModel.Members == null ? new List<ModelRoomMembers>() : sourceModel.Members.GetRecordList().Cast<ModelRoomMembers>().ToList();
+      var members = ApiHelper.ToListByType<ModelRoomMembers>(sourceModel.Members?.Records);
       var member = members.FirstOrDefault(x => x.ExpertId != 0) ?? members.FirstOrDefault();
       if (member != null) {
         retVal.ExpertId = member.ExpertId; retVal.ChatMemberName = member.NameFull; retVal.ChatMemeberImageUrl = member.ImageUrl;
