@@ -31,6 +31,8 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
                 resultTable.UnPackData(resultTalk.Message);
                 if (resultTable.Records.Any()) {
                     ListModelClients = ApiHelper.ToListByType<ModelClientList>(resultTable.Records);
+                } else {
+                    ListModelClients = new List<ModelClientList>();
                 }
             }
             return resultTalk.Status;
