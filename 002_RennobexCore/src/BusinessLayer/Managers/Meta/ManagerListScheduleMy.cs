@@ -46,6 +46,10 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta
                 {
                     this.ListModelSchedule = ApiHelper.ToListByType<ModelListSchedule>(availableTimeList.Records);
                 }
+                else
+                {
+                    this.ListModelSchedule = new List<ModelListSchedule>();
+                }
             }
             return result.Status;
         }
