@@ -48,7 +48,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
             while (!exit)
             {
                 indexStart = text.IndexOf(startString);
-                indexEnd = text.IndexOf(endString);
+                indexEnd = indexStart == -1 ? -1 : text.IndexOf(endString, indexStart + startString.Length);
                 if (indexStart != -1 && indexEnd != -1)
                 {
                     matched.Add(text.Substring(indexStart + startString.Length, indexEnd - indexStart - startString.Length));
