@@ -137,6 +137,9 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
     private static void UnPackMessageException(TalkerAsyncResult transport) {
       var stripTable = new Table<ModelMessageExceptionObj>();
       stripTable.UnPackData(transport.Message);
+      if (stripTable.GetRecordList().Count == 0) {
+        return;
+      }
       var obj = stripTable.Records[0] as ModelMessageExceptionObj;
       ManagerExpertClient.MessageException = obj;
     }
