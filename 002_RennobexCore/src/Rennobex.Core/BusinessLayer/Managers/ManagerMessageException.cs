@@ -18,7 +18,7 @@ namespace Rennobex.Core
         {
             Table<ModelMessageExceptionObj> t = new Table<ModelMessageExceptionObj>();
             t.UnPackData(transport.Message);
-            ModelMessageExceptionObj mmeo = t.Records[0] as ModelMessageExceptionObj;
+            ModelMessageExceptionObj mmeo = t.Records.Count > 0 ? t.Records[0] as ModelMessageExceptionObj : null;
             if (mmeo == null)
             {
                 mmeo = new ModelMessageExceptionObj();
