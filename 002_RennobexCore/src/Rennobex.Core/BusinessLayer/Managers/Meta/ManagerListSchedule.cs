@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using Rennobex.Core.BusinessLayer.Models;
@@ -132,7 +133,7 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta
 			var table = new Table<ModelMessageExceptionObj>();
 			table.UnPackData(transport.Message);
 
-			MessageException = table.Records[0] as ModelMessageExceptionObj;
+			MessageException = table.Records.FirstOrDefault() as ModelMessageExceptionObj;
 		}
 	}
 }
