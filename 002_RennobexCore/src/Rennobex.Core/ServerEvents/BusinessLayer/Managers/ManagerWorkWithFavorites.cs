@@ -61,7 +61,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
         {
             var rec = new Table<ModelMessageExceptionObj>();
             rec.UnPackData(transport.Message);
-            MessageException = rec.Records[0] as ModelMessageExceptionObj;
+            MessageException = rec.Records.Count > 0 ? rec.Records[0] as ModelMessageExceptionObj : null;
         }
 
         public static async void AddToFavoritesDoctor(int expertId)
