@@ -107,10 +107,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
             {
                 Data = new Table<ModelClinicSearch>();
                 Data.UnPackData(tAsyncResult.Message);
-                if (CurrentResult == null)
-                    CurrentResult = ListModelClinic;
-                else
-                    CurrentResult.AddRange(ListModelClinic);
+                CurrentResult = ListModelClinic;
             }
             return tAsyncResult.Status;
         }
