@@ -143,7 +143,7 @@ namespace Rennobex.Core.BusinessLayer.Managers.Storage
 			Table<ModelMessageExceptionObj> messageTable = new Table<ModelMessageExceptionObj>();
 			messageTable.UnPackData( transport.Message );
 
-			MessageException = messageTable.Records[0] as ModelMessageExceptionObj;
+			MessageException = messageTable.Records.FirstOrDefault() as ModelMessageExceptionObj;
 		}
 
 
