@@ -242,7 +242,7 @@ namespace Rennobex.Core.BusinessLayer.Managers
                 ExpertMinCost = modelExpertDetails.ExpertMinCost,
                 ExpertImageUrl = modelExpertDetails.ExpertImageUrl,
                 ExpertWebName = modelExpertDetails.ExpertWebName,
-                Clinics = modelExpertDetails.Clinics.Clone(false)
+                Clinics = modelExpertDetails.Clinics != null ? modelExpertDetails.Clinics.Clone(false) : null
             };
         }
 
