@@ -262,7 +262,7 @@ namespace Rennobex.Droid.Core
                     if (!_currentMarker.Equals(_loadedMarker))
                     {
                         _loadedMarker = _currentMarker;
-                        holder.Marker.ShowInfoWindow();
+                        _currentMarker.ShowInfoWindow();
                     }
                 }
             }
@@ -586,7 +586,7 @@ namespace Rennobex.Droid.Core
 
         private void SetDefaultIconForClusters(MapMarkerHolder exceptMarker)
         {
-            foreach (var temp in _mapMarkerHolders)
+            foreach (var temp in _mapPoints.Select(p => p.Annotation))
             {
                 if (exceptMarker != null && exceptMarker.Equals(temp))
                 {
@@ -621,7 +621,7 @@ namespace Rennobex.Droid.Core
             if (_map == null)
                 return null;
 
-            return _mapMarkerHolders.Find(x => x.Selected == true);
+            return _mapMarkerHolders.Find(x => x.Selected == true) ?? _mapPoints.Select(p => p.Annotation).FirstOrDefault(x => x != null && x.Selected);
         }
 
         public MKPointAnnotationHolder<T> GetSelectedCluster(Marker marker)
