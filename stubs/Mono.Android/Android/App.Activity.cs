@@ -63,7 +63,7 @@ namespace Android.App
         internal virtual void Create(Bundle state) { OnCreate(state); OnStart(); OnPostCreate(state); }
         internal virtual void Resume() { OnResume(); OnPostResume(); }
         internal virtual void Restart() { OnStart(); Resume(); }
-        internal virtual void Destroy() { fragmentManager?.DismissAll(); OnDestroy(); }
+        internal virtual void Destroy() { fragmentManager?.DestroyAll(); OnDestroy(); }
         internal void DeliverResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public virtual void SetContentView(int layoutResID) => ContentRoot = AppRes.Inflate(layoutResID, this, null);

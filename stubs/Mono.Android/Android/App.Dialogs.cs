@@ -26,6 +26,7 @@ namespace Android.App
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() { }
         public virtual void OnLowMemory() { }
 
         internal virtual void Attach(FragmentManager manager, string tag)
@@ -56,9 +57,11 @@ namespace Android.App
             fragment.Attach(this, tag);
         }
 
-        internal void DismissAll()
+        /// <summary>The activity is destroyed: its dialogs are dismissed, its fragments destroyed.</summary>
+        internal void DestroyAll()
         {
             foreach (var d in Fragments.OfType<DialogFragment>().ToList()) d.Dismiss();
+            foreach (var f in Fragments.ToList()) f.OnDestroy();
         }
     }
 

@@ -82,6 +82,7 @@ namespace Rennobex.Droid.Core
             private ChatAdapter _adapter;
             private DownloadManagerReceiver _downloadManagerReceiver;
             private bool _isLoading;
+            private volatile bool _isDestroyed;
             private object _lockObject = new object();
             private List<int> _notificationCache = new List<int>();
 
@@ -112,6 +113,12 @@ namespace Rennobex.Droid.Core
             {
                 base.OnCreate(savedInstanceState);
                 RetainInstance = true;
+            }
+
+            public override void OnDestroy()
+            {
+                _isDestroyed = true;
+                base.OnDestroy();
             }
 
             public void DownloadAttachements(ModelMessage item)
@@ -147,7 +154,7 @@ namespace Rennobex.Droid.Core
             {
                 try
                 {
-                    while (true)
+                    while (!_isDestroyed)
                     {
                         await Task.Delay(_updateMessagesDelayMs);
                         if (Activity == null)
