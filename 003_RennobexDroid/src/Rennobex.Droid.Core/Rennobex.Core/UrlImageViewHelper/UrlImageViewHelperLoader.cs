@@ -1,6 +1,7 @@
 // Stand-in for the third-party UrlImageViewHelper component: loads an image from a URL into an ImageView, with a cache.
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -12,6 +13,7 @@ namespace UrlImageViewHelper
 	{
 		private static readonly HttpClient Client = new HttpClient();
 		private static readonly Dictionary<string, Bitmap> Cache = new Dictionary<string, Bitmap>();
+		private static readonly ConditionalWeakTable<ImageView, string> RequestedUrls = new ConditionalWeakTable<ImageView, string>();
 
 		public static void SetUrlDrawable(ImageView imageView, string url)
 		{
@@ -26,6 +28,8 @@ namespace UrlImageViewHelper
 		public static async void SetUrlDrawable(ImageView imageView, Context context, string url, Drawable defaultDrawable, IUrlImageViewCallback callback)
 		{
 			imageView.SetImageDrawable(defaultDrawable);
+			RequestedUrls.Remove(imageView);
+			RequestedUrls.Add(imageView, url);
 			if (string.IsNullOrEmpty(url))
 			{
 				return;
@@ -40,12 +44,18 @@ namespace UrlImageViewHelper
 					var bytes = await Client.GetByteArrayAsync(url);
 					bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length);
 				}
-				catch (HttpRequestException)
+				catch (System.Exception)
 				{
 					return;
 				}
 
 				Cache[url] = bitmap;
+
+				string currentUrl;
+				if (!RequestedUrls.TryGetValue(imageView, out currentUrl) || currentUrl != url)
+				{
+					return;
+				}
 			}
 
 			imageView.SetImageBitmap(bitmap);
