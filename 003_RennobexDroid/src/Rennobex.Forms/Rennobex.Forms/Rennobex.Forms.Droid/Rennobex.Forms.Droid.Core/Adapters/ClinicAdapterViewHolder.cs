@@ -74,6 +74,10 @@ namespace Rennobex.Droid.Core
 				{
 					item.ClinicDetails = manager.ClinicDetails;
 				}
+				if (this.DataSourceItem != item)
+				{
+					return;
+				}
 			}
 
 			if (item.ClinicDetails != null)
