@@ -229,12 +229,15 @@ namespace Rennobex.Droid.Core
 				{
 					ModelSchedule schedule = item.Schedule;
 					holder.ItemText.Text = schedule.BeginTime.ToShortTimeString();
+					view.Enabled = true;
+					view.Alpha = 1f;
 					if (schedule.IsBusy == 1 || schedule.IsBusyCurrent == 1)
 					{
 						view.Clickable = false;
 						view.Enabled = false;
 						view.Alpha = 0.75f;
 						holder.ItemText.SetTextAppearance(_context, Resource.Style.TimeItemLineInactiveTextStyle);
+						holder.ItemCheckImage.Visibility = ViewStates.Gone;
 						if (schedule.IsBusyCurrent == 1)
 						{
 							holder.ItemCheckImage.SetColorFilter(_context.Resources.GetColor(Resource.Color.time_item_line_image_inactive_color));
@@ -291,6 +294,8 @@ namespace Rennobex.Droid.Core
 	{
 		public TimeGroupTabletAdapter(Activity context, List<ModelSchedule> scheduleList, DateTime date, OnTimeGroupLoadDataDelegate loadDelegate = null) : base(context)
 		{
+			OnGetView += TimeGroupTabletAdapter_OnGetView;
+
 			if (InvokeLoadDelegate(scheduleList, date, loadDelegate)) return;
 
 			var scheduleGroups = scheduleList.GroupBy(g => g.ClinicId);
@@ -312,8 +317,6 @@ namespace Rennobex.Droid.Core
 					_items.Add(item);
 				}
 			}
-
-			OnGetView += TimeGroupTabletAdapter_OnGetView;
 		}
 
 		private void TimeGroupTabletAdapter_OnGetView(CommonBaseAdapter<ItemHolder> sender, OnGetViewEventArgs args)
