@@ -132,6 +132,7 @@ namespace Rennobex.Droid
 			}
 			else
 			{
+				_listView.Adapter = _model.Adapter;
 				_progress.Visibility = ViewStates.Gone;
 			}
 			
