@@ -11,7 +11,11 @@ namespace Android.App
         internal virtual void HandleIntent(Intent intent) { }
     }
 
-    public abstract class IntentService : Service { }
+    public abstract class IntentService : Service
+    {
+        protected abstract void OnHandleIntent(Intent intent);
+        internal override void HandleIntent(Intent intent) => OnHandleIntent(intent);
+    }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute { }

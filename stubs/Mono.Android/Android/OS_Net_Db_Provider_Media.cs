@@ -50,7 +50,10 @@ namespace Android.OS
 
         public sealed class WakeLock : Java.Lang.Object
         {
-            public void Acquire() { }
+            int count;
+            public bool IsHeld => count > 0;
+            public void Acquire() => count++;
+            public void Release() => count--;
         }
     }
 }

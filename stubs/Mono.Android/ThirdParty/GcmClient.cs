@@ -64,7 +64,7 @@ namespace Gcm.Client
         protected abstract void OnError(Context context, string errorId);
         protected virtual bool OnRecoverableError(Context context, string errorId) => true;
 
-        internal override void HandleIntent(Intent intent)
+        protected override void OnHandleIntent(Intent intent)
         {
             if (intent.Action == Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK)
                 OnRegistered(this, intent.GetStringExtra(Constants.EXTRA_REGISTRATION_ID));

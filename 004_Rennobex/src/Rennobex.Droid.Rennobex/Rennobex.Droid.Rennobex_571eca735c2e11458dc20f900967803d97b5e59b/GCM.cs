@@ -81,6 +81,24 @@ namespace Rennobex.Droid
       context.StartService(intent);
     }
 
+    protected override void OnHandleIntent(Intent intent)
+    {
+      try
+      {
+        base.OnHandleIntent(intent);
+      }
+      finally
+      {
+        lock (_lockObject)
+        {
+          if (_wakeLock != null && _wakeLock.IsHeld)
+          {
+            _wakeLock.Release();
+          }
+        }
+      }
+    }
+
     protected override void OnRegistered(Context context, string registrationId)
     {
       RegisterInternal(context, registrationId);
