@@ -53,6 +53,8 @@ namespace Rennobex.Droid
         {
             base.OnStart();
 
+            _dialog.GetButton((int)DialogButtonType.Negative).Click -= DoCancel;
+            _dialog.GetButton((int)DialogButtonType.Positive).Click -= DoOk;
             _dialog.GetButton((int)DialogButtonType.Negative).Click += DoCancel;
             _dialog.GetButton((int)DialogButtonType.Positive).Click += DoOk;
         }
