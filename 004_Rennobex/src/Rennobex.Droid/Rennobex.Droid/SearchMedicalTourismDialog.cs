@@ -130,7 +130,9 @@ namespace Rennobex.Droid
 		public override void OnStart()
 		{
 			base.OnStart();
+			_dialog.GetButton((int)DialogButtonType.Negative).Click -= DoCancel;
 			_dialog.GetButton((int)DialogButtonType.Negative).Click += DoCancel;
+			_dialog.GetButton((int)DialogButtonType.Positive).Click -= DoSearch;
 			_dialog.GetButton((int)DialogButtonType.Positive).Click += DoSearch;
 		}
 
