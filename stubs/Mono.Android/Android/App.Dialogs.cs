@@ -28,6 +28,7 @@ namespace Android.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnLowMemory() { }
+        public virtual void OnSaveInstanceState(Bundle outState) { }
 
         internal virtual void Attach(FragmentManager manager, string tag)
         {

@@ -34,7 +34,8 @@ namespace Rennobex.Droid
 		{
 			if (_context == null)
 			{
-				return null;
+				_context = Activity as MyDocumentsActivity;
+				_currentStorageGuid = savedInstanceState?.GetString("currentStorageGuid");
 			}
 
 			AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
@@ -53,12 +54,20 @@ namespace Rennobex.Droid
 			return _dialog;
 		}
 
+		public override void OnSaveInstanceState(Bundle outState)
+		{
+			base.OnSaveInstanceState(outState);
+			outState.PutString("currentStorageGuid", _currentStorageGuid);
+		}
+
 		public override void OnStart()
 		{
 			base.OnStart();
 
 			if (_dialog != null)
 			{
+				_dialog.GetButton((int)DialogButtonType.Negative).Click -= DoCancel;
+				_dialog.GetButton((int)DialogButtonType.Positive).Click -= DoOk;
 				_dialog.GetButton((int)DialogButtonType.Negative).Click += DoCancel;
 				_dialog.GetButton((int)DialogButtonType.Positive).Click += DoOk;
 			}
