@@ -72,7 +72,9 @@ namespace Rennobex.Droid
 
 			if (_dialog != null)
 			{
+				_dialog.GetButton((int)DialogButtonType.Negative).Click -= DoCancel;
 				_dialog.GetButton((int)DialogButtonType.Negative).Click += DoCancel;
+				_dialog.GetButton((int)DialogButtonType.Positive).Click -= DoOk;
 				_dialog.GetButton((int)DialogButtonType.Positive).Click += DoOk;
 			}
 		}
