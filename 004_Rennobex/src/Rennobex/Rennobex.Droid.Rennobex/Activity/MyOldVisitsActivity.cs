@@ -139,7 +139,7 @@ namespace Rennobex.Droid
 				{
 					ProgressSpinner.ShowDialog(this);
 
-					GoToFormForCurrentExpert(_model.Adapter.Items[e.Position]);
+					await GoToFormForCurrentExpert(_model.Adapter.Items[e.Position]);
 
 					 ProgressSpinner.HideDialog();
 				}
@@ -149,7 +149,7 @@ namespace Rennobex.Droid
 			}
 		}
 
-		private async void GoToFormForCurrentExpert(ModelExpert selectedDoctor)
+		private async Task GoToFormForCurrentExpert(ModelExpert selectedDoctor)
 		{
 			if (selectedDoctor.Potentials != null)
 			{
