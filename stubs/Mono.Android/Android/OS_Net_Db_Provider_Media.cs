@@ -13,6 +13,7 @@ namespace Android.OS
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         internal void Put(string key, object value) => values[key] = value;
         public void PutString(string key, string value) => Put(key, value);
+        public void PutLong(string key, long value) => Put(key, value);
 
         public bool ContainsKey(string key) => values.ContainsKey(key);
         public Java.Lang.Object Get(string key) => values.TryGetValue(key, out var v) && v != null ? new Java.Lang.Boxed(v) : null;

@@ -21,6 +21,10 @@ namespace Rennobex.Droid
 
 		public event OnDialogClearDelegate OnDialogClear;
 
+		public DatePickerDialogFragment()
+		{
+		}
+
 		public DatePickerDialogFragment(Activity act, DateTime date)
 		{
 			_context = act;
@@ -30,6 +34,20 @@ namespace Rennobex.Droid
 		public override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
+			if (_context == null)
+			{
+				_context = Activity;
+			}
+			if (savedInstanceState != null && savedInstanceState.ContainsKey("date_ticks"))
+			{
+				_date = new DateTime(savedInstanceState.GetLong("date_ticks"));
+			}
+		}
+
+		public override void OnSaveInstanceState(Bundle outState)
+		{
+			base.OnSaveInstanceState(outState);
+			outState.PutLong("date_ticks", _date.Ticks);
 		}
 
 		public override void OnCancel(IDialogInterface dialog)
