@@ -112,6 +112,10 @@ namespace Rennobex.Droid
             {
                 return null;
             }
+            catch (TaskCanceledException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
