@@ -58,7 +58,6 @@ namespace Rennobex.Droid
                 //Initialize data from push
                 _selectedTime = await ManagerScheduleDetailed.LoadData(Convert.ToInt64(pushId));
                 TimeGroupAdapter.SelectedTime = _selectedTime;
-                _currentPotentialId = _selectedTime?.PotentialId ?? 0;
             }
         }
 
@@ -66,6 +65,7 @@ namespace Rennobex.Droid
         {
             _managerOrder = new ManagerOrder(ShowMessageFail);
             _selectedTime = TimeGroupAdapter.SelectedTime;
+            _currentPotentialId = _selectedTime?.PotentialId ?? 0;
 
             _doctorItem = FindViewById(Resource.Id.DoctorItem);
             if (DoctorInfoActivity.SelectedDoctor != null
