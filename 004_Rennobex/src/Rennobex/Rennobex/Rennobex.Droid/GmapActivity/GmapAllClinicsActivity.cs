@@ -54,7 +54,8 @@ namespace Rennobex.Droid
                     longitude += item.ClinicLongitude;
                 }
                 var count = list.Count();
-                _gmapHolder.MoveMapCameraZoom(latitude/count, longitude/count, _gmapHolder.PreferredZoomLevel);
+                if (count > 0)
+                    _gmapHolder.MoveMapCameraZoom(latitude/count, longitude/count, _gmapHolder.PreferredZoomLevel);
             }
         }
     }
