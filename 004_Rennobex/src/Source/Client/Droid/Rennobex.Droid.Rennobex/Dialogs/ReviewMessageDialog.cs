@@ -34,7 +34,7 @@ namespace Rennobex.Droid
 			}
 			else
 			{
-				StaticData.ShowMessage(_context, GetString(Resource.String.dialog_unknown_error), false);
+				StaticData.ShowMessage(_context, _context.GetString(Resource.String.dialog_unknown_error), false);
 			}
 		}	
 	}
