@@ -219,6 +219,8 @@ namespace Rennobex.Droid
 					this.UpdateView();
 				}
 			}
+
+			this._loading = false;
 		}
 
 		/// <summary>
