@@ -334,6 +334,8 @@ namespace Rennobex.Droid
 				this.ResponseCountTextView.Text = "0";
 			}
 
+			this.UrlSourceFirstElement = null;
+
 			if (item.Links != null)
 			{
 				var links = item.Links.GetRecordList();
