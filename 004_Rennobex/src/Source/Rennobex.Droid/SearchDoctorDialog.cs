@@ -87,6 +87,10 @@ namespace Rennobex.Droid
         public static string _etClinicEmptyText { get; set; }
         public static string _etSpecialityEmptyText { get; set; }
 
+        public SearchDoctorDialog()
+        {
+        }
+
         public SearchDoctorDialog(Activity act)
         {
             _activity = act;
@@ -98,6 +102,7 @@ namespace Rennobex.Droid
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            _activity = _activity ?? this.Activity;
             var dialogBuilder = new AlertDialog.Builder(this.Activity);
 
             var view = Activity.LayoutInflater.Inflate(Resource.Layout.search_dialog_doctor, null);
@@ -336,7 +341,9 @@ namespace Rennobex.Droid
         public override void OnStart()
         {
             base.OnStart();
+            _dialog.GetButton((int)DialogButtonType.Negative).Click -= new EventHandler(DoCancel);
             _dialog.GetButton((int)DialogButtonType.Negative).Click += new EventHandler(DoCancel);
+            _dialog.GetButton((int)DialogButtonType.Positive).Click -= new EventHandler(DoSearchDoctor);
             _dialog.GetButton((int)DialogButtonType.Positive).Click += new EventHandler(DoSearchDoctor);
         }
 
