@@ -71,10 +71,10 @@ namespace NorreRia.GIS
 
             if (polygon.Count > 0)
             {
-                for (int j = 1; j < polygon.Count; j++)
+                for (int j = 1; j <= polygon.Count; j++)
                 {
                     GeoPoint pa1 = polygon[j - 1];
-                    GeoPoint pa2 = polygon[j];
+                    GeoPoint pa2 = polygon[j % polygon.Count];
 
                     bool flag = SegmentIntersectSegment(pa1, pa2, pb1, pb2);
 
