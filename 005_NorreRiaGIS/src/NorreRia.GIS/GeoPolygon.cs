@@ -115,6 +115,7 @@ namespace NorreRia.GIS
         public void Add(GeoPoint point)
         {
             _points.Add(point);
+            _bound = null;
         }
 
         #endregion        
