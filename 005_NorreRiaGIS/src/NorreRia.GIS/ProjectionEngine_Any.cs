@@ -43,7 +43,7 @@ namespace NorreRia.GIS
 
             // Вычисления
             double sx = Math.Sin(lat1) * Math.Sin(lat2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Cos(lon1 - lon2);
-            double v = Math.Acos(sx);
+            double v = Math.Acos(Math.Max(-1.0, Math.Min(1.0, sx)));
 
             float cd = Convert.ToSingle(v * EllipsoidMajorAxis);
             return cd;
