@@ -71,15 +71,16 @@ namespace NorreRia.Transport
         {
             var t = GetType();
             var r = Activator.CreateInstance(t) as Record;
+            var src = _columns ?? this;
             if (r != null)
             {
-                foreach (var v in _captions)
+                foreach (var v in src._captions)
                     r._captions.Add(v.Key, v.Value);
-                foreach (var v in _properties)
+                foreach (var v in src._properties)
                     r._properties.Add(v.Key, v.Value);
-                foreach (var v in _sections)
+                foreach (var v in src._sections)
                     r._sections.Add(v);
-                foreach (var v in _fieldSection)
+                foreach (var v in src._fieldSection)
                     r._fieldSection.Add(v.Key, v.Value);
             }
             return r;             
@@ -368,6 +369,7 @@ namespace NorreRia.Transport
 
         public void SetProperties(string name, string prop, bool value)
         {
+            if (_columns != null) { _columns.SetProperties(name, prop, value); return; }
             var pi = GetPropertyInfo(name);
             if (pi != null)
             {
@@ -401,6 +403,7 @@ namespace NorreRia.Transport
 
         public string GetSection(string name)
         {
+            if (_columns != null) return _columns.GetSection(name);
             int secNo;
             if (_fieldSection.TryGetValue(name, out secNo))
                 if ((secNo > -1) && (secNo < _sections.Count))
@@ -410,6 +413,7 @@ namespace NorreRia.Transport
 
         public void SetCaption(string name, string caption)
         {
+            if (_columns != null) { _columns.SetCaption(name, caption); return; }
             string oldCaption;
             if (_captions.TryGetValue(name, out oldCaption))
                 _captions[name] = caption;
@@ -422,6 +426,7 @@ namespace NorreRia.Transport
 
         public string GetCaption(string name)
         {
+            if (_columns != null) return _columns.GetCaption(name);
             string caption;
             if (!_captions.TryGetValue(name, out caption))
                 caption = name;
