@@ -409,8 +409,10 @@ namespace Rennobex.Droid
 
 			// Переназначаем обработчик события нажатия
 			var searchBtn = this._dialog.GetButton((int)DialogButtonType.Negative);
+			searchBtn.Click -= DoSearchClinic;
 			searchBtn.Click += DoSearchClinic;
 			var cancelBtn = this._dialog.GetButton((int)DialogButtonType.Positive);
+			cancelBtn.Click -= DoCancel;
 			cancelBtn.Click += DoCancel;
 
 		}
