@@ -134,11 +134,11 @@ namespace Rennobex.Droid
 			ProgressSpinner.ShowDialog (this);
 			var datamodel = _model.Adapter.Items [e.Position];
 
-			GoToFormForCurrentExpert (datamodel);
+			await GoToFormForCurrentExpert (datamodel);
 			ProgressSpinner.HideDialog ();
 		}
 
-		async void GoToFormForCurrentExpert (ModelExpert selectedDoctor)
+		async Task GoToFormForCurrentExpert (ModelExpert selectedDoctor)
 		{
 			if (selectedDoctor.Potentials != null) {
 				var potentials = selectedDoctor.Potentials.GetRecordList ();
