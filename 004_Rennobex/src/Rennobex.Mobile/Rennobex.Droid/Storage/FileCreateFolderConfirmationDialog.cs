@@ -103,7 +103,7 @@ namespace Rennobex.Droid
 			}
 			else
 			{
-				StaticData.ShowMessageFail(_context, ManagerStorage.MessageException.Message, false);
+				StaticData.ShowMessageFail(_context, ManagerStorage.MessageException?.Message, false);
 			}
 		}
 	}

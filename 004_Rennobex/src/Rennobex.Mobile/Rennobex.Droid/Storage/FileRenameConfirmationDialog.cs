@@ -106,7 +106,7 @@ namespace Rennobex.Droid
 			}
 			else
 			{
-				StaticData.ShowMessageFail(_context, ManagerStorage.MessageException.Message, false);
+				StaticData.ShowMessageFail(_context, ManagerStorage.MessageException?.Message, false);
 			}
 		}
 	}
