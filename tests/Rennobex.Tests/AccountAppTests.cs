@@ -124,6 +124,15 @@ namespace Rennobex.Tests
         }
 
         [Fact]
+        public void ANewsTitleWithABarIsListedWithTheOthers()
+        {
+            S.News.Insert(0, new News { Id = "holidays_3", Title = "Приём | праздники", Date = "2025-12-20", Lead = "Часы работы", LongLead = "В праздники клиники работают до 15:00.",
+                Subtitle = "Расписание", Text = "Запись в приложении Rennobex." });
+            var screens = Run("item tabViewMenu 0");
+            Assert.Contains("lentaListView: ListView (3 rows)", screens[1]);
+        }
+
+        [Fact]
         public void APushOpensTheVisitOrReviewItNamesOrTheStartScreen()
         {
             var api = Environment.GetEnvironmentVariable("RENNOBEX_API_URL");

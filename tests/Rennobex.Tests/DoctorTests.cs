@@ -68,6 +68,8 @@ namespace Rennobex.Tests
             var clients = new ManagerListClients();
             await clients.LoadClients(1, 1);
             Assert.Equal("Ильич", clients.ListModelClients.Single().MiddleName);
+            await clients.LoadClients(2, 1);
+            Assert.Empty(clients.ListModelClients);
 
             var slot = await FreeSlot();
             var job = slot.ExpertJobId == 11 ? "101" : "301";
@@ -103,6 +105,11 @@ namespace Rennobex.Tests
             Assert.Equal(HttpStatusCode.Accepted, await schedule.ScheduleIntervalDelete(day, day.AddDays(1), 11));
             await doctor.LoadData(day, day.AddDays(2));
             Assert.Empty(doctor.ListModelSchedule);
+            var mine = new ManagerListScheduleMy();
+            await mine.LoadSchedule(Today, Today.AddDays(7));
+            Assert.NotEmpty(mine.ListModelSchedule);
+            await mine.LoadSchedule(day, day.AddDays(2));
+            Assert.Empty(mine.ListModelSchedule);
         }
 
         [Fact]
