@@ -217,17 +217,17 @@ namespace NorreRia.GIS
                     float B = p2.Latitude - p1.Latitude;
                     double s = A * (p1.Latitude - point.Latitude) - (p1.Longitude - point.Longitude) * B;
                     double d = Math.Sqrt(ProjectionEngine.Sqr(A) + ProjectionEngine.Sqr(B));
-                    float distqwe = (float)Math.Abs(s / d);
-                    if (distqwe < Distance)
-                        Distance = distqwe;
+                    float segmentDistance = (float)Math.Abs(s / d);
+                    if (segmentDistance < Distance)
+                        Distance = segmentDistance;
                 }
                 else
                 {
                     double a = PointToPointDistance(p1, point);
                     double b = PointToPointDistance(p2, point);
-                    float distqwe = (float)Math.Min(a, b);
-                    if (distqwe < Distance)
-                        Distance = distqwe;
+                    float segmentDistance = (float)Math.Min(a, b);
+                    if (segmentDistance < Distance)
+                        Distance = segmentDistance;
                 }
             }
             GeoPoint point2 = new GeoPoint(point.Longitude, point.Latitude + Distance);
@@ -253,17 +253,17 @@ namespace NorreRia.GIS
                 float B = p2.Latitude - p1.Latitude;
                 double s = A * (p1.Latitude - point.Latitude) - (p1.Longitude - point.Longitude) * B;
                 double d = Math.Sqrt(ProjectionEngine.Sqr(A) + ProjectionEngine.Sqr(B));
-                float distqwe = (float)(s / d);
-                if (distqwe < Distance)
-                    Distance = distqwe;
+                float segmentDistance = (float)(s / d);
+                if (segmentDistance < Distance)
+                    Distance = segmentDistance;
             }
             else
             {
                 double a = PointToPointDistance(p1, point);
                 double b = PointToPointDistance(p2, point);
-                float distqwe = (float)Math.Min(a, b);
-                if (distqwe < Distance)
-                    Distance = distqwe;
+                float segmentDistance = (float)Math.Min(a, b);
+                if (segmentDistance < Distance)
+                    Distance = segmentDistance;
             }
             GeoPoint point2 = new GeoPoint(point.Longitude, point.Latitude + Distance);
             Distance = ProjectionEngine.CalcDistance(point, point2);

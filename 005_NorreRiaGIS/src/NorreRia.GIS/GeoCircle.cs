@@ -28,7 +28,7 @@ namespace NorreRia.GIS
         /// <summary>
         /// Центральная точка круга
         /// </summary>
-        public GeoPoint Сenter { get { return _center; } }
+        public GeoPoint Center { get { return _center; } }
 
         /// <summary>
         /// Минимальный и максимальный углы прямоугольника, который описывает круг

@@ -31,8 +31,8 @@ namespace NorreRia.Transport
         private List<string> _sections;
         private readonly Dictionary<string, int> _fieldSection;
 
-        private int _сolumnsCanWriteCount;
-        private int _сolumnsCount;
+        private int _columnsCanWriteCount;
+        private int _columnsCount;
 
         private bool _modified;
         private bool _inserted;
@@ -64,7 +64,7 @@ namespace NorreRia.Transport
             _modified = _inserted = _deleted = false;
             _visdible=true;
 
-            _сolumnsCount = 0;
+            _columnsCount = 0;
         }
 
         public Record Clone()
@@ -112,13 +112,13 @@ namespace NorreRia.Transport
 
         int InternalColumnsCanWriteCount(Record columns)
         {
-            if (columns._сolumnsCanWriteCount == 0)
+            if (columns._columnsCanWriteCount == 0)
             {
                 var count = columns.GetPropertyInfos().Select(pi => new {pi, attrs = pi.GetCustomAttributes(TypeofFieldAttribute, true)}).
-                    SelectMany(aaa => aaa.attrs, (pi, at) => new { pi, at }).Where(a => a.pi.pi.CanRead && a.pi.pi.CanWrite && a.at is FieldAttribute).Select(a => a.pi.pi).Count();
-                columns._сolumnsCanWriteCount = count;
+                    SelectMany(p => p.attrs, (pi, at) => new { pi, at }).Where(a => a.pi.pi.CanRead && a.pi.pi.CanWrite && a.at is FieldAttribute).Select(a => a.pi.pi).Count();
+                columns._columnsCanWriteCount = count;
             }
-            return columns._сolumnsCanWriteCount;
+            return columns._columnsCanWriteCount;
         }
 
         public int ColumnsCount()
@@ -130,10 +130,10 @@ namespace NorreRia.Transport
 
         int InternalColumnsCount(Record columns)
         {
-            if (columns._сolumnsCount == 0)            
-                columns._сolumnsCount = columns.GetPropertyInfos().Select(pi => new { pi, attrs = pi.GetCustomAttributes(TypeofFieldAttribute, true) }).
-                    SelectMany(aaa => aaa.attrs, (pi, at) => new { pi, at }).Where(a => a.pi.pi.CanRead && a.at is FieldAttribute).Select(a => a.pi.pi).Count();
-            return columns._сolumnsCount;
+            if (columns._columnsCount == 0)            
+                columns._columnsCount = columns.GetPropertyInfos().Select(pi => new { pi, attrs = pi.GetCustomAttributes(TypeofFieldAttribute, true) }).
+                    SelectMany(p => p.attrs, (pi, at) => new { pi, at }).Where(a => a.pi.pi.CanRead && a.at is FieldAttribute).Select(a => a.pi.pi).Count();
+            return columns._columnsCount;
         }
 
         public object GetValue(ushort index)
@@ -918,7 +918,7 @@ namespace NorreRia.Transport
             get { return _changeParent; }
             set { _changeParent = value; }
         }
-        public bool Сonflict
+        public bool Conflict
         {
             get { return _conflict; }
             set { _conflict = value; }
