@@ -10,8 +10,8 @@ namespace NorreRia.GIS
     {
         #region [Константы]
 
-        private const float maxLat = (float)(89.999f);
-        private const float maxLon = (float)(180f);
+        private const float maxLat = 89.999f;
+        private const float maxLon = 180f;
 
         #endregion
 

@@ -189,8 +189,8 @@ namespace NorreRia.GIS
 
         public static double GetMetersPerUnit(GeoPoint point)
         {
-            double lat = (double)point.Latitude * ConstPIdiv180 + 0.000000157042545;
-            return 1 / Math.Abs((double)point.Latitude - lat / ConstPIdiv180);
+            double lat = point.Latitude * ConstPIdiv180 + 0.000000157042545;
+            return 1 / Math.Abs(point.Latitude - lat / ConstPIdiv180);
         }
         
         /// <summary>

@@ -320,25 +320,25 @@ namespace NorreRia.Transport
         public Boolean GetValueAsBoolean(string name)
         {
             var value = GetValue(name);
-            return value == null ? false : Convert.ToBoolean(value);;
+            return value == null ? false : Convert.ToBoolean(value);
         }
 
         public Single GetValueAsSingle(string name)
         {
             var value = GetValue(name);
-            return value == null ? (float)0 : Convert.ToSingle(value);
+            return value == null ? 0 : Convert.ToSingle(value);
         }
 
         public Double GetValueAsDouble(string name)
         {
             var value = GetValue(name);
-            return value == null ? (double)0 : Convert.ToDouble(value);
+            return value == null ? 0 : Convert.ToDouble(value);
         }
 
         public Decimal GetValueAsDecimal(string name)
         {
             var value = GetValue(name);
-            return value == null ? (decimal)0 : Convert.ToDecimal(value);
+            return value == null ? 0 : Convert.ToDecimal(value);
         }
 
         public DateTime GetValueAsDate(string name)
