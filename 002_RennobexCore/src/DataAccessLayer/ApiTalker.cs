@@ -98,12 +98,12 @@ namespace Rennobex.Core.DataAccessLayer
 
         string GetPasswordSha1(string passwordUsual)
         {
-            var sold = string.Format("SALT_PREFIX{0}SALT_SUFFIX",
+            var salted = string.Format("SALT_PREFIX{0}SALT_SUFFIX",
                 passwordUsual);
             var password = string.Empty;
 
             var enc = new UTF8Encoding();
-            var dataArray = enc.GetBytes(sold);
+            var dataArray = enc.GetBytes(salted);
 
             IDigest md = new Sha1Digest();
             var digest = new byte[md.GetDigestSize()];

@@ -510,17 +510,17 @@ namespace Rennobex.Droid.Core
 
             if (toCenter)
             {
-                var animearion = ObjectAnimator.OfFloat(_searchButton, "x", _searchButton.GetX(), _searchButton.GetX() - offset);
-                animearion.SetInterpolator(new AccelerateDecelerateInterpolator());
-                animearion.SetDuration(200);
-                animearion.Start();
+                var animator = ObjectAnimator.OfFloat(_searchButton, "x", _searchButton.GetX(), _searchButton.GetX() - offset);
+                animator.SetInterpolator(new AccelerateDecelerateInterpolator());
+                animator.SetDuration(200);
+                animator.Start();
             }
             else
             {
-                var animearion = ObjectAnimator.OfFloat(_searchButton, "x", _searchButton.GetX(), _searchButton.GetX() + offset);
-                animearion.SetInterpolator(new AccelerateDecelerateInterpolator());
-                animearion.SetDuration(200);
-                animearion.Start();
+                var animator = ObjectAnimator.OfFloat(_searchButton, "x", _searchButton.GetX(), _searchButton.GetX() + offset);
+                animator.SetInterpolator(new AccelerateDecelerateInterpolator());
+                animator.SetDuration(200);
+                animator.Start();
             }
 
             _isSearchButtonAtCenter = toCenter;

@@ -22,19 +22,19 @@ namespace Rennobex.Droid.Core
 		/// </summary>
 		public class OnMyScheduleLoadDataEventArgs : EventArgs
 		{
-			public OnMyScheduleLoadDataEventArgs(List<ModelScheduleClient> clinicList, List<ModelScheduleClient> items)
+			public OnMyScheduleLoadDataEventArgs(List<ModelScheduleClient> visits, List<ModelScheduleClient> items)
 			{
-				ClinicList = clinicList;
+				Visits = visits;
 				Items = items;
 
 				Handled = false;
 			}
 
 			/// <summary>
-			/// Gets the clinic list.
+			/// Gets the visits.
 			/// </summary>
-			/// <value>The clinic list.</value>
-			public List<ModelScheduleClient> ClinicList { get; private set; }
+			/// <value>The visits.</value>
+			public List<ModelScheduleClient> Visits { get; private set; }
 
 			/// <summary>
 			/// Gets the items.
@@ -53,13 +53,13 @@ namespace Rennobex.Droid.Core
 
 		private bool _isOldVisits = false;
 
-		public MyScheduleAdapter(Activity context, List<ModelScheduleClient> clinicList, bool isOldVisits, OnMyScheduleLoadDataDelegate loadDelegate = null) : base(context)
+		public MyScheduleAdapter(Activity context, List<ModelScheduleClient> visits, bool isOldVisits, OnMyScheduleLoadDataDelegate loadDelegate = null) : base(context)
 		{
 		    _isOldVisits = isOldVisits;
 
 			if (loadDelegate != null)
 			{
-				OnMyScheduleLoadDataEventArgs args = new OnMyScheduleLoadDataEventArgs(clinicList, _items);
+				OnMyScheduleLoadDataEventArgs args = new OnMyScheduleLoadDataEventArgs(visits, _items);
 				loadDelegate(this, args);
 				if(args.Handled)
 				{
@@ -68,12 +68,12 @@ namespace Rennobex.Droid.Core
 				}
 			}    
             
-            PopulateDataDefault(clinicList);
+            PopulateDataDefault(visits);
 		}
         
-        public static List<ModelScheduleClient> FilterData(List<ModelScheduleClient> clinicList, bool isOldVisits)
+        public static List<ModelScheduleClient> FilterData(List<ModelScheduleClient> visits, bool isOldVisits)
         {
-            if (clinicList == null || !clinicList.Any())
+            if (visits == null || !visits.Any())
             {
                 return new List<ModelScheduleClient>();
             }
@@ -81,17 +81,17 @@ namespace Rennobex.Droid.Core
             DateTime todayDate = DateTime.Today;
 
             List<ModelScheduleClient> items = isOldVisits
-                                            ? clinicList.Where(v => v.BeginTime < todayDate).ToList()
-                                            : clinicList.Where(v => v.BeginTime > todayDate && v.StateId != 5).ToList();
+                                            ? visits.Where(v => v.BeginTime < todayDate).ToList()
+                                            : visits.Where(v => v.BeginTime > todayDate && v.StateId != 5).ToList();
             if (!isOldVisits)
                 items.Reverse();
 
             return items;
         }
 
-		public void PopulateDataDefault(List<ModelScheduleClient> clinicList)
+		public void PopulateDataDefault(List<ModelScheduleClient> visits)
 		{
-		    _items = FilterData(clinicList, _isOldVisits);            
+		    _items = FilterData(visits, _isOldVisits);            
             			
 			NotifyDataSetChanged();
 		}

@@ -26,8 +26,7 @@ namespace Rennobex.Core.BusinessLayer.Managers.Meta {
       if (transport.Status == HttpStatusCode.Accepted) {
         Table<ModelMyExpert> tabInstance = new Table<ModelMyExpert>();
         tabInstance.UnPackData(transport.Message);
-        ModelMyExpert var = tabInstance.Records[0] as ModelMyExpert;
-        return var;
+        return tabInstance.Records[0] as ModelMyExpert;
       }
       return null;
     }
