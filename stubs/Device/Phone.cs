@@ -1,4 +1,4 @@
-// The device program's phone: starts the app's launcher activity on the headless device and carries out the commands of DESIGN.md.
+// The device program's phone: starts the app's launcher activity on the headless device and carries out the commands the README lists.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,4 +10,3 @@ namespace Android.Text.Style { internal static class Placeholder { } }
 namespace Android.Text.Method { internal static class Placeholder { } }
 namespace Org.Apache.Http { internal static class Placeholder { } }
 namespace HockeyApp { internal static class Placeholder { } }
-namespace GCM.Client { internal static class Placeholder { } }

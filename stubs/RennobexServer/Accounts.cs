@@ -32,7 +32,7 @@ namespace RennobexServer
             On("api/ClientDeleteRequest.jaxis", DeleteRequest);
             On("api/ClientDeleteConfirm.jaxis", DeleteConfirm);
             On("api/ImageAdd.jaxis", ImageAdd);
-            On("api/ImageUrlGet.jaxis", r => Ok(One<ImageUrlItem>(i => i.Url = r.Image(r.S.Images.ContainsKey(r.Need("Guid")) ? r["Guid"] : throw new Oops(404, "No image " + r["Guid"])))));
+            On("api/ImageUrlGet.jaxis", r => Ok(One<ImageUrlItem>(i => i.Url = r.Image(r.S.Images.ContainsKey(r.Need("Guid")) ? r["Guid"] : throw new ApiError(404, "No image " + r["Guid"])))));
             On("api/ClinicImageGet.jaxis", ImageGet, false);
         }
 
@@ -47,16 +47,16 @@ namespace RennobexServer
                 var right = r.S.Captchas.TryGetValue(id, out text) && string.Equals(text, r["CaptchaText"], StringComparison.OrdinalIgnoreCase);
                 r.S.Captchas.Remove(id);
                 if (!right)
-                    throw new Oops(403, "Enter the text from the picture");
+                    throw new ApiError(403, "Enter the text from the picture");
             }
             var a = r.S.ByLogin(r["Login"]);
             if (a == null || a.Hash != r["Password"])
             {
                 r.S.Failures[r.Ip] = failed + 1;
-                throw new Oops(403, "Wrong login or password");
+                throw new ApiError(403, "Wrong login or password");
             }
             if (!a.Active)
-                throw new Oops(403, "The account is not activated yet");
+                throw new ApiError(403, "The account is not activated yet");
             r.S.Failures.Remove(r.Ip);
             var token = Guid.NewGuid().ToString("N");
             r.S.Tokens[token] = a.Id;
@@ -81,7 +81,7 @@ namespace RennobexServer
         {
             string text;
             if (!r.S.Captchas.TryGetValue(r.Need("Image"), out text))
-                throw new Oops(404, "No such captcha");
+                throw new ApiError(404, "No such captcha");
             return Picture(r, string.Join(" ", text.ToCharArray()));
         }
 
@@ -98,9 +98,9 @@ namespace RennobexServer
             var phone = r["Phone"];
             var email = r["Email"];
             if (phone == null && email == null)
-                throw new Oops(400, "Give a phone or an e-mail");
+                throw new ApiError(400, "Give a phone or an e-mail");
             if (r.S.Accounts.Any(a => a.Is(phone) || a.Is(email)))
-                throw new Oops(409, "An account with this phone or e-mail exists");
+                throw new ApiError(409, "An account with this phone or e-mail exists");
             var account = new Account
             {
                 Id = (int)r.S.Next(), Phone = phone, Email = email, Hash = r.Need("Password"),
@@ -120,9 +120,9 @@ namespace RennobexServer
 
         static Account Coded(Req r, string codeField)
         {
-            var a = r.S.ByLogin(r["Login"]) ?? throw new Oops(404, "No account with this login");
+            var a = r.S.ByLogin(r["Login"]) ?? throw new ApiError(404, "No account with this login");
             if (a.Code == null || a.Code != r[codeField])
-                throw new Oops(403, "Wrong code");
+                throw new ApiError(403, "Wrong code");
             a.Code = null;
             return a;
         }
@@ -135,7 +135,7 @@ namespace RennobexServer
 
         static IResult Forgot(Req r)
         {
-            var a = r.S.ByLogin(r["Login"]) ?? throw new Oops(404, "No account with this login");
+            var a = r.S.ByLogin(r["Login"]) ?? throw new ApiError(404, "No account with this login");
             Send(a, r["Login"], "a new password");
             return Ok();
         }
@@ -150,9 +150,9 @@ namespace RennobexServer
         static IResult ChangePassword(Req r)
         {
             if (r.Me.Hash != r["CurrentPassword"])
-                throw new Oops(403, "The current password is wrong");
+                throw new ApiError(403, "The current password is wrong");
             if (r.Need("NewPassword") != r["NewPasswordConfirm"])
-                throw new Oops(400, "The new password and its confirmation differ");
+                throw new ApiError(400, "The new password and its confirmation differ");
             r.Me.Hash = r["NewPassword"];
             return Ok();
         }
@@ -182,7 +182,7 @@ namespace RennobexServer
         {
             if (guuid == null || guuid == r.Me.Guuid)
                 return r.Me;
-            return r.Me.Family.FirstOrDefault(m => m.Guuid == guuid) ?? throw new Oops(404, "No family member " + guuid);
+            return r.Me.Family.FirstOrDefault(m => m.Guuid == guuid) ?? throw new ApiError(404, "No family member " + guuid);
         }
 
         static IResult ClientEdit(Req r)
@@ -220,7 +220,7 @@ namespace RennobexServer
         {
             var m = Person(r, r["Guuid"]);
             if (r.Me.Code == null || r.Me.Code != r["Code"])
-                throw new Oops(403, "Wrong code");
+                throw new ApiError(403, "Wrong code");
             r.Me.Code = null;
             if (m != r.Me)
                 r.Me.Family.Remove(m);
@@ -256,7 +256,7 @@ namespace RennobexServer
                 if (parts[0] == "expert")
                     return Picture(r, r.S.Doctor(id).Name);
             }
-            throw new Oops(404, "No image " + name);
+            throw new ApiError(404, "No image " + name);
         }
     }
 }

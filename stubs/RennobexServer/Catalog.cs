@@ -194,7 +194,7 @@ namespace RennobexServer
                 return Experts(r, Sort(r, found), null);
             }
             if (r.Me == null)
-                throw new Oops(401, "Sign in first: the token is missing or not valid");
+                throw new ApiError(401, "Sign in first: the token is missing or not valid");
             if (content == 1)
                 return Experts(r, r.S.Doctors.Where(d => r.Me.FavExperts.Contains(d.Id)), null);
             var potential = r.Int("PotentialId", 0);
@@ -287,7 +287,7 @@ namespace RennobexServer
         {
             var value = r.Int(rating);
             if (value < 1 || value > 5)
-                throw new Oops(400, "The rating goes from 1 to 5");
+                throw new ApiError(400, "The rating goes from 1 to 5");
             reviews.Add(new Review { Id = r.S.Next(), Account = r.Me.Id, Author = (r.Me.First + " " + r.Me.Last).Trim(), Rating = value, Text = r.Need(text), Time = DateTime.Now });
             return Ok();
         }
@@ -295,9 +295,9 @@ namespace RennobexServer
         static IResult DeleteReview(Req r, IEnumerable<Tuple<List<Review>, Review>> all, string idField)
         {
             var id = r.Long(idField);
-            var found = all.FirstOrDefault(x => x.Item2.Id == id) ?? throw new Oops(404, "No review " + id);
+            var found = all.FirstOrDefault(x => x.Item2.Id == id) ?? throw new ApiError(404, "No review " + id);
             if (found.Item2.Account != r.Me.Id)
-                throw new Oops(403, "Only its author deletes a review");
+                throw new ApiError(403, "Only its author deletes a review");
             found.Item1.Remove(found.Item2);
             return Ok();
         }

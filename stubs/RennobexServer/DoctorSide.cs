@@ -27,7 +27,7 @@ namespace RennobexServer
             {
                 var c = MyClient(r);
                 if (r.S.Visits.Any(v => v.Client == c.Id))
-                    throw new Oops(409, "The client has visits; cancel them first");
+                    throw new ApiError(409, "The client has visits; cancel them first");
                 r.S.Clients.Remove(c);
                 return Ok();
             });
@@ -39,7 +39,7 @@ namespace RennobexServer
             On("api/ClientOrderDelete.jaxis", r =>
             {
                 var id = r.Long("PotentialId");
-                r.S.Cancel(r.S.Visits.FirstOrDefault(v => v.Id == id && v.Expert == r.Expert.Id) ?? throw new Oops(404, "No visit " + id));
+                r.S.Cancel(r.S.Visits.FirstOrDefault(v => v.Id == id && v.Expert == r.Expert.Id) ?? throw new ApiError(404, "No visit " + id));
                 return Ok();
             });
             On("api/ExpertScheduleListGet.jaxis", r =>
@@ -76,7 +76,7 @@ namespace RennobexServer
             {
                 var x = MySlot(r);
                 if (x.Visit != null)
-                    throw new Oops(409, "This time is booked; cancel the visit first");
+                    throw new ApiError(409, "This time is booked; cancel the visit first");
                 r.S.Slots.Remove(x);
                 return Ok();
             });
@@ -97,15 +97,15 @@ namespace RennobexServer
             {
                 var found = r.S.ClinicService(r.Int("ClinicServiceId"));
                 if (!r.Me.Clinics.Contains(found.Item1.Id))
-                    throw new Oops(403, "This account does not manage the clinic " + found.Item1.Name);
+                    throw new ApiError(403, "This account does not manage the clinic " + found.Item1.Name);
                 var amount = r.Dec("Amount");
-                found.Item2.Amount = amount > 0 ? amount : throw new Oops(400, "A price is above zero");
+                found.Item2.Amount = amount > 0 ? amount : throw new ApiError(400, "A price is above zero");
                 return Ok();
             });
             On("api/WannaBeExpert.jaxis", r =>
             {
                 if (r.S.City(r.Int("LocationId")) == null)
-                    throw new Oops(404, "No city " + r["LocationId"]);
+                    throw new ApiError(404, "No city " + r["LocationId"]);
                 r.Me.Request = new Dictionary<string, string>(r.F) { ["Id"] = r.S.Next().ToString() };
                 return Ok();
             });
@@ -141,19 +141,19 @@ namespace RennobexServer
         static DoctorClient MyClient(Req r)
         {
             var id = r.Int("ClientId");
-            return r.S.Clients.FirstOrDefault(c => c.Id == id && c.Expert == r.Expert.Id) ?? throw new Oops(404, "No client " + id);
+            return r.S.Clients.FirstOrDefault(c => c.Id == id && c.Expert == r.Expert.Id) ?? throw new ApiError(404, "No client " + id);
         }
 
         static Slot MySlot(Req r)
         {
             var x = r.S.Slot(r.Long("ScheduleId"));
-            return x.Expert == r.Expert.Id ? x : throw new Oops(403, "Not your schedule");
+            return x.Expert == r.Expert.Id ? x : throw new ApiError(403, "Not your schedule");
         }
 
         static Job MyJob(Req r)
         {
             var id = r.Int("ExpertJobId");
-            return r.Expert.Jobs.FirstOrDefault(j => j.Id == id) ?? throw new Oops(404, "No job " + id);
+            return r.Expert.Jobs.FirstOrDefault(j => j.Id == id) ?? throw new ApiError(404, "No job " + id);
         }
 
         /// <summary>The fields ModelListSchedule and ModelScheduleItem share.</summary>
@@ -174,7 +174,7 @@ namespace RennobexServer
             var client = MyClient(r);
             var services = r.Ids("ClinicServiceId") ?? x.Services.Take(1).ToList();
             if (!services.Any() || services.Except(x.Services).Any())
-                throw new Oops(400, "These services are not given at this time: " + r["ClinicServiceId"]);
+                throw new ApiError(400, "These services are not given at this time: " + r["ClinicServiceId"]);
             r.S.Book(new Visit { Id = r.S.Next(), Client = client.Id, Expert = x.Expert, ClinicService = services[0], Services = services, Description = r["Description"], Slot = x });
             return Ok();
         }
@@ -185,10 +185,10 @@ namespace RennobexServer
             var days = r.Ids("Days") ?? new List<int> { 1, 2, 3, 4, 5, 6, 7 };
             var services = r.Ids("Services") ?? job.Services.ToList();
             if (services.Except(job.Services).Any())
-                throw new Oops(400, "These services are not of this job: " + r["Services"]);
+                throw new ApiError(400, "These services are not of this job: " + r["Services"]);
             var minutes = r.Int("Duration");
             if (minutes < 5)
-                throw new Oops(400, "A visit lasts 5 minutes or more");
+                throw new ApiError(400, "A visit lasts 5 minutes or more");
             var t0 = r.Date("TimeFrom").Value.TimeOfDay;
             var t1 = r.Date("TimeTo").Value.TimeOfDay;
             for (var day = r.Date("DateFrom").Value.Date; day <= r.Date("DateTo").Value.Date; day = day.AddDays(1))

@@ -19,9 +19,9 @@ RennobexServer.Server.Build(args).Run();
 namespace RennobexServer
 {
     /// <summary>An answer other than 202: the status and the message of its ModelMessageExceptionObj row.</summary>
-    public class Oops : Exception
+    public class ApiError : Exception
     {
-        public Oops(int status, string message) : base(message) { Status = status; }
+        public ApiError(int status, string message) : base(message) { Status = status; }
         public int Status { get; }
     }
 
@@ -86,7 +86,7 @@ namespace RennobexServer
                     else
                         result = Pages.Get(r, path) ?? Fail(404, "No such address: " + path);
                 }
-                catch (Oops e) { result = Fail(e.Status, e.Message); }
+                catch (ApiError e) { result = Fail(e.Status, e.Message); }
             }
             await result.ExecuteAsync(ctx);
         }
@@ -152,7 +152,7 @@ namespace RennobexServer
         public string Base { get { return Ctx.Request.Scheme + "://" + Ctx.Request.Host + "/"; } }
         public string Ip { get { return Convert.ToString(Ctx.Connection.RemoteIpAddress); } }
 
-        public string Need(string name) { return this[name] ?? throw new Oops(400, "The field " + name + " is required"); }
+        public string Need(string name) { return this[name] ?? throw new ApiError(400, "The field " + name + " is required"); }
         public long Long(string name) { return Number(name, Need(name)); }
         public long Long(string name, long empty) { return this[name] == null ? empty : Long(name); }
         public int Int(string name) { return (int)Long(name); }
@@ -163,7 +163,7 @@ namespace RennobexServer
         {
             long n;
             if (!long.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
-                throw new Oops(400, "The field " + name + " is not a number: " + value);
+                throw new ApiError(400, "The field " + name + " is not a number: " + value);
             return n;
         }
 
@@ -184,10 +184,10 @@ namespace RennobexServer
                 return d.ToLocalTime();
             if (DateTime.TryParseExact(v, DateForms, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) || DateTime.TryParse(v, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                 return d;
-            throw new Oops(400, "The field " + name + " is not a date: " + v);
+            throw new ApiError(400, "The field " + name + " is not a date: " + v);
         }
 
-        public IFormFile File(string name) { return Files?.GetFile(name) ?? throw new Oops(400, "The file " + name + " is missing"); }
+        public IFormFile File(string name) { return Files?.GetFile(name) ?? throw new ApiError(400, "The file " + name + " is missing"); }
 
         public static byte[] Bytes(IFormFile file)
         {
@@ -206,7 +206,7 @@ namespace RennobexServer
             get
             {
                 if (Me.Expert == 0)
-                    throw new Oops(403, "This account is not a doctor's");
+                    throw new ApiError(403, "This account is not a doctor's");
                 return S.Doctor(Me.Expert);
             }
         }

@@ -147,9 +147,9 @@ namespace RennobexServer
             if (v.Slot != null)
             {
                 if (v.Slot.Visit != null && v.Slot.Visit != v)
-                    throw new Oops(409, "This time is already taken");
+                    throw new ApiError(409, "This time is already taken");
                 if (v.Slot.Passed && !seed)
-                    throw new Oops(409, "This time has passed");
+                    throw new ApiError(409, "This time has passed");
                 v.Slot.Visit = v;
             }
             v.State = "Booked";
@@ -196,9 +196,9 @@ namespace RennobexServer
 
         public Account ByLogin(string login) { return Accounts.FirstOrDefault(a => a.Is(login)); }
         public City City(int id) { return Cities.FirstOrDefault(c => c.Id == id); }
-        public Clinic Clinic(int id) { return Clinics.FirstOrDefault(c => c.Id == id) ?? throw new Oops(404, "No clinic " + id); }
-        public Doctor Doctor(int id) { return Doctors.FirstOrDefault(d => d.Id == id) ?? throw new Oops(404, "No doctor " + id); }
-        public Slot Slot(long id) { return Slots.FirstOrDefault(x => x.Id == id) ?? throw new Oops(404, "No schedule " + id); }
+        public Clinic Clinic(int id) { return Clinics.FirstOrDefault(c => c.Id == id) ?? throw new ApiError(404, "No clinic " + id); }
+        public Doctor Doctor(int id) { return Doctors.FirstOrDefault(d => d.Id == id) ?? throw new ApiError(404, "No doctor " + id); }
+        public Slot Slot(long id) { return Slots.FirstOrDefault(x => x.Id == id) ?? throw new ApiError(404, "No schedule " + id); }
         public string ServiceName(int id) { return Services.FirstOrDefault(x => x.Id == id)?.Name; }
         public string SpecialityName(int id) { return Specialities.FirstOrDefault(x => x.Id == id)?.Name; }
         public Job Job(Slot x) { return Doctor(x.Expert).Jobs.First(j => j.Id == x.Job); }
@@ -208,7 +208,7 @@ namespace RennobexServer
             foreach (var c in Clinics)
                 foreach (var cs in c.Services.Where(cs => cs.Id == id))
                     return Tuple.Create(c, cs);
-            throw new Oops(404, "No clinic service " + id);
+            throw new ApiError(404, "No clinic service " + id);
         }
 
         public decimal Cost(Slot x) { return x.Services.Select(id => ClinicService(id).Item2.Amount).DefaultIfEmpty().Min(); }

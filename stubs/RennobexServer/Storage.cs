@@ -41,7 +41,7 @@ namespace RennobexServer
             {
                 var f = Mine(r, r.Need("Guid"));
                 if (f.IsDir)
-                    throw new Oops(400, "A folder is not shared");
+                    throw new ApiError(400, "A folder is not shared");
                 f.Share = f.Share ?? Guid.NewGuid().ToString();
                 return Ok(One<GuidItem>(g => g.Guuid = f.Share));
             });
@@ -56,12 +56,12 @@ namespace RennobexServer
 
         static FileItem Mine(Req r, string guid)
         {
-            return r.S.Files.FirstOrDefault(f => f.Owner == r.Me.Id && f.Guid == guid && f.Parent != null) ?? throw new Oops(404, "No file or folder " + guid);
+            return r.S.Files.FirstOrDefault(f => f.Owner == r.Me.Id && f.Guid == guid && f.Parent != null) ?? throw new ApiError(404, "No file or folder " + guid);
         }
 
         static FileItem Shared(Req r, string share)
         {
-            return r.S.Files.FirstOrDefault(f => f.Share != null && f.Share == share) ?? throw new Oops(404, "No shared file " + share);
+            return r.S.Files.FirstOrDefault(f => f.Share != null && f.Share == share) ?? throw new ApiError(404, "No shared file " + share);
         }
 
         /// <summary>The folder guid a call names, "" for the root.</summary>
@@ -70,16 +70,16 @@ namespace RennobexServer
             if (parent == null)
                 return "";
             if (!Mine(r, parent).IsDir)
-                throw new Oops(400, "Not a folder: " + parent);
+                throw new ApiError(400, "Not a folder: " + parent);
             return parent;
         }
 
         static void Check(Req r, string name, string parent)
         {
             if (name.IndexOfAny(new[] { '/', '\\' }) >= 0)
-                throw new Oops(400, "A name has no slashes");
+                throw new ApiError(400, "A name has no slashes");
             if (Children(r, parent).Any(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)))
-                throw new Oops(409, "The folder already has " + name);
+                throw new ApiError(409, "The folder already has " + name);
         }
 
         static FileItem Put(Req r, FileItem f, string name, string parent)
@@ -113,13 +113,13 @@ namespace RennobexServer
         {
             FileItem f = null;
             foreach (var part in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
-                f = Children(r, f?.Guid ?? "").FirstOrDefault(x => x.Name == part) ?? throw new Oops(404, "No file " + path);
-            return f ?? throw new Oops(404, "No file " + path);
+                f = Children(r, f?.Guid ?? "").FirstOrDefault(x => x.Name == part) ?? throw new ApiError(404, "No file " + path);
+            return f ?? throw new ApiError(404, "No file " + path);
         }
 
         static IResult Content(Req r, FileItem f)
         {
-            return f.IsDir ? throw new Oops(400, "A folder has no bytes") : Bytes(r, f.Bytes, "application/octet-stream");
+            return f.IsDir ? throw new ApiError(400, "A folder has no bytes") : Bytes(r, f.Bytes, "application/octet-stream");
         }
 
         static void FillAdded(ModelStorageAdd m, FileItem f, Req r)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Http;
 using NorreRia.Transport;
+using Rennobex.Core.BusinessLayer.Contracts;
 using Rennobex.Core.BusinessLayer.Models;
 using Rennobex.Core.BusinessLayer.Models.Meta;
 using Rennobex.Core.BusinessLayer.Models.Storage;
@@ -49,7 +50,7 @@ namespace RennobexServer
             On("api/PotentialPublish.jaxis", r => { r.S.Book(MyPotential(r)); return Ok(); });
             On("api/PotentialDelete.jaxis", r => { r.S.Cancel(MyPotential(r)); return Ok(); });
             On("api/Pay.jaxis", Pay);
-            On("api/FakePay", r => throw new Oops(402, "The payment is not valid: this stand-in server takes no payments"));
+            On("api/FakePay", r => throw new ApiError(402, "The payment is not valid: this stand-in server takes no payments"));
             On("api/MyRoomListGet.jaxis", r => Ok(Rows<ModelRoom, Room>(r.S.Rooms.Where(x => Member(r, x)).OrderByDescending(x => x.Id), (m, x) => FillRoom(m, x, r))));
             On("api/MessageListGet.jaxis", MessageList);
             On("api/MessageAdd.jaxis", MessageAdd);
@@ -72,14 +73,14 @@ namespace RennobexServer
 
         static bool Mine(Req r, Visit v) { return v != null && r.Me != null && v.Account == r.Me.Id; }
 
-        /// <summary>State of a visit as PotentialStateId, StateCode, StateName (ScheduleStateCode numbers).</summary>
+        /// <summary>State of a visit as PotentialStateId, StateCode, StateName.</summary>
         public static Tuple<short, string, string> StateOf(Visit v)
         {
             if (v == null)
-                return Tuple.Create((short)0, "Empty", "Free");
+                return Tuple.Create((short)ScheduleStateCode.Empty, "Empty", "Free");
             if (v.State == "Progress")
-                return Tuple.Create((short)0, "Progress", "Being filled in");
-            return v.Finished ? Tuple.Create((short)3, "Visited", "Visited") : Tuple.Create((short)1, "Booked", "Booked");
+                return Tuple.Create((short)ScheduleStateCode.Empty, "Progress", "Being filled in");
+            return v.Finished ? Tuple.Create((short)ScheduleStateCode.Visited, "Visited", "Visited") : Tuple.Create((short)ScheduleStateCode.Booked, "Booked", "Booked");
         }
 
         static void FillSchedule(ModelSchedule m, Slot x, Req r)
@@ -153,7 +154,7 @@ namespace RennobexServer
         {
             var guuid = r["Guuid"] ?? r.Me.Guuid;
             if (guuid != r.Me.Guuid && r.Me.Family.All(m => m.Guuid != guuid))
-                throw new Oops(404, "No family member " + guuid);
+                throw new ApiError(404, "No family member " + guuid);
             return guuid;
         }
 
@@ -162,7 +163,7 @@ namespace RennobexServer
             var x = r.S.Slot(r.Long("ScheduleId"));
             var services = r.Ids("ScheduleServiceIdList") ?? x.Services.Take(1).ToList();
             if (!services.Any() || services.Except(x.Services).Any())
-                throw new Oops(400, "These services are not given at this time: " + r["ScheduleServiceIdList"]);
+                throw new ApiError(400, "These services are not given at this time: " + r["ScheduleServiceIdList"]);
             r.S.Book(new Visit
             {
                 Id = r.S.Next(), Account = r.Me.Id, Patient = Patient(r), Expert = x.Expert, ClinicService = services[0], Services = services, Description = r["StrData"], Slot = x
@@ -174,14 +175,14 @@ namespace RennobexServer
         {
             var v = r.S.Slot(r.Long("ScheduleId")).Visit;
             if (!Mine(r, v))
-                throw new Oops(404, "You have no visit at this time");
+                throw new ApiError(404, "You have no visit at this time");
             return v;
         }
 
         static Visit MyPotential(Req r)
         {
             var id = r.Long("PotentialId");
-            return r.S.Visits.FirstOrDefault(v => v.Id == id && Mine(r, v)) ?? throw new Oops(404, "No visit " + id);
+            return r.S.Visits.FirstOrDefault(v => v.Id == id && Mine(r, v)) ?? throw new ApiError(404, "No visit " + id);
         }
 
         static IResult PotentialAdd(Req r)
@@ -189,15 +190,15 @@ namespace RennobexServer
             var d = r.S.Doctor(r.Int("ExpertId"));
             var service = r.Int("ClinicServiceId");
             if (!d.Jobs.Any(j => j.Services.Contains(service)))
-                throw new Oops(400, "The doctor does not give the clinic service " + service);
+                throw new ApiError(400, "The doctor does not give the clinic service " + service);
             Slot x = null;
             if (r.Long("ScheduleId", 0) != 0)
             {
                 x = r.S.Slot(r.Long("ScheduleId"));
                 if (x.Expert != d.Id || !x.Services.Contains(service))
-                    throw new Oops(400, "This time is not for this doctor and service");
+                    throw new ApiError(400, "This time is not for this doctor and service");
                 if (x.Visit != null)
-                    throw new Oops(409, "This time is already taken");
+                    throw new ApiError(409, "This time is already taken");
             }
             var v = new Visit
             {
@@ -230,7 +231,7 @@ namespace RennobexServer
         {
             var v = MySlotVisit(r);
             if (v.Paid)
-                throw new Oops(409, "This visit is paid");
+                throw new ApiError(409, "This visit is paid");
             var p = new Payment { Id = r.S.Next(), Visit = v, Amount = Amount(r.S, v), FailUrl = r.Need("FailUrl") };
             r.S.Payments.Add(p);
             v.PayOrdered = true;
@@ -242,7 +243,7 @@ namespace RennobexServer
         static Room MyRoom(Req r)
         {
             var id = r.Long("RoomId");
-            return r.S.Rooms.FirstOrDefault(x => x.Id == id && Member(r, x)) ?? throw new Oops(404, "No room " + id);
+            return r.S.Rooms.FirstOrDefault(x => x.Id == id && Member(r, x)) ?? throw new ApiError(404, "No room " + id);
         }
 
         static void FillRoom(ModelRoom m, Room x, Req r)
@@ -285,7 +286,7 @@ namespace RennobexServer
             var asDoctor = x.Visit.Account != r.Me.Id;
             var d = r.S.Doctor(x.Visit.Expert);
             var files = (r["Attachments"] == null ? new string[0] : r["Attachments"].Split(','))
-                .Select(share => r.S.Files.FirstOrDefault(f => f.Share == share) ?? throw new Oops(404, "No file " + share)).ToList();
+                .Select(share => r.S.Files.FirstOrDefault(f => f.Share == share) ?? throw new ApiError(404, "No file " + share)).ToList();
             var m = new Message
             {
                 Id = r.S.Next(), Parent = r.Long("ParentMessageId", 0), From = r.Me.Id, Type = (short)r.Int("MessageTypeId", 0), Rate = (short)Math.Round(double.Parse(r["Rate"] ?? "0", System.Globalization.CultureInfo.InvariantCulture)),
@@ -293,7 +294,7 @@ namespace RennobexServer
                 First = asDoctor ? d.First : r.Me.First, Last = asDoctor ? d.Last : r.Me.Last, Middle = asDoctor ? d.Middle : r.Me.Middle
             };
             if (m.Body == "" && !files.Any())
-                throw new Oops(400, "A message needs a text or a file");
+                throw new ApiError(400, "A message needs a text or a file");
             // the client asks for the messages after its last one's time, in whole seconds: each message gets a second of its own
             if (x.Messages.Any() && m.Time < x.Messages.Last().Time.AddSeconds(1))
                 m.Time = x.Messages.Last().Time.AddSeconds(1);

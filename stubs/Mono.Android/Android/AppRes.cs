@@ -123,8 +123,8 @@ namespace Android
             if (tag == "view") tag = (string)e.Attribute("class") ?? "View";
             var view = Create(tag, context, e.HasElements, e.Attribute(A + "text") != null);
             view.Id = IdOf((string)e.Attribute(A + "id"));
-            var v2 = (string)e.Attribute(A + "visibility");
-            if (v2 != null) view.Visibility = Visibility(v2);
+            var visibility = (string)e.Attribute(A + "visibility");
+            if (visibility != null) view.Visibility = Visibility(visibility);
             if ((string)e.Attribute(A + "enabled") == "false") view.Enabled = false;
             if (view is TextView tv)
             {
