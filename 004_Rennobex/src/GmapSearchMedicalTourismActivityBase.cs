@@ -79,7 +79,7 @@ namespace Rennobex.Droid
             if (item.ItemId == Resource.Id.menuSearch)
             {
                 var dialog = new SearchMedicalTourismDialog(Parent ?? this);
-                dialog.Show(FragmentManager, "dialog_fragment");
+                dialog.Show(FragmentManager, StaticData.Tag);
                 return true;
             }
 

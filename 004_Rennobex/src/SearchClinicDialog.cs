@@ -638,7 +638,7 @@ namespace Rennobex.Droid
 			if (ManagerLocationCity.CurrentLocationCity == null)
 			{
 				ManagerLocationCity.CurrentLocationCity = (from l in ManagerLocationCity.ListCityLocation
-														   where l.LocationId == 0
+														   where l.LocationId == ManagerLocationCity.AllCountryLocationId
 														   select l).FirstOrDefault();
 			}
 			if (ManagerLocationCity.CurrentLocationCity != null)

@@ -1006,7 +1006,7 @@ namespace Rennobex.Droid
             ManagerLocationCity.CurrentLocationCity = ManagerLocationCity.ListCityLocation.FirstOrDefault(l => (l.LocationId == locationId));
             if (ManagerLocationCity.CurrentLocationCity == null)
             {
-				ManagerLocationCity.CurrentLocationCity = ManagerLocationCity.ListCityLocation.FirstOrDefault(l => (l.LocationId == 0));
+				ManagerLocationCity.CurrentLocationCity = ManagerLocationCity.ListCityLocation.FirstOrDefault(l => (l.LocationId == ManagerLocationCity.AllCountryLocationId));
             }
             if (ManagerLocationCity.CurrentLocationCity != null)
             {

@@ -62,8 +62,8 @@ namespace NorreRia.GIS
             {
                 return float.IsNaN(_longitude) || float.IsNaN(_latitude) ||
                        float.IsInfinity(_longitude) || float.IsInfinity(_latitude) ||
-                       _longitude < -180f || _longitude > MaxLon ||
-                       _latitude < -89.999f || _latitude > MaxLat;
+                       _longitude < -MaxLon || _longitude > MaxLon ||
+                       _latitude < -MaxLat || _latitude > MaxLat;
             }
         }
 
@@ -90,8 +90,8 @@ namespace NorreRia.GIS
 
             set
             {
-                if (value < -180f)
-                    _longitude = -180f;
+                if (value < -MaxLon)
+                    _longitude = -MaxLon;
                 else
                     if (value > MaxLon)
                         _longitude = MaxLon;
@@ -112,8 +112,8 @@ namespace NorreRia.GIS
 
             set
             {
-                if (value < -89.999f)
-                    _latitude = -89.999f;
+                if (value < -MaxLat)
+                    _latitude = -MaxLat;
                 else
                     if (value > MaxLat)
                         _latitude = MaxLat;
