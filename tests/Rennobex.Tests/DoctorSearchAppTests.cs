@@ -31,8 +31,9 @@ namespace Rennobex.Tests
             var screens = Run("menu menuSearch", "tap search_doctor_et_city", "item listView1 2", "dialog positive", "dialog positive",
                 "menu menuSort", "dialog item 0", "dialog positive");
             Assert.Contains("search_doctor_et_city: EditText \"Санкт-Петербург\"", screens[4]);
-            Assert.Contains("listView: ListView (1 rows)", screens[5]);
-            Assert.Contains("0: Козлов Дмитрий", screens[5]);
+            Assert.Contains("Козлов Дмитрий | Невролог", screens[5]);
+            Assert.DoesNotContain("Иванов Пётр", screens[5]);
+            Assert.DoesNotContain("Орлова Мария", screens[5]);
             Assert.Contains("0: Смирнова Анна", screens[8]);
             Assert.Contains("1: Козлов Дмитрий", screens[8]);
         }
