@@ -266,8 +266,11 @@ namespace Rennobex.Droid
         {
             if (listAll != null)
             {
+                RecalcNamesAndIds();
+
                 if (string.IsNullOrEmpty(searchText.Text))
                 {
+                    listFilter = listAll;
                     lv.Adapter = adapter;
                 }
                 else
@@ -284,8 +287,14 @@ namespace Rennobex.Droid
                     }
                     else
                     {
+                        listFilter = listAll;
                         lv.Adapter = adapter;
                     }
+                }
+
+                for (int i = 0; i < listFilter.Count; i++)
+                {
+                    lv.SetItemChecked(i, listSelected.Contains(listFilter[i]));
                 }
             }
         }
@@ -382,12 +391,12 @@ namespace Rennobex.Droid
                 return;
 
             resultMultiSelect = lv.CheckedItemPositions;
-            listSelected.Clear();
+            listSelected.RemoveAll(listFilter.Contains);
 
-            if (lv.CheckedItemCount > 0)
+            if (lv.CheckedItemCount > 0 || listSelected.Count > 0)
             {
-                textName = string.Empty;
-                textId = string.Empty;
+                textName = string.Join(", ", listSelected.Select(s => s.Name));
+                textId = string.Join(",", listSelected.Select(s => s.Id));
 
                 for (int i = 0; i < resultMultiSelect.Size(); i++)
                 {
@@ -432,6 +441,7 @@ namespace Rennobex.Droid
         readonly bool multipleSelection;
         readonly int maxItems;
         readonly List<T> selected = new List<T>();
+        List<T> picked;
         List<T> filtered;
         ListView lv;
 
@@ -457,6 +467,8 @@ namespace Rennobex.Droid
             var searchText = v.FindViewById<EditText>(Resource.Id.etFilter);
             searchText.Hint = hint;
             searchText.TextChanged += (sender, e) => ShowItems(searchText.Text);
+            picked = new List<T>(selected);
+            filtered = null;
             ShowItems(null);
 
             return new AlertDialog.Builder(activity)
@@ -469,12 +481,38 @@ namespace Rennobex.Droid
 
         void ShowItems(string filter)
         {
+            KeepChecks();
             var text = string.IsNullOrEmpty(filter) ? null : filter.ToLower();
             filtered = items.Where(i => text == null || i.ToString().ToLower().Contains(text)).ToList();
             lv.Adapter = new ArrayAdapter<string>(activity, Resource.Layout.MultiSelectDialogItemMy, filtered.Select(i => i.ToString()).ToList());
             for (int i = 0; i < filtered.Count; i++)
             {
-                lv.SetItemChecked(i, selected.Contains(filtered[i]) || (selected.Count == 0 && items.IndexOf(filtered[i]) == CurrentIndex));
+                lv.SetItemChecked(i, picked.Contains(filtered[i]) || (picked.Count == 0 && items.IndexOf(filtered[i]) == CurrentIndex));
+            }
+        }
+
+        /// <summary>
+        /// The checks of the items shown replace what picked held of them; a single choice keeps only the last one.
+        /// </summary>
+        void KeepChecks()
+        {
+            var checkedItems = filtered == null ? null : lv.CheckedItemPositions;
+            if (checkedItems == null)
+            {
+                return;
+            }
+
+            picked.RemoveAll(filtered.Contains);
+            for (int i = 0; i < filtered.Count; i++)
+            {
+                if (checkedItems.Get(i))
+                {
+                    if (!multipleSelection)
+                    {
+                        picked.Clear();
+                    }
+                    picked.Add(filtered[i]);
+                }
             }
         }
 
@@ -486,15 +524,9 @@ namespace Rennobex.Droid
 
         void DoOk(object sender, DialogClickEventArgs e)
         {
-            var checkedItems = lv.CheckedItemPositions;
-            selected.RemoveAll(filtered.Contains);
-            for (int i = 0; i < filtered.Count; i++)
-            {
-                if (checkedItems != null && checkedItems.Get(i))
-                {
-                    selected.Add(filtered[i]);
-                }
-            }
+            KeepChecks();
+            selected.Clear();
+            selected.AddRange(picked);
 
             if (maxItems > 0 && selected.Count > maxItems)
             {

@@ -39,6 +39,17 @@ namespace Rennobex.Tests
         }
 
         [Fact]
+        public void PickersKeepTheChecksMadeBeforeAndAfterTheFilter()
+        {
+            var screens = Run("tap etSearchSpeciality", "item listView1 0", "type etFilter невр", "item listView1 0", "type etFilter ", "item listView1 2", "dialog positive",
+                "menu menuSearch", "tap search_doctor_et_speciality", "item listView1 0", "type etFilter невр", "item listView1 0", "dialog positive",
+                "tap search_doctor_et_city", "item listView1 2", "dialog positive", "tap search_doctor_et_city", "type etFilter моск", "item listView1 0", "dialog positive");
+            Assert.Contains("etSearchSpeciality: EditText \"Кардиолог, Невролог, Онколог\"", screens[7]);
+            Assert.Contains("search_doctor_et_speciality: EditText \"Кардиолог, Невролог\"", screens[13]);
+            Assert.Contains("search_doctor_et_city: EditText \"Москва\"", screens[20]);
+        }
+
+        [Fact]
         public void SearchWithNoMatchShowsTheEmptyState()
         {
             var screens = Run("type etSearchLastname Несуществующий", "tap btnSearch", "tab 1");
