@@ -130,7 +130,7 @@ namespace Rennobex.Droid
             {
                 _spinnerPatients.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleSpinnerDropDownItem,
                     FamilyManager.ListFamilyItems.Select(s => s.NameFull).ToList());
-                if (string.IsNullOrEmpty(_selectedTime.Guuid))
+                if (string.IsNullOrEmpty(_selectedTime?.Guuid))
                 {
                     _patient = FamilyManager.ListFamilyItems.FirstOrDefault(f => f.IsChild == 0);
                 }
@@ -151,7 +151,7 @@ namespace Rennobex.Droid
         private void InitCommentInfo()
         {
             _editTextComment = FindViewById<EditText>(Resource.Id.editTextComment);
-            _editTextComment.Text = _selectedTime.StrData;
+            _editTextComment.Text = _selectedTime?.StrData;
         }
 
         private async void InitClinicInfo()
@@ -159,9 +159,9 @@ namespace Rennobex.Droid
             _txtDateTime = FindViewById<TextView>(Resource.Id.txtDateTime);
             _txtClinic = FindViewById<TextView>(Resource.Id.txtClinic);
 
-            _txtDateTime.Text = _selectedTime.DateTimeFull;
+            _txtDateTime.Text = _selectedTime?.DateTimeFull;
 
-            if (_selectedTime.ClinicId > 0)
+            if (_selectedTime?.ClinicId > 0)
             {
                 if (ManagerClinic.ListModelClinics == null)
                 {
@@ -195,7 +195,7 @@ namespace Rennobex.Droid
 
             InitServicesDataSource();
 
-            _chooseServices.Enabled = string.IsNullOrEmpty(_selectedTime.Guuid);
+            _chooseServices.Enabled = string.IsNullOrEmpty(_selectedTime?.Guuid);
 
             _chooseServices.Touch += (sender, e) =>
             {
@@ -313,7 +313,7 @@ namespace Rennobex.Droid
 
         private bool IsTryingToMakeAnAppointment()
         {
-            return _selectedTime.ModelShedule is ModelSchedule;
+            return _selectedTime?.ModelShedule is ModelSchedule;
         }
 
         private async void InitServicesDataSource()

@@ -140,7 +140,8 @@ namespace Rennobex.Tests
             var slot = S.Slots.First(x => x.Expert == 4 && !x.Passed);
             S.Book(new Visit { Id = S.Next(), Account = 1, Patient = S.Accounts[0].Guuid, Expert = 4, ClinicService = 301, Slot = slot, Services = { 301 } });
             var screens = Run(SignedIn("push message=Visit value=" + api + "visit/" + slot.Id, "tap btnCancelVisit",
-                "push message=News value=" + api + "news", "push message=Review value=" + visit + "/review"));
+                "push message=News value=" + api + "news", "push message=Review value=" + visit + "/review",
+                "push message=Visit value=" + api + "visit/999999"));
             Assert.Contains("activity SubmitVisitAcivity", screens[5]);
             Assert.Contains("Орлова Мария", screens[5]);
             Assert.Contains("txtClinic: TextView \"Семейная клиника Арбат\"", screens[5]);
@@ -150,6 +151,7 @@ namespace Rennobex.Tests
             Assert.Contains("activity GmapSearchExpertActivity", screens[7]);
             Assert.Contains("activity ExpertReviewActivity", screens[8]);
             Assert.Contains("Орлова Мария", screens[8]);
+            Assert.Contains("activity SubmitVisitAcivity", screens[9]);
         }
     }
 }
