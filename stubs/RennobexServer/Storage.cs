@@ -20,7 +20,7 @@ namespace RennobexServer
             On("storage/Add.jaxis", r =>
             {
                 var file = r.File("File");
-                return Ok(One<ModelStorageAdd>(m => FillAdded(m, Put(r, new FileItem { Bytes = Req.Bytes(file) }, r["Name"] ?? file.FileName, r["Parent"]), r)));
+                return Ok(One<ModelStorageAdd>(m => FillAdded(m, Put(r, new FileItem { Bytes = Req.Bytes(file), Share = r["ShareByLink"] == "1" ? Guid.NewGuid().ToString() : null }, r["Name"] ?? file.FileName, r["Parent"]), r)));
             });
             On("api/AddFile.jaxis", r =>
             {

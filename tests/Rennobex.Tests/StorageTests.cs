@@ -23,6 +23,7 @@ namespace Rennobex.Tests
             Assert.Equal(HttpStatusCode.Accepted, await ManagerStorage.ADD(bytes, "blood.pdf", folder.Guid));
             Assert.Equal("blood (1).pdf", await ManagerStorage.SuggestName("blood.pdf", folder.Guid));
             var file = (await ManagerStorage.LS(folder.Guid)).Single();
+            Assert.NotNull(file.ShareGuid);
             Assert.Equal(HttpStatusCode.Accepted, await ManagerStorage.RENAME(file.Guid, "blood-2025.pdf"));
             Assert.Equal(file.Guid, (await ManagerStorage.InfoByPath("/Анализы/blood-2025.pdf")).Guid);
             Assert.Equal(0, (await ManagerStorage.LS()).Single().IsEmpty);

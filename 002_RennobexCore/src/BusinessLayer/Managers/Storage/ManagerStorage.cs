@@ -340,6 +340,10 @@ namespace Rennobex.Core.BusinessLayer.Managers.Storage
                 parms.Add("Parent", parent);
             }
 
+			if ( needShare )
+			{
+				parms.Add( "ShareByLink", 1 );
+			}
 
 			TalkerAsync talker = new TalkerAsync();
 			TalkerAsyncResult result = await talker.PostMultipart( ApiHelper.StorageUrl + "Add.jaxis", string.Empty, parms );
