@@ -34,7 +34,9 @@ namespace Rennobex.Droid
 		{
 			if (_context == null)
 			{
-				return null;
+				// Restored without its activity and file: close, as an empty dialog can't be set up.
+				Dismiss();
+				return base.OnCreateDialog(savedInstanceState);
 			}
 
 			AlertDialog.Builder builder = new AlertDialog.Builder(Activity);

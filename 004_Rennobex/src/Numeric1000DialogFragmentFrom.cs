@@ -12,6 +12,10 @@ namespace Rennobex.Droid
 {
 	public class Numeric1000DialogFragmentFrom : NumericDialogFragmentFrom
 	{
+		public Numeric1000DialogFragmentFrom()
+		{ 
+		}
+
 		public Numeric1000DialogFragmentFrom(Activity act, Spinner sp, NumbersWrapper num, string title) : 
 		base(act, sp, num, title)
 		{ 

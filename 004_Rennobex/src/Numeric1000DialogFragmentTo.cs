@@ -12,6 +12,10 @@ namespace Rennobex.Droid
 {
 	public class Numeric1000DialogFragmentTo : NumericDialogFragmentFrom
 	{
+		public Numeric1000DialogFragmentTo()
+		{ 
+		}
+
 		public Numeric1000DialogFragmentTo(Activity act, Spinner sp, NumbersWrapper num, string title) : 
 		base(act, sp, num, title)
 		{ 

@@ -27,6 +27,10 @@ namespace Rennobex.Droid
 
 		public bool Finished { get; protected set; }
 
+		public NumericDialogFragmentFrom()
+		{
+		}
+
 		public NumericDialogFragmentFrom(Activity act, Spinner sp, NumbersWrapper num, string title)
 		{
 			activity = act;
@@ -56,6 +60,13 @@ namespace Rennobex.Droid
 
 		public override Dialog OnCreateDialog(Bundle savedInstanceState)
 		{
+			if (numbers == null)
+			{
+				// Recreated by the system: the numbers and the field they fill don't come back, so close.
+				Dismiss();
+				return base.OnCreateDialog(savedInstanceState);
+			}
+
 			var builder = new AlertDialog.Builder(Activity);
 			var view = Activity.LayoutInflater.Inflate(Resource.Layout.NumericDialog, null);
 

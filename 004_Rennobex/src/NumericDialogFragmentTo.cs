@@ -11,6 +11,10 @@ namespace Rennobex.Droid
 {
 	public class NumericDialogFragmentTo : NumericDialogFragmentFrom
 	{
+		public NumericDialogFragmentTo()
+		{ 
+		}
+
 		public NumericDialogFragmentTo(Activity act, Spinner sp, NumbersWrapper num, string title) : 
 		base(act, sp, num, title)
 		{ 
