@@ -466,9 +466,12 @@ namespace Rennobex.Droid
             lv.ChoiceMode = multipleSelection ? ChoiceMode.Multiple : ChoiceMode.Single;
             var searchText = v.FindViewById<EditText>(Resource.Id.etFilter);
             searchText.Hint = hint;
-            searchText.TextChanged += (sender, e) => ShowItems(searchText.Text);
+            searchText.TextChanged += (sender, e) =>
+            {
+                KeepChecks();
+                ShowItems(searchText.Text);
+            };
             picked = new List<T>(selected);
-            filtered = null;
             ShowItems(null);
 
             return new AlertDialog.Builder(activity)
@@ -481,7 +484,6 @@ namespace Rennobex.Droid
 
         void ShowItems(string filter)
         {
-            KeepChecks();
             var text = string.IsNullOrEmpty(filter) ? null : filter.ToLower();
             filtered = items.Where(i => text == null || i.ToString().ToLower().Contains(text)).ToList();
             lv.Adapter = new ArrayAdapter<string>(activity, Resource.Layout.MultiSelectDialogItemMy, filtered.Select(i => i.ToString()).ToList());
@@ -496,16 +498,11 @@ namespace Rennobex.Droid
         /// </summary>
         void KeepChecks()
         {
-            var checkedItems = filtered == null ? null : lv.CheckedItemPositions;
-            if (checkedItems == null)
-            {
-                return;
-            }
-
+            var checkedItems = lv.CheckedItemPositions;
             picked.RemoveAll(filtered.Contains);
             for (int i = 0; i < filtered.Count; i++)
             {
-                if (checkedItems.Get(i))
+                if (checkedItems != null && checkedItems.Get(i))
                 {
                     if (!multipleSelection)
                     {
