@@ -20,12 +20,12 @@ namespace RennobexServer
             On("storage/Add.jaxis", r =>
             {
                 var file = r.File("File");
-                return Ok(One<ModelStorageAdd>(m => FillAdded(m, Put(r, new FileItem { Bytes = Req.Bytes(file), Share = r["ShareByLink"] == "1" ? Guid.NewGuid().ToString() : null }, r["Name"] ?? file.FileName, r["Parent"]), r)));
+                return Ok(One<ModelStorageAdd>(m => FillAdded(m, Put(r, new FileItem { Bytes = Req.Bytes(file), Share = NewShare(r) }, r["Name"] ?? file.FileName, r["Parent"]), r)));
             });
             On("api/AddFile.jaxis", r =>
             {
                 var file = r.File("File");
-                var f = Put(r, new FileItem { Bytes = Req.Bytes(file), Share = r["ShareByLink"] == "1" ? Guid.NewGuid().ToString() : null }, Free(r, r["FileName"] ?? file.FileName, null), null);
+                var f = Put(r, new FileItem { Bytes = Req.Bytes(file), Share = NewShare(r) }, Free(r, r["FileName"] ?? file.FileName, null), null);
                 return Ok(One<ModelStorageAddRennobex>(m => { m.Guid = f.Guid; m.ShareGuid = f.Share; m.Name = f.Name; }));
             });
             On("storage/Rename.jaxis", r =>
@@ -58,6 +58,9 @@ namespace RennobexServer
         {
             return r.S.Files.FirstOrDefault(f => f.Owner == r.Me.Id && f.Guid == guid && f.Parent != null) ?? throw new ApiError(404, "No file or folder " + guid);
         }
+
+        /// <summary>A share for an upload that asks for one (ShareByLink=1), else none.</summary>
+        static string NewShare(Req r) { return r["ShareByLink"] == "1" ? Guid.NewGuid().ToString() : null; }
 
         static FileItem Shared(Req r, string share)
         {
